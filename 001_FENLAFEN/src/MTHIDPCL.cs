@@ -199,6 +199,28 @@ namespace FENLAFEN
         }
 
         /// <summary>
+        /// Closes the HID device and undoes what Open set up
+        /// </summary>
+        public void Close()
+        {
+            if (watcher != null)
+            {
+                if (watcher.Status == DeviceWatcherStatus.Started || watcher.Status == DeviceWatcherStatus.EnumerationCompleted)
+                {
+                    watcher.Stop();
+                }
+                watcher = null;
+            }
+            if (hidDevice != null)
+            {
+                hidDevice.InputReportReceived -= inputReceived;
+                hidDevice.Dispose();
+                hidDevice = null;
+            }
+            DeviceId = null;
+        }
+
+        /// <summary>
         /// Opens a HID device from the device path
         /// </summary>
         /// <param name="devicePath">String format of the device path</param>
