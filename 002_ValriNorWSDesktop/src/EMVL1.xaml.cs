@@ -38,7 +38,7 @@ namespace ValriNor.WSDesktop
                 {
                     try
                     {
-                        cryptoService = new DUKPTClient(DUKPTClient.EndpointConfiguration.BasicHttpBinding_IDUKPT, new System.ServiceModel.EndpointAddress("http://203.0.113.10/DUKPT/DUKPT.svc"));
+                        cryptoService = new DUKPTClient(DUKPTClient.EndpointConfiguration.BasicHttpBinding_IDUKPT, new System.ServiceModel.EndpointAddress("http://localhost/DUKPT/DUKPT.svc"));
                     }
                     catch
                     {

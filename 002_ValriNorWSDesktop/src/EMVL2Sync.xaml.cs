@@ -42,7 +42,7 @@ namespace ValriNor.WSDesktop
                 {
                     try
                     {
-                        cryptoService = new MTCrypto.DUKPTClient(MTCrypto.DUKPTClient.EndpointConfiguration.BasicHttpBinding_IDUKPT, new System.ServiceModel.EndpointAddress("http://crypto-service.example/DUKPT/DUKPT.svc"));
+                        cryptoService = new DUKPTClient(DUKPTClient.EndpointConfiguration.BasicHttpBinding_IDUKPT);
                     }
                     catch {}
 

@@ -1,4 +1,4 @@
-using SOLRILIONET;
+using SOLRILIO = MTPPSCRANET.MTPPSCRA;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;

@@ -10,8 +10,6 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 using MTPPSCRANET;
 
-using com.datecs.audioreader.common;
-using System.IO; 
 
 namespace PCIPED_HASim_Sample
 {
@@ -279,7 +277,7 @@ namespace PCIPED_HASim_Sample
                             else
                             {
 
-                                GridViewMerchantData.DataSource = "";
+                                GridViewMerchantData.DataSource = null;
                                 richTextMerchant.Clear();
                             }
 
@@ -294,7 +292,7 @@ namespace PCIPED_HASim_Sample
                             }
                             else
                             {
-                                EMVReversalDataGridView.DataSource = "";
+                                EMVReversalDataGridView.DataSource = null;
                                 richTxtReversalData.Clear();
                             }
 
@@ -481,7 +479,7 @@ namespace PCIPED_HASim_Sample
                     }
 
                     richtxtEMVTags.Clear();
-                    tlvGridView.DataSource = "";
+                    tlvGridView.DataSource = null;
                     richtxtEMVTags.ForeColor = Color.Black;
                     // This throws if no FA tag was in the response, and the catch turns that into
                     // a message box.

@@ -452,9 +452,9 @@ namespace PCIPED_HASim_Sample
 
         private void btnEMVTagsClear_Click(object sender, EventArgs e)
         {
-            // Assigning an empty string as DataSource is how the grids are cleared throughout this
+            // Assigning null as DataSource is how the grids are cleared throughout this
             // form.
-            tlvGridView.DataSource = "";
+            tlvGridView.DataSource = null;
             richtxtEMVTags.Text = "";
         }
 
@@ -829,7 +829,7 @@ namespace PCIPED_HASim_Sample
                             else
                             {
                                 tlvmsrdata = null;
-                                GridViewMSRData.DataSource = "";
+                                GridViewMSRData.DataSource = null;
                                 richTextMSR.Clear();
                             }
 
@@ -850,7 +850,7 @@ namespace PCIPED_HASim_Sample
                             else
                             {
                                 tlvpindata = null;
-                                GridViewPinData.DataSource = "";
+                                GridViewPinData.DataSource = null;
                                 richTxtPinData.Clear();
                             }
 
@@ -916,14 +916,14 @@ namespace PCIPED_HASim_Sample
 
         private void clearEMVData()
         {
-            EMVAcqRequestGridView.DataSource = "";
-            GridViewBatchData.DataSource = "";
-            EMVReversalDataGridView.DataSource = "";
+            EMVAcqRequestGridView.DataSource = null;
+            GridViewBatchData.DataSource = null;
+            EMVReversalDataGridView.DataSource = null;
             richTxtReversalData.Text = "";
             richtxtAcqRequest.Text = "";
             richtxtBatchData.Text = "";
             richtxtAcqResponse.Text = "";
-            GridViewMerchantData.DataSource = "";
+            GridViewMerchantData.DataSource = null;
              
             richTextMerchant.Text = "";
             lblEMVStatus.Text = "";
@@ -933,8 +933,8 @@ namespace PCIPED_HASim_Sample
             lblCardStatus.Text = "";
             lblEMVCardholderStatus.Text = "";
             lblSigReqd.Text = "";
-            GridViewMSRData.DataSource = "";
-            GridViewPinData.DataSource = "";
+            GridViewMSRData.DataSource = null;
+            GridViewPinData.DataSource = null;
             richTxtPinData.Text = "";
             richTextMSR.Text = "";
             tlvmsrdata = null;

@@ -11,6 +11,7 @@ using MTPPSCRANET;
 
 using PCIPED_HASim;
 using PCIPED_HASim.Properties;
+using ValriNor.WSDesktop;
 
 namespace PCIPED_HASim_Sample
 {
@@ -377,7 +378,7 @@ namespace PCIPED_HASim_Sample
                 string rid = hexData.Substring(idx, 10);
                 newCAPK.RID = rid;
                 newCAPK.RIDKeyIndex = hexData.Substring(idx + 10, 2);
-                newCAPK.Name = RIDNAME.NameFromRID(rid);
+                newCAPK.Name = RIDName.NameFromRID(rid);
                 string keyName = newCAPK.Name;
                 newCAPK.Description = string.Format("{0} CA Public Key", keyName);
                 CAPK[i] = newCAPK;
@@ -433,7 +434,7 @@ namespace PCIPED_HASim_Sample
 
             pKey.RID = sRID;
             pKey.RIDKeyIndex = hexData.Substring(10, 2);
-            pKey.Name = RIDNAME.NameFromRID(sRID);
+            pKey.Name = RIDName.NameFromRID(sRID);
             string keyName = pKey.Name;
 
             // Algo Info
@@ -455,9 +456,8 @@ namespace PCIPED_HASim_Sample
 
             pKey.Modulus = MakeHex(msg, 10 + iExpLength + 20, iModuLength);
 
-            RIDKeyDesc rkDesc = new RIDKeyDesc();
             // The description is looked up from the hex modulus-length string.
-            string keyModulusLength = rkDesc.GetDesc(pKey.ModulusLength);
+            string keyModulusLength = RIDKeyDesc.GetDesc(pKey.ModulusLength);
             pKey.Description = string.Format("{0} {1} CA Public Key", keyModulusLength, keyName);
 
             DisplayPkData(pKey);
@@ -573,7 +573,7 @@ namespace PCIPED_HASim_Sample
         private TAG[] ReadTAGDesc()
         {
             // The path is relative, so the file is looked up in the process working directory.
-            string filename = ".\\TagDesc.xml";
+            string filename = "TagDesc.xml";
             TAGsDesc TagDesc;
             try
             {

@@ -1,9 +1,6 @@
 #region using directives
 
-using MTPPS;
 using MTPPSCRANET;
-using MTPPSCRANET.Common;
-using MTPPSCRANET.Util;
 using System;
 using System.ComponentModel;
 using System.IO;

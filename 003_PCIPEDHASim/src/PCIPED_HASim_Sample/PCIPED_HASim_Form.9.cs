@@ -3,10 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using MTGCLib;
-using MTSCRALib;
-using MTSCRAEvent;
-using MTPPSCRAEvent;
 using Newtonsoft.Json.Linq;
 
 #endregion

@@ -16,12 +16,6 @@ namespace PCIPED_HASim_Sample
     using System.Security.Cryptography.X509Certificates;
 
 
-    using MTPPSCRA; 
-    using MTPPSCRA_DataService;
-    using MPTPPSCRA_Messages;
-    using WinscpNet;
-
-
     public partial class PCIPED_HASim_Form : System.Windows.Forms.Form
     {
         private void InitializeComponent()

@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using MTPPSCRANET;
 using System.Net.Sockets;
 
-using iPAD_Utils;
 
 namespace PCIPED_HASim_Sample
 {

@@ -58,28 +58,6 @@ namespace UsbApp
     }
 
     /// <summary>
-    /// Odd values mean the reader is waiting on the cardholder; the next even value reports that
-    /// step as done.
-    /// </summary>
-    public enum EMVCardholderStatus : byte
-    {
-        Waiting_for_amount_confirmation_selection   = 0x01,
-        Amount_confirmation_selected                = 0x02,
-        Waiting_for_multipayment_application_selection = 0x03,
-        Application_selected            = 0x04,
-        Waiting_for_signature_capture   = 0x05,
-        Signature_captured              = 0x06,
-        Waiting_for_language_selection  = 0x07,
-        Language_selected               = 0x08,
-        Waiting_for_creditdebit_selection = 0x09,
-        CreditDebit_selected            = 0x0A,
-        Waiting_for_Pin_Entry_for_ICC   = 0x0B,
-        Pin_entered_for_ICC             = 0x0C,         
-        Waiting_for_Pin_Entry_for_MSR   = 0x0D,
-        Pin_entered_for_MSR             = 0x0E,
-    }
-
-    /// <summary>
     /// Signatures the form supplies to receive finished reader operations; byte status arguments
     /// carry the reader's own result code.
     /// </summary>

@@ -15,46 +15,6 @@ namespace UsbApp
         private static string ETHERNET_DEFAULT = PCIPED_HASim.Properties.Settings.Default.IP_Address;
 
         /// <summary>
-        /// Pairs a one-byte transaction type code with its label, so a list can show "hex - text"
-        /// entries and hand back the byte.
-        /// </summary>
-        internal class EMVTransactionTypeClass
-        {
-            public byte Type = 0x00;
-            public string Desc;
-            public static EMVTransactionTypeClass Purchase     = new EMVTransactionTypeClass(0x00, "Purchase");
-            public static EMVTransactionTypeClass CashAdvance  = new EMVTransactionTypeClass(0x01, "Cash Advance");
-            public static EMVTransactionTypeClass CashBackContact  = new EMVTransactionTypeClass(0x02, "Cashback, contact");
-            public static EMVTransactionTypeClass Goods = new EMVTransactionTypeClass(0x04, "Goods");
-            public static EMVTransactionTypeClass Services = new EMVTransactionTypeClass(0x08, "Services");
-            public static EMVTransactionTypeClass CashBackContactless = new EMVTransactionTypeClass(0x09, "Cashback, contactless");
-            public static EMVTransactionTypeClass CashManuel = new EMVTransactionTypeClass(0x12, "Cash-Manuel");
-            public static EMVTransactionTypeClass Refund = new EMVTransactionTypeClass(0x20, "Refund");
-            public static EMVTransactionTypeClass New21 = new EMVTransactionTypeClass(0x21, "New");
-            public static EMVTransactionTypeClass Payment = new EMVTransactionTypeClass(0x50, "Payment");
-            public static EMVTransactionTypeClass Invalid = new EMVTransactionTypeClass(0x88, "Invalid");
-
-            public override string ToString()
-            {
-                // Shows the code as two upper-case hex digits, for example Refund shows as "20 -
-                // Refund".
-                string sOut = string.Format("{0:X2} - {1}", Type, Desc);
-
-                return sOut;
-            }
-
-            /// <summary>
-            /// Stores the code and label as given; no check is made that the code is one of the
-            /// known values.
-            /// </summary>
-            public EMVTransactionTypeClass(byte t, string d)
-            {
-                Type = t;
-                Desc = d;
-            }
-        }
-
-        /// <summary>
         /// Same codes as EMVTransactionTypeClass, carried as an enum with Description text; change
         /// both together so they stay in step.
         /// </summary>
@@ -142,66 +102,8 @@ namespace UsbApp
             CL2_PayPass_Kernel_ChkSum_Sig = 0x23,
             CL2_PayWave_Kernel_ChkSum_Sig = 0x24,
         }
-
-        /// <summary>
-        /// Steps of the simulated checkout; the order of members sets their numbers, so insert new
-        /// ones only at the end.
-        /// </summary>
-        private enum SimState : int
-        {
-            SelectCreditDebit = 0,
-            ConfirmAmount,
-            DisplayTransResult,
-            DisplayThankYou,
-            DisplayHandsOff,
-            ManualEntry,
-            SimComplete,
-            SendMsgToDynaPro,
-            MSRReadComplete,
-            GettingPIN,
-            PINComplete
-        }
     }
 
 
-
-    /// <summary>
-    /// All factory methods give the same "Msg:" prefix, so callers cannot tell from the text which
-    /// one built it.
-    /// </summary>
-    public class IPADException : ApplicationException
-    {
-        public IPADException(string strMessage) : base(strMessage)
-        {
-        }
-        
-        public static IPADException GenerateWithWinError(string strMessage)
-        {
-            return new IPADException(string.Format("Msg:{0}", strMessage));            
-        }
-
-        public static IPADException GenerateError(string strMessage)
-        {
-            return new IPADException(string.Format("Msg:{0}", strMessage));            
-        }
-    }
-
-    /// <summary>
-    /// Plain holder for one tag, its length and its raw bytes; Length is stored as passed and not
-    /// checked against Value.
-    /// </summary>
-    class TLVClass
-    {
-        public string Tag;
-        public int Length;
-        public byte[] Value;
-
-        public TLVClass(string tag, int length, byte[] value)
-        {
-            this.Tag    = tag;
-            this.Length = length;
-            this.Value  = value;
-        }
-    }
 
 }

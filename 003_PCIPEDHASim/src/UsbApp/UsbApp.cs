@@ -85,23 +85,6 @@ namespace UsbApp
         PINKey = 0x03,
         MSRKey = 0x0C,
     }
-    public enum DeviceState : byte
-    {
-        Idle = 0,
-        Session = 1,
-        WaitForCard = 2,
-        WaitForPIN = 3,
-        WaitForSelection = 4,
-        DisplayingMsg = 5,
-        TestMode = 6,
-        ManualEntry = 7,
-        SigCapture = 8,
-        WaitUserEntry = 9,
-        SmartCard = 10,
-        ICC_Kernel_Test = 11,
-        EMV_Transaction = 12,
-        Displaying_PAN = 13,
-    }
     public enum DUKPT_KeyVariantType : int
     {
         PIN_ENCRYPTION = 0,
@@ -127,22 +110,6 @@ namespace UsbApp
         Bitmap2 = 0x81,
         Bitmap3 = 0x82,
         Bitmap4 = 0x83,
-    }
-    public enum EMVAdditionalStatus : int
-    {
-        NO_ADDITIONAL_INFORMATION = 0x0000,
-        APPLICATION_NOT_SELECTED = 49,
-        ERROR_TRANSACTION_IN_PROGRESS = 50,
-        ERROR_INVALID_PSE_FORMAT = 51,
-        TERMINAL_APPL_LIST_EMPTY = 52,
-        CANDIDATE_LIST_EMPTY = 53,
-        NO_TRANSACTION = 54,
-        NO_COMMON_APPLICATIONS = 55,
-        TRANSACTION_CANCELED = 56,
-        AID_PARSE_ERROR = 57,
-        CODE_TABLE_INDEX_NOT_FOUND = 58,
-        ERROR_NO_MORE_RECORD = 59,
-        EMV_E_OVERFLOW = 60
     }
     public enum EMVReaderTagsOperation : byte
     {
