@@ -1,0 +1,141 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using PCIPED_HASim_Sample;
+
+namespace PCIPEDHASim.Tests
+{
+    /// <summary>
+    /// Starts the main form as Program does (an STA thread running its message loop), against the
+    /// device stand-in with a device file that the test writes, and lets a test click its controls,
+    /// read them, and read and close the message boxes that the form shows.
+    /// </summary>
+    public sealed class FormHarness : IDisposable
+    {
+        public const string SERIAL = "0011223344556677";
+        static readonly FieldInfo MessageText = typeof(MessageBox).GetNestedType("MessageBoxForm", BindingFlags.NonPublic)
+            .GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+
+        readonly string device;
+        readonly Thread ui;
+        Exception error;
+        public readonly PCIPED_HASim_Form Form;
+
+        /// <param name="deviceFile">key=value lines of the device file (see stubs/MTPPSCRANET/MTPPSCRA.device)</param>
+        public FormHarness(string deviceFile)
+        {
+            device = Path.Combine(Path.GetTempPath(), "PCIPEDHASim.Tests-" + Guid.NewGuid().ToString("N") + ".device");
+            File.WriteAllText(device, deviceFile);
+            Environment.SetEnvironmentVariable("MTPPSCRA_DEVICE", device);
+            // TagDesc.xml and AID.json are read from the working directory, as beside the exe.
+            Environment.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(PCIPED_HASim_Form).Assembly.CodeBase).LocalPath);
+
+            PCIPED_HASim_Form started = null;
+            ui = new Thread(() =>
+            {
+                try
+                {
+                    started = new PCIPED_HASim_Form();
+                    Application.Run(started);
+                }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.Start();
+            Form = WaitFor(() => error != null || (started != null && started.IsHandleCreated) ? started : null);
+            if (error != null)
+                throw new InvalidOperationException("The form did not start", error);
+        }
+
+        /// <summary>A device file for a model with every EMV tab, reached over USB or TCP/IP.</summary>
+        public static string Device(string more = "")
+        {
+            return "device_list=USB://PINPAD1,IP://127.0.0.1\nproduct_type=7\nmodel=K80\nserial=" + SERIAL +
+                "\ncapabilities=MSR=1,CE=2,CLE=2,UDE=2,SC=1\nsecond_ms=20\ncardholder_delay_ms=20\n" + more;
+        }
+
+        public T Get<T>(string name)
+        {
+            return (T)typeof(PCIPED_HASim_Form).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
+        }
+
+        public T On<T>(Func<T> f)
+        {
+            return (T)Form.Invoke(f);
+        }
+
+        public void On(Action a)
+        {
+            Form.Invoke(a);
+        }
+
+        /// <summary>Reads a control's Text on the UI thread.</summary>
+        public string Text(string name)
+        {
+            return On(() => Get<Control>(name).Text);
+        }
+
+        /// <summary>Clicks a button; an async handler runs on until its first await.</summary>
+        public void Click(string button)
+        {
+            Form.BeginInvoke(new Action(() => Get<Button>(button).PerformClick()));
+        }
+
+        public static T WaitFor<T>(Func<T> f, int seconds = 20) where T : class
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(50))
+            {
+                T result = f();
+                if (result != null)
+                    return result;
+            }
+            return null;
+        }
+
+        /// <summary>Waits until the condition holds on the UI thread; false on timeout.</summary>
+        public bool WaitUntil(Func<bool> condition, int seconds = 20)
+        {
+            return WaitFor(() => On(condition) ? "" : null, seconds) != null;
+        }
+
+        /// <summary>Waits for a message box, closes it, and returns its text (null when none came).</summary>
+        public string Message(int seconds = 20)
+        {
+            Form box = WaitFor(() => On(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(MessageBox))), seconds);
+            if (box == null)
+                return null;
+            string text = (string)MessageText.GetValue(box);
+            box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
+            return text;
+        }
+
+        /// <summary>Chooses the connection type and device, connects, and waits for the device's state.</summary>
+        public void Connect(int connectType = 0, string address = "USB://PINPAD1")
+        {
+            On(() =>
+            {
+                Get<ComboBox>("cmbConnectType").SelectedIndex = connectType;
+                Get<ComboBox>("cmbTcpIpAddr").Text = address;
+            });
+            Click("btnConnect");
+            if (!WaitUntil(() => Get<Label>("lbl_serial").Text == SERIAL))
+                throw new TimeoutException("The device did not connect: " + Message(1));
+        }
+
+        public void Dispose()
+        {
+            if (Form != null && ui.IsAlive)
+            {
+                Form.BeginInvoke(new Action(Form.Close));
+                ui.Join(10000);
+            }
+            File.Delete(device);
+        }
+    }
+}
