@@ -192,7 +192,11 @@ namespace MTPPSCRANET
             });
         }
 
-        /// <summary>Slot 1 to 4; null data clears the slot. Progress as for updateFirmware, up to 1.</summary>
+        /// <summary>
+        /// Slot 1 to 4; null data clears the slot. The image is the screen's size: 128x64 at 1 bit
+        /// for product types 1 and 2, else 320x240 RGB565 (0x83 otherwise). Progress as for
+        /// updateFirmware, up to 1.
+        /// </summary>
         public int sendBitmap(int slot, int blockType, byte[] data, ref int opStatus)
         {
             if (!opened)
@@ -200,10 +204,16 @@ namespace MTPPSCRANET
                 opStatus = NoDevice;
                 return Fail(RetNoDevice, NoDevice);
             }
-            if (slot < 1 || slot > 4 || (data != null && data.Length < 2))
+            if (slot < 1 || slot > 4)
             {
                 opStatus = ErrData;
                 return Fail(RetRefused, ErrData);
+            }
+            int type = file.Int("product_type", 0);
+            if (data != null && data.Length != (type == 1 || type == 2 ? 128 * 64 / 8 : 320 * 240 * 2))
+            {
+                opStatus = ErrLength;
+                return Fail(RetRefused, ErrLength);
             }
             if (data == null)
                 bitmaps.Remove(slot);

@@ -39,19 +39,20 @@ namespace MTPPSCRANET
 
         /// <summary>
         /// Starts an EMV transaction. cardTypes: 1 MSR, 2 chip, 4 contactless. option: bit 0
-        /// bypass PIN, bit 1 force online, bit 2 auto approve. The cardholder events follow
+        /// bypass PIN, bit 1 force online, bit 2 auto approve. reserved[29..34]: a tip (n12), added
+        /// to the amount authorised. The cardholder events follow
         /// (onEMVCardholderStateChanged); an online transaction raises onEMVDataComplete with the
         /// ARQC, and after sendAcquirerResponse (or at once, offline) onEMVTransactionComplete
         /// with the batch data.
         /// </summary>
         public int requestSmartCard(int cardTypes, int confirmTime, int pinTime, int tone, int option, byte[] amountN12, int transactionType, byte[] cashBack, byte[] reserved)
         {
-            return StartTransaction(false, cardTypes, confirmTime, pinTime, option, amountN12, transactionType, cashBack);
+            return StartTransaction(false, cardTypes, confirmTime, pinTime, option, amountN12, transactionType, cashBack, reserved);
         }
 
         public int requestSmartCardSync(int cardTypes, int confirmTime, int pinTime, int tone, int option, byte[] amountN12, int transactionType, byte[] cashBack, byte[] reserved, ref ACQUIRER_DATA data, ref int opStatus)
         {
-            int ret = StartTransaction(true, cardTypes, confirmTime, pinTime, option, amountN12, transactionType, cashBack);
+            int ret = StartTransaction(true, cardTypes, confirmTime, pinTime, option, amountN12, transactionType, cashBack, reserved);
             if (ret != RetOK)
             {
                 opStatus = status;
@@ -65,13 +66,16 @@ namespace MTPPSCRANET
             return RetOK;
         }
 
-        private int StartTransaction(bool isSync, int cardTypes, int confirmTime, int pinTime, int option, byte[] amountN12, int transactionType, byte[] cashBack)
+        private int StartTransaction(bool isSync, int cardTypes, int confirmTime, int pinTime, int option, byte[] amountN12, int transactionType, byte[] cashBack, byte[] reserved)
         {
             if (!opened)
                 return Fail(RetNoDevice, NoDevice);
             if (cardTypes < 1 || cardTypes > 7 || amountN12 == null || amountN12.Length != 6 || cashBack == null || cashBack.Length != 6
                 || Bytes.FromN12(amountN12) < 0 || Bytes.FromN12(cashBack) < 0)
                 return Fail(RetRefused, ErrData);
+            long tip = reserved != null && reserved.Length >= 35 ? Bytes.FromN12(Bytes.Sub(reserved, 29, 6)) : 0;
+            if (tip > 0)
+                amountN12 = Bytes.N12(Bytes.FromN12(amountN12) + tip);
             Transaction t = new Transaction { Sync = isSync, CardTypes = cardTypes, ConfirmTime = confirmTime, PinTime = pinTime, Option = option, Type = transactionType & 0xFF, Amount = amountN12, CashBack = cashBack };
             if (txn != null && !txn.Done.Task.IsCompleted)
                 return Fail(RetRefused, ErrNotIdle);
@@ -111,9 +115,13 @@ namespace MTPPSCRANET
             return r == "cancel" ? UserCancel : r == "timeout" ? Timeout : r == "no" ? (byte)0x10 : OK;
         }
 
+        private Task cardholderEvents = Task.CompletedTask;
+
+        /// <summary>Raises onEMVCardholderStateChanged, each state after the one before.</summary>
         private void Cardholder(byte state)
         {
-            Later(0, () => onEMVCardholderStateChanged?.Invoke(state));
+            lock (sync)
+                cardholderEvents = cardholderEvents.ContinueWith(_ => onEMVCardholderStateChanged?.Invoke(state));
         }
 
         /// <summary>Returns the final status, or 0xFF when the batch has already been sent.</summary>
@@ -190,7 +198,8 @@ namespace MTPPSCRANET
             if (await Task.WhenAny(t.Reply.Task, timeout) != t.Reply.Task)
             {
                 await timeout;
-                return EmvError;
+                Finish(t, EmvError, Bytes.Cat(cardTags, Bytes.Tlv("9F27", "00")), cvm);
+                return 0xFF;
             }
             bool hasMac;
             byte[] reply = t.Reply.Task.Result;
@@ -266,7 +275,8 @@ namespace MTPPSCRANET
 
         /// <summary>
         /// Ends the transaction with FA { F0 { F1 { DFDF1A status, DFDF1B 00 }, F2 { batch tags },
-        /// F7 { merchant tags }, DFDF52 card type } }, and raises onEMVTransactionComplete.
+        /// F7 { merchant tags }, DFDF52 card type } }, and raises onEMVTransactionComplete. An error
+        /// after the ARQC went out (no or a bad acquirer reply) sends the tags as reversal data, F3.
         /// </summary>
         private void Finish(Transaction t, byte result, byte[] batchTags, string cvm, bool mac = true)
         {
@@ -276,7 +286,7 @@ namespace MTPPSCRANET
             byte[] sig = result == EmvAccept && cvm == "signature" ? Bytes.Cat(Bytes.Tlv("DFDF40", "01"), Bytes.Tlv("DFDF3E", Signature())) : null;
             byte[] f0 = Bytes.Tlv("F0", Bytes.Cat(
                 Bytes.Tlv("F1", Bytes.Cat(Bytes.Tlv("DFDF1A", new[] { result }), Bytes.Tlv("DFDF1B", "00"))),
-                batchTags == null ? null : Bytes.Tlv("F2", Bytes.Cat(batchTags, sig)),
+                batchTags == null ? null : Bytes.Tlv(result == EmvError ? "F3" : "F2", Bytes.Cat(batchTags, sig)),
                 batchTags == null ? null : Bytes.Tlv("F7", Bytes.Cat(tag("9F02"), tag("9F03"), tag("5F2A"), tag("9A"), tag("9F21"), tag("9C"))),
                 tag("DFDF52")));
             byte[] batch = Frame(k, f0, mac);

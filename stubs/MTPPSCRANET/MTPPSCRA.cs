@@ -100,12 +100,16 @@ namespace MTPPSCRANET
             bool found = list.Any(d => string.Equals(d, device, StringComparison.OrdinalIgnoreCase));
             if (!found && device.Contains("://"))
             {
-                string host = device.Substring(device.IndexOf("://") + 3);
+                // The host alone counts: a port or path after it (IP://host:port/) is the device's own.
+                Func<string, string> host = a => a.Substring(a.IndexOf("://") + 3).Split(':', '/')[0];
                 found = (device.StartsWith("IP://") || device.StartsWith("TLS12://") || device.StartsWith("TLS12TRUST://"))
-                    && list.Any(d => d.StartsWith("IP://", StringComparison.OrdinalIgnoreCase) && string.Equals(d.Substring(5), host, StringComparison.OrdinalIgnoreCase));
+                    && list.Any(d => d.StartsWith("IP://", StringComparison.OrdinalIgnoreCase) && string.Equals(host(d), host(device), StringComparison.OrdinalIgnoreCase));
             }
             if (!found)
                 return Fail(RetNoDevice, NoDevice);
+            // A TLS connection needs the client certificate, loaded before openDevice.
+            if (device.StartsWith("TLS12") && clientCertificate == null)
+                return Fail(RetRefused, ErrSecurity);
             lock (sync)
             {
                 file = f;
@@ -184,7 +188,7 @@ namespace MTPPSCRANET
                 amount = pan = "";
                 sessionState = 0;
             }
-            SetState(0);
+            SetState(0, true);
             status = OK;
             return RetOK;
         }
@@ -211,10 +215,10 @@ namespace MTPPSCRANET
             return RetOK;
         }
 
+        /// <summary>The PKCS12 client certificate for a TLS12:// or TLS12TRUST:// connection, loaded before it.</summary>
         public int loadClientCertificate(string type, byte[] data, string password)
         {
-            if (!opened)
-                return Fail(RetNoDevice, NoDevice);
+            clientCertificate = null;
             if (type != "PKCS12" || data == null || data.Length == 0)
                 return Fail(RetRefused, ErrData);
             try
@@ -313,9 +317,10 @@ namespace MTPPSCRANET
             };
         }
 
-        private void SetState(byte state)
+        /// <summary>Reports the device state when it changes, or always when the session has changed.</summary>
+        private void SetState(byte state, bool sessionChanged = false)
         {
-            if (deviceState == state)
+            if (deviceState == state && !sessionChanged)
                 return;
             deviceState = state;
             DEV_STATE_STAT s = State();

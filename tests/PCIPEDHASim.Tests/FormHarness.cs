@@ -20,9 +20,33 @@ namespace PCIPEDHASim.Tests
             .GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
 
         readonly string device;
-        readonly Thread ui;
-        Exception error;
         public readonly PCIPED_HASim_Form Form;
+
+        // One UI thread for every form of the run: Mono posts every await continuation to a control
+        // made on the first UI thread, so a form on a later thread would never resume after an await.
+        // The form's FormClosed ends the message loop (Application.Exit), so the loop starts again.
+        static Control ui;
+
+        static Control UiThread()
+        {
+            if (ui == null)
+            {
+                var ready = new ManualResetEventSlim();
+                var thread = new Thread(() =>
+                {
+                    ui = new Control();
+                    ui.CreateControl();
+                    ready.Set();
+                    while (true)
+                        Application.Run();
+                });
+                thread.SetApartmentState(ApartmentState.STA);
+                thread.IsBackground = true;
+                thread.Start();
+                ready.Wait();
+            }
+            return ui;
+        }
 
         /// <param name="deviceFile">key=value lines of the device file (see stubs/MTPPSCRANET/MTPPSCRA.device)</param>
         public FormHarness(string deviceFile)
@@ -33,24 +57,25 @@ namespace PCIPEDHASim.Tests
             // TagDesc.xml and AID.json are read from the working directory, as beside the exe.
             Environment.CurrentDirectory = Path.GetDirectoryName(new Uri(typeof(PCIPED_HASim_Form).Assembly.CodeBase).LocalPath);
 
-            PCIPED_HASim_Form started = null;
-            ui = new Thread(() =>
+            // As Program starts it, on the UI thread; Show raises Load.
+            Form = Call(UiThread(), () =>
             {
-                try
-                {
-                    started = new PCIPED_HASim_Form();
-                    Application.Run(started);
-                }
-                catch (Exception e)
-                {
-                    error = e;
-                }
+                var form = new PCIPED_HASim_Form();
+                form.Show();
+                return form;
             });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.Start();
-            Form = WaitFor(() => error != null || (started != null && started.IsHandleCreated) ? started : null);
-            if (error != null)
-                throw new InvalidOperationException("The form did not start", error);
+            // Load has run once the connection type is chosen.
+            WaitUntil(() => Get<ComboBox>("cmbConnectType").SelectedIndex == 0);
+        }
+
+        static T Call<T>(Control on, Func<T> f)
+        {
+            if (!on.InvokeRequired)
+                return f();
+            IAsyncResult call = on.BeginInvoke(f);
+            if (!call.AsyncWaitHandle.WaitOne(30000))
+                throw new TimeoutException("The form's UI thread is blocked");
+            return (T)on.EndInvoke(call);
         }
 
         /// <summary>A device file for a model with every EMV tab, reached over USB or TCP/IP.</summary>
@@ -65,14 +90,15 @@ namespace PCIPEDHASim.Tests
             return (T)typeof(PCIPED_HASim_Form).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(Form);
         }
 
+        /// <summary>Runs f on the UI thread; a UI thread that doesn't answer within 30 s fails the test.</summary>
         public T On<T>(Func<T> f)
         {
-            return (T)Form.Invoke(f);
+            return Call(Form, f);
         }
 
         public void On(Action a)
         {
-            Form.Invoke(a);
+            On(() => { a(); return 0; });
         }
 
         /// <summary>Reads a control's Text on the UI thread.</summary>
@@ -111,7 +137,7 @@ namespace PCIPEDHASim.Tests
             if (box == null)
                 return null;
             string text = (string)MessageText.GetValue(box);
-            box.Invoke(new Action(() => box.DialogResult = DialogResult.OK));
+            On(() => box.DialogResult = DialogResult.OK);
             return text;
         }
 
@@ -130,10 +156,10 @@ namespace PCIPEDHASim.Tests
 
         public void Dispose()
         {
-            if (Form != null && ui.IsAlive)
+            if (Form != null)
             {
                 Form.BeginInvoke(new Action(Form.Close));
-                ui.Join(10000);
+                WaitFor(() => Form.IsDisposed ? "" : null, 10);
             }
             File.Delete(device);
         }

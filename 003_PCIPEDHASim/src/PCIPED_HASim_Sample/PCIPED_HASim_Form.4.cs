@@ -504,11 +504,9 @@ namespace PCIPED_HASim_Sample
             if (retCode == 0)
                 await cardCompleted.Task;
 
-            // If retCode is non-zero, the task was never awaited, and Result blocks the UI thread
-            // until it is completed elsewhere.
-            CARD_DATA card = cardCompleted.Task.Result;
+            CARD_DATA card = retCode == 0 ? cardCompleted.Task.Result : new CARD_DATA();
 
-            if (retCode == 0 && iStatusCode == 0) // 0 - good card read
+            if (retCode == 0 && card.CardOperationStatus == 0) // 0 - good card read
             {
                 cd = card;
                 DisplayCardData(card);
@@ -581,16 +579,16 @@ namespace PCIPED_HASim_Sample
                     txtksn.Text = pin.KSN;
                     txtepb.Text = pin.EPB;
 
-                    ppscra.setDisplayMessage((int)PPScrDisplayType.DisplayPIN, 
+                    retCode = ppscra.setDisplayMessage((int)PPScrDisplayType.DisplayPIN, 
                                              (int)PPScrDisplayMessage.DisplayApproved, ref iStatusCode);
                 }
                 else
                 {
-                    ppscra.setDisplayMessage((int)PPScrDisplayType.DisplayPIN, (int)PPScrDisplayMessage.DisplayError, ref iStatusCode);
+                    retCode = ppscra.setDisplayMessage((int)PPScrDisplayType.DisplayPIN, (int)PPScrDisplayMessage.DisplayError, ref iStatusCode);
                 }
-                // Waits whether or not setDisplayMessage succeeded. If the call failed and no
-                // callback comes, the await never finishes.
-                await dispCompleted.Task;
+                // Waits only when setDisplayMessage was accepted: a refused one sends no callback.
+                if (retCode == 0)
+                    await dispCompleted.Task;
 
                 EnableButtons();
             }

@@ -135,6 +135,8 @@ namespace PCIPED_HASim_Sample
             ppscra.onEMVTransactionComplete += pp_onEmvTransactionComplete;
             ppscra.onEMVDataComplete += pp_OnARQC;
             ppscra.onSignatureArrived += pp_OnSignatureArrived;
+            ppscra.onTipOrCashbackComplete += pp_OnTipOrCashback;
+            ppscra.onMenuItemSelected += pp_OnMenuItemSelected;
         }
 
         private async Task CreateOpenIPAD(string devName)
@@ -176,12 +178,15 @@ namespace PCIPED_HASim_Sample
                 BeginInvoke(new OnDeviceConnectionStateChangedEvent(pp_OnDeviceConnectionStateChanged), state);
                 return;
             }
+            // Close (disabled by the designer) is usable while a device is connected.
             if (state == MTConnectionState.Connected)
             {
+                btnClose.Enabled = true;
                 OnDeviceInfo();
             }
             else if (state == MTConnectionState.Disconnected)
             {
+                btnClose.Enabled = false;
                 ClearForm();
                 lbl_devstate.Text = "Disconnected";
             }
@@ -299,6 +304,36 @@ namespace PCIPED_HASim_Sample
                 DrawSig(data);
             }
             EnableMiscButtons();
+        }
+
+        /// <summary>The entry of the Select Table or Select Bill menu that the cardholder picked (1-based).</summary>
+        private void pp_OnMenuItemSelected(byte opStatus, byte item)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new OnMenuItemSelectedCompleteEvent(pp_OnMenuItemSelected), opStatus, item);
+                return;
+            }
+            updateDisplayMisc(String.Format("Menu Item Selected: Operation Status = {0:X2}, Item = {1}\n", opStatus, item));
+        }
+
+        /// <summary>
+        /// data: [mode][amount n12][tip or cashback n12][total n12]. The tip (mode 0) goes with the
+        /// next EMV transaction (emv_Tip); the cashback (mode 1) becomes its cashback amount.
+        /// </summary>
+        private void pp_OnTipOrCashback(byte opStatus, byte[] data)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new OnTipOrCashbackCompleteEvent(pp_OnTipOrCashback), opStatus, data);
+                return;
+            }
+            if (opStatus != 0 || data == null || data.Length < 13)
+                lblEMVStatus.Text = String.Format("Tip/Cashback: Operation Status = {0:X2}", opStatus);
+            else if (data[0] == 0)
+                Buffer.BlockCopy(data, 7, emv_Tip, 0, 6);
+            else
+                mskCashback.Text = MakeHex(data, 7, 6).Substring(9);
         }
 
         private void pp_ClearTextDataRequestCompleteEvent(CLEAR_TEXT_USER_ENTRY_DATA data)

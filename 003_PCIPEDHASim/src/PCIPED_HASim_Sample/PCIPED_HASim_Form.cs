@@ -645,7 +645,7 @@ namespace PCIPED_HASim_Sample
                 {
                     await cardCompleted.Task;
                 }
-                card = cardCompleted.Task.Result;
+                card = retCode == (byte)BaseDevice.OP_STATUS_SUCCESS ? cardCompleted.Task.Result : new CARD_DATA();
             } while (retCode == (byte)BaseDevice.OP_STATUS_SUCCESS
                 && card.CardOperationStatus == (byte)BaseDevice.OP_STATUS_SUCCESS
                 && (!(card.CardStatus == (byte)BaseDevice.OP_STATUS_SUCCESS && card.Track1Status <= 1)

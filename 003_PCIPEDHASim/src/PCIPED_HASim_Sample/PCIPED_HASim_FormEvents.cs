@@ -228,9 +228,7 @@ namespace PCIPED_HASim_Sample
                                 {
                                     byte[] data = MACDataCAPublicKeyByRid(Rid);
                                     remaining = data.Length;
-                                    // This passes 0 as the length, not data.Length as the other
-                                    // branches do.
-                                    ret = ppscra.setCAPublicKey(0x01, data, 0);
+                                    ret = ppscra.setCAPublicKey(0x01, data, remaining);
                                     statusCode = ppscra.getStatusCode();
                                     ShowError("setCAPublicKey", ret, statusCode);
                                 }

@@ -1,0 +1,65 @@
+using System.Windows.Forms;
+using Xunit;
+using static PCIPEDHASim.Tests.EmvTests;
+
+namespace PCIPEDHASim.Tests
+{
+    public class DeviceConfigTests
+    {
+        const string Config = "bin_table=4000004999995100005599990000000000000000000000000000000000000000000000000000\n" +
+            "amk_label=TEST AMK\nkernel.0=L1 KRN 2.5\nkernel.1=L2 LIB 3.1\nboot1=B1.07\nboot2=B2.03\n";
+
+        [Fact]
+        public void TheBinTableSetIsReadBack()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Config)))
+            {
+                Start(app, "tabDeviceConfig");
+                app.Click("btnGetBINtable");
+                Assert.True(app.WaitUntil(() => app.Get<TextBox>("textSlot1").Text != ""), app.Message(1));
+                Assert.Equal("40 00 00 49 99 99", app.Text("textSlot1"));
+                Assert.Equal("51 00 00 55 99 99", app.Text("textSlot2"));
+
+                app.On(() => app.Get<TextBox>("textSlot3").Text = "34 00 00 37 99 99");
+                app.Click("btnSetBINtable");
+                Assert.Null(app.Message(1));
+                app.On(() => app.Get<TextBox>("textSlot3").Text = "");
+                app.Click("btnGetBINtable");
+                Assert.True(app.WaitUntil(() => app.Get<TextBox>("textSlot3").Text != ""));
+                Assert.Equal("34 00 00 37 99 99", app.Text("textSlot3"));
+                Assert.Equal("40 00 00 49 99 99", app.Text("textSlot1"));
+            }
+        }
+
+        [Fact]
+        public void AmkKernelAndBootInformationAreShown()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Config)))
+            {
+                Start(app, "tabDeviceConfig");
+                app.Click("BtnGetAMKInfo");
+                Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richtxtConfig").Text.Contains("TEST AMK")));
+                app.Click("btnGetKernelInfo");
+                Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richtxtConfig").Text.Contains("L2 LIB 3.1")));
+                Assert.Contains("L1 Kernel Version (0x00):\tL1 KRN 2.5", app.Text("richtxtConfig"));
+                app.Click("btnGetBootInfo");
+                Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richtxtConfig").Text.Contains("Boot2: B2.03")));
+                Assert.Contains("Boot1: B1.07", app.Text("richtxtConfig"));
+            }
+        }
+
+        [Fact]
+        public void ResetEndsWhatTheDeviceIsDoing()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Config + "smartcard.result=timeout\nsecond_ms=500\n")))
+            {
+                Start(app);
+                app.Click("btnSend");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text != "Idle"));
+                app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>("tabDeviceConfig"));
+                app.Click("btnDeviceReset");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "Idle", 5));
+            }
+        }
+    }
+}

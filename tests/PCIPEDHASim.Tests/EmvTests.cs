@@ -1,0 +1,164 @@
+using System.Data;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PCIPEDHASim.Tests
+{
+    public class EmvTests
+    {
+        const string Chip = "smartcard.card=chip\nicc.pan=4761739001010010\nicc.cvm=none\nicc.decision=online\nhost_timeout=5\n";
+
+        /// <summary>The rows (tag, value) of a grid that PopulateData filled.</summary>
+        internal static string[][] Rows(FormHarness app, string grid)
+        {
+            return app.On(() => (app.Get<DataGridView>(grid).DataSource as DataTable)?.Rows.Cast<DataRow>()
+                .Select(r => new[] { (string)r["Tag"], (string)r["Value"], (string)r["Description"] }).ToArray() ?? new string[0][]);
+        }
+
+        internal static string Value(FormHarness app, string grid, string tag)
+        {
+            return Rows(app, grid).Where(r => r[0] == tag).Select(r => r[1]).FirstOrDefault();
+        }
+
+        /// <summary>Connects and opens the EMV tab, as a user does before starting a transaction.</summary>
+        internal static void Start(FormHarness app, string tab = "tabEMV")
+        {
+            app.Connect();
+            app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>(tab));
+        }
+
+        /// <summary>Starts a transaction from the EMV tab and waits for the result the form shows.</summary>
+        static string Transact(FormHarness app)
+        {
+            app.Click("btnSend");
+            Assert.True(app.WaitUntil(() => app.Get<Label>("lblEMVStatus").Text.StartsWith("Card") || app.Get<Label>("lblEMVStatus").Text.StartsWith("EMVStatus")), app.Message(1));
+            return app.Text("lblEMVStatus");
+        }
+
+        [Fact]
+        public void AnOnlineChipTransactionIsApprovedByTheAcquirerAndItsBatchIsShownThenCleared()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip)))
+            {
+                Start(app);
+                app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "123");
+
+                Assert.Equal("Card Approved", Transact(app));
+                Assert.Equal("70048A023030", app.Text("richtxtAcqResponse"));
+                Assert.Equal("Amount_confirmation_selected", app.Text("lblEMVCardholderStatus"));
+                Assert.Equal("4761739001010010", Value(app, "EMVAcqRequestGridView", "5A"));
+                Assert.Equal("000000000123", Value(app, "GridViewBatchData", "9F02"));
+                Assert.Equal("3030", Value(app, "GridViewBatchData", "8A"));
+                Assert.Equal("000000000123", Value(app, "GridViewMerchantData", "9F02"));
+                Assert.True(app.On(() => app.Get<Button>("btnSend").Enabled));
+
+                app.Click("btnClearEMV");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lblEMVStatus").Text == "" && app.Get<RichTextBox>("richtxtBatchData").Text == ""));
+                Assert.Empty(Rows(app, "GridViewBatchData"));
+            }
+        }
+
+        [Fact]
+        public void TheAcquirersDeclineEndsTheTransactionDeclined()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip)))
+            {
+                Start(app);
+                app.On(() => app.Get<RadioButton>("radioDecline").Checked = true);
+
+                Assert.Equal("Card Declined", Transact(app));
+                Assert.Equal("70048A023035", app.Text("richtxtAcqResponse"));
+                Assert.Equal("3035", Value(app, "GridViewBatchData", "8A"));
+                Assert.Equal("00", Value(app, "GridViewBatchData", "9F27"));
+            }
+        }
+
+        [Fact]
+        public void AReplyWithoutTheMacThatTheDeviceRequiresEndsInErrorWithReversalData()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip + "require_arpc_mac=1\n")))
+            {
+                Start(app);
+                app.On(() => app.Get<CheckBox>("chkMacARPC").Checked = false);
+                Assert.Equal("EMVStatus Error: ERROR", Transact(app));
+                Assert.Equal("4761739001010010", Value(app, "EMVReversalDataGridView", "5A"));
+                Assert.NotEqual("", app.Text("richTxtReversalData"));
+
+                app.On(() => app.Get<CheckBox>("chkMacARPC").Checked = true);
+                Assert.Equal("Card Approved", Transact(app));
+                Assert.Equal("", app.Text("richTxtReversalData"));
+            }
+        }
+
+        [Fact]
+        public void ARefusedRequestIsShownAndACardholderCancelEndsTheTransaction()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip + "smartcard.result=cancel\n")))
+            {
+                Start(app);
+                app.On(() => app.Get<CheckBox>("chkSmartCard").Checked = false);
+                app.Click("btnSend");
+                Assert.Equal("requestSmartCard: return 2", app.Message());
+
+                // Start EMV stays off after a refused request until Stop.
+                app.Click("btnStop");
+                app.On(() => app.Get<CheckBox>("chkSmartCard").Checked = true);
+                Assert.Equal("EMVStatus Error: " + (PCIPED_HASim_Sample.EMVStatus)0x23, Transact(app));
+            }
+        }
+
+        [Fact]
+        public void StopCancelsTheTransactionOnTheDevice()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip + "smartcard.result=timeout\nsecond_ms=500\n")))
+            {
+                Start(app);
+                app.Click("btnSend");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text != "Idle"));
+                app.Click("btnStop");
+
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "Idle", 5));
+                Assert.True(app.On(() => app.Get<Button>("btnSend").Enabled));
+                Assert.Equal("", app.Text("lblEMVStatus"));
+            }
+        }
+
+        [Fact]
+        public void BypassPinSkipsThePinTheCardAsksFor()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip.Replace("icc.cvm=none", "icc.cvm=pin") + "pin.result=timeout\nsecond_ms=200\n")))
+            {
+                Start(app);
+                app.Click("btnSend");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lblEMVCardholderStatus").Text == "Waiting_for_Pin_Entry_for_ICC"));
+                Assert.True(app.On(() => app.Get<Button>("btnBypassPin").Enabled));
+                app.Click("btnBypassPin");
+
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lblEMVStatus").Text != ""));
+                Assert.Equal("Card Approved", app.Text("lblEMVStatus"));
+                Assert.Equal("", app.Text("richTxtPinData"));
+                Assert.False(app.On(() => app.Get<Button>("btnBypassPin").Enabled));
+            }
+        }
+
+        [Fact]
+        public void TheTipAndTheCashbackTheCardholderEntersGoWithTheNextTransaction()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip + "tip.amount=150\n")))
+            {
+                Start(app);
+                app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "500");
+                app.Click("btnTip");
+                Assert.True(app.WaitUntil(() => app.Get<byte[]>("emv_Tip").Any(b => b != 0)));
+                Transact(app);
+                Assert.Equal("000000000650", Value(app, "GridViewBatchData", "9F02"));
+
+                app.Click("btnCashback");
+                Assert.True(app.WaitUntil(() => app.Get<MaskedTextBox>("mskCashback").Text == "150"));
+                Transact(app);
+                Assert.Equal("000000000150", Value(app, "GridViewBatchData", "9F03"));
+            }
+        }
+    }
+}
