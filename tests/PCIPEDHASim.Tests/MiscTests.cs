@@ -1,0 +1,160 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PCIPEDHASim.Tests
+{
+    /// <summary>The Misc tab: raw commands, configuration, bitmaps, the image slot and the banner demo.</summary>
+    public class MiscTests
+    {
+        static string Misc(FormHarness app)
+        {
+            return app.Text("richTextMisc");
+        }
+
+        /// <summary>Connects and shows the tab, as a user does before using its buttons.</summary>
+        internal static void Open(FormHarness app, string tab, int connectType = 0)
+        {
+            app.Connect(connectType);
+            Assert.True(app.WaitUntil(() => app.Get<TabControl>("tabCtlIpad").TabPages.Contains(app.Get<TabPage>(tab))), tab);
+            app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>(tab));
+        }
+
+        [Fact]
+        public void RawCommandRepliesFromTheDeviceStateAndClearEmptiesTheLog()
+        {
+            using (var app = new FormHarness(FormHarness.Device("tls12_disabled=1\nspecial.C1=C1AB\n")))
+            {
+                Open(app, "tabMisc");
+                app.On(() =>
+                {
+                    app.Get<CheckBox>("chkGetRespData").Checked = true;
+                    app.Get<TextBox>("txtRawCmd").Text = "E3";
+                });
+                app.Click("btnSendRawCmd");
+                Assert.True(app.WaitUntil(() => Misc(app).EndsWith("E301\n")), Misc(app));
+
+                // Sent without reading the reply: nothing is shown, but the device keeps the setting.
+                app.On(() =>
+                {
+                    app.Get<CheckBox>("chkGetRespData").Checked = false;
+                    app.Get<TextBox>("txtRawCmd").Text = "E3 00";
+                });
+                app.Click("btnSendRawCmd");
+                app.On(() =>
+                {
+                    app.Get<CheckBox>("chkGetRespData").Checked = true;
+                    app.Get<TextBox>("txtRawCmd").Text = "E3";
+                });
+                app.Click("btnSendRawCmd");
+                Assert.True(app.WaitUntil(() => Misc(app) == "E301\nE300\n"), Misc(app));
+
+                app.On(() => app.Get<TextBox>("txtRawCmd").Text = "C1");
+                app.Click("btnSendRawCmd");
+                Assert.True(app.WaitUntil(() => Misc(app).EndsWith("E300\nC1AB\n")), Misc(app));
+
+                app.Click("btnClear");
+                Assert.True(app.WaitUntil(() => Misc(app) == ""), "clear: " + Misc(app));
+            }
+        }
+
+        [Fact]
+        public void GetConfigShowsTheDeviceConfiguration()
+        {
+            using (var app = new FormHarness(FormHarness.Device("configuration=0102030405060708A9\n")))
+            {
+                Open(app, "tabMisc");
+                app.Click("btnGetConfig");
+                Assert.True(app.WaitUntil(() => Misc(app) == "\n0102030405060708A9\n"), Misc(app));
+            }
+        }
+
+        [Fact]
+        public void SetSlotEndsTheSessionAndTheDeviceGoesIdle()
+        {
+            // The device starts in the smart card state (10).
+            using (var app = new FormHarness(FormHarness.Device("device_state=10\n")))
+            {
+                Open(app, "tabMisc");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "SmartCard"));
+                app.On(() => app.Get<NumericUpDown>("num_imgslot").Value = 3);
+                app.Click("btnSetSlot");
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "Idle"));
+            }
+        }
+
+        /// <summary>Answers the open file dialog as a user does: types the file name and presses Open.</summary>
+        internal static void ChooseFile(FormHarness app, string path)
+        {
+            Form dialog = FormHarness.WaitFor(() => app.On(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().DeclaringType == typeof(CommonDialog))));
+            Assert.NotNull(dialog);
+            dialog.Invoke(new Action(() =>
+            {
+                object owner = dialog.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                Func<string, object> field = n => typeof(FileDialog).GetField(n, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+                ((ComboBox)field("fileNameComboBox")).Text = path;
+                ((Button)field("openSaveButton")).PerformClick();
+            }));
+        }
+
+        [Fact]
+        public void SendBitmapSendsTheChosenImageWhenItFitsTheScreen()
+        {
+            // A .BIN image goes to the device as it is (libgdiplus cannot convert a .bmp to the
+            // device's RGB565 or 1-bit format, so .bmp files are not tried under Mono).
+            string screen = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N") + ".bin");
+            string small = Path.ChangeExtension(screen, ".small.bin");
+            try
+            {
+                File.WriteAllBytes(screen, new byte[320 * 240 * 2]);
+                File.WriteAllBytes(small, new byte[] { 1, 2, 3, 4, 5, 6 });
+                using (var app = new FormHarness(FormHarness.Device()))
+                {
+                    Open(app, "tabMisc");
+                    app.Click("btn_SendBitmap");
+                    Assert.Equal("Slot 0 not valid for setting image", app.Message());
+
+                    // The colour model's screen is 320x240 at 16 bits.
+                    app.On(() => app.Get<NumericUpDown>("num_imgslot").Value = 2);
+                    app.Click("btn_SendBitmap");
+                    ChooseFile(app, screen);
+                    Assert.Null(app.Message(2));
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btn_SendBitmap").Enabled), "enabled");
+
+                    app.Click("btn_SendBitmap");
+                    ChooseFile(app, small);
+                    Assert.Equal("Result Code = 0\n\rStatus Code = (131, 0x83) Err_Length", app.Message());
+                }
+            }
+            finally
+            {
+                File.Delete(screen);
+                File.Delete(small);
+            }
+        }
+
+        [Fact]
+        public void RotateBannerRunsUntilStoppedAndEndsTheSession()
+        {
+            using (var app = new FormHarness(FormHarness.Device("device_state=10\n")))
+            {
+                Open(app, "tabMisc");
+                app.On(() =>
+                {
+                    app.Get<TextBox>("txtDisplayInterval").Text = "50";
+                    app.Get<TextBox>("txtBannerSequence").Text = "1;2;3";
+                });
+                app.Click("btnRotateBanner");
+                Assert.True(app.WaitUntil(() => app.Text("btnRotateBanner") == "Stop Banner Demo" && !app.Get<TextBox>("txtBannerSequence").Enabled));
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "Idle"));
+
+                app.Click("btnRotateBanner");
+                Assert.True(app.WaitUntil(() => app.Text("btnRotateBanner") == "Rotate Banner" && app.Get<TextBox>("txtBannerSequence").Enabled
+                    && app.Get<TextBox>("txtDisplayInterval").Enabled));
+            }
+        }
+    }
+}
