@@ -32,6 +32,37 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void FirmwareUpdateShowsItsProgressAndRefusesAnEmptyFile()
+        {
+            string image = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "fw-" + System.Guid.NewGuid().ToString("N") + ".ie2");
+            string empty = System.IO.Path.ChangeExtension(image, ".empty.ie2");
+            System.IO.File.WriteAllBytes(image, new byte[2048]);
+            System.IO.File.WriteAllBytes(empty, new byte[0]);
+            try
+            {
+                using (var app = new FormHarness(FormHarness.Device(Config)))
+                {
+                    Start(app, "tabDeviceConfig");
+                    app.Click("btnUpdateDevice");
+                    MiscTests.ChooseFile(app, empty);
+                    Assert.Equal("Incorrect file selected ", app.Message());
+
+                    app.Click("btnUpdateDevice");
+                    MiscTests.ChooseFile(app, image);
+                    Assert.Null(app.Message(2));
+                    // The device reports its progress, then the install.
+                    Assert.True(app.WaitUntil(() => app.Text("richtxtConfig").Contains("Firmware installed")), app.Text("richtxtConfig"));
+                    Assert.Contains("Progress: 100% (status 00)", app.Text("richtxtConfig"));
+                }
+            }
+            finally
+            {
+                System.IO.File.Delete(image);
+                System.IO.File.Delete(empty);
+            }
+        }
+
+        [Fact]
         public void AmkKernelAndBootInformationAreShown()
         {
             using (var app = new FormHarness(FormHarness.Device(Config)))

@@ -129,6 +129,7 @@ namespace PCIPED_HASim_Sample
             ppscra.onCardRequestComplete += c => cardCompleted?.TrySetResult(device.card);
             ppscra.onClearTextUserDataEntry += d => clearTextCompleted?.TrySetResult(d);
             ppscra.onDataReady += pp_OnDataReady;
+            ppscra.onProgressUpdated += pp_OnProgressUpdated;
             ppscra.onEMVTagsComplete += pp_GetEMVTagsCompleteEvent;
             ppscra.onGetCAPublicKey += pp_GetCAPublicKeyCompleteEvent;
             ppscra.onEMVCardholderStateChanged += pp_EMVCardholderStateCompleteEvent;
@@ -287,6 +288,20 @@ namespace PCIPED_HASim_Sample
         {
             if (data != null && data.Length >= 5 && data[0] == 0x1D && data[4] == 0x02)
                 bleNameCompleted?.TrySetResult(Encoding.ASCII.GetString(data, 5, data.Length - 5).TrimEnd('\0'));
+        }
+
+        /// <summary>
+        /// Firmware and bitmap transfer progress: up to 1 while the data goes to the device, 2 once
+        /// the firmware is installed.
+        /// </summary>
+        private void pp_OnProgressUpdated(byte opStatus, int item, double progress)
+        {
+            if (InvokeRequired)
+            {
+                BeginInvoke(new OnProgressUpdateEvent(pp_OnProgressUpdated), opStatus, item, progress);
+                return;
+            }
+            updateDisplayConfig(progress > 1 ? "Firmware installed\n" : String.Format("Progress: {0:0}% (status {1:X2})\n", progress * 100, opStatus));
         }
 
         private void pp_OnSignatureArrived(byte opStatus, byte[] data)
