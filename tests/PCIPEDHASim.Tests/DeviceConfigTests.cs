@@ -47,6 +47,7 @@ namespace PCIPEDHASim.Tests
                     MiscTests.ChooseFile(app, empty);
                     Assert.Equal("Incorrect file selected ", app.Message());
 
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btnUpdateDevice").Enabled));
                     app.Click("btnUpdateDevice");
                     MiscTests.ChooseFile(app, image);
                     Assert.Null(app.Message(2));

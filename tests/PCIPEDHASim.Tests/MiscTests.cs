@@ -119,6 +119,7 @@ namespace PCIPEDHASim.Tests
 
                     // The colour model's screen is 320x240 at 16 bits.
                     app.On(() => app.Get<NumericUpDown>("num_imgslot").Value = 2);
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btn_SendBitmap").Enabled));
                     app.Click("btn_SendBitmap");
                     ChooseFile(app, screen);
                     Assert.Null(app.Message(2));
