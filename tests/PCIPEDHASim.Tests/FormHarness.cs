@@ -138,6 +138,8 @@ namespace PCIPEDHASim.Tests
                 return null;
             string text = (string)MessageText.GetValue(box);
             On(() => box.DialogResult = DialogResult.OK);
+            // The next click goes to the form once the box has closed and its handler has gone on.
+            WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(box), 10);
             return text;
         }
 
