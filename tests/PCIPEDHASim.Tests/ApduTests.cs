@@ -17,7 +17,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(L1Reader)))
             {
-                MiscTests.Open(app, "tabAPDU");
+                app.Open("tabAPDU");
                 app.Click("btnCreateL1Session");
                 Assert.Equal("Session created failed!", app.Message());
 
@@ -37,7 +37,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(L1Reader)))
             {
-                MiscTests.Open(app, "tabAPDU");
+                app.Open("tabAPDU");
                 app.Click("btnEndL1Sess");
                 Assert.Equal("Result Code = 0\n\rStatus Code = (129, 0x81) Err_NotIdle", app.Message());
             }
@@ -48,7 +48,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(L1Reader)))
             {
-                MiscTests.Open(app, "tabAPDU");
+                app.Open("tabAPDU");
                 app.On(() =>
                 {
                     app.Get<TextBox>("txtATRData").Text = "3B68";

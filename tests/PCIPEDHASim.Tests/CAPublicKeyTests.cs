@@ -61,7 +61,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(FactoryKey)))
             {
-                Start(app, "tabCAPublicKey");
+                app.Open("tabCAPublicKey");
                 Run(app, 5);
                 // The grid lists each key; its first row is selected as it fills, which reads that key into the fields.
                 Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtModulus").Text != ""), app.Message(1));
@@ -78,7 +78,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device()))
             {
-                Start(app, "tabCAPublicKey");
+                app.Open("tabCAPublicKey");
                 TypeKey(app, CheckSum(Rid, Index, Modulus, "03"));
                 Run(app, 1);
                 Assert.Null(app.Message(1));
@@ -111,7 +111,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device()))
             {
-                Start(app, "tabCAPublicKey");
+                app.Open("tabCAPublicKey");
                 TypeKey(app, "0102");
                 Run(app, 1);
                 Assert.StartsWith("Input invalid!", Result(app));

@@ -14,7 +14,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Config)))
             {
-                Start(app, "tabDeviceConfig");
+                app.Open("tabDeviceConfig");
                 app.Click("btnGetBINtable");
                 Assert.True(app.WaitUntil(() => app.Get<TextBox>("textSlot1").Text != ""), app.Message(1));
                 Assert.Equal("40 00 00 49 99 99", app.Text("textSlot1"));
@@ -42,7 +42,7 @@ namespace PCIPEDHASim.Tests
             {
                 using (var app = new FormHarness(FormHarness.Device(Config)))
                 {
-                    Start(app, "tabDeviceConfig");
+                    app.Open("tabDeviceConfig");
                     app.Click("btnUpdateDevice");
                     MiscTests.ChooseFile(app, empty);
                     Assert.Equal("Incorrect file selected ", app.Message());
@@ -68,7 +68,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Config)))
             {
-                Start(app, "tabDeviceConfig");
+                app.Open("tabDeviceConfig");
                 app.Click("BtnGetAMKInfo");
                 Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richtxtConfig").Text.Contains("TEST AMK")));
                 app.Click("btnGetKernelInfo");
@@ -85,7 +85,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Config + "smartcard.result=timeout\nsecond_ms=500\n")))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.Click("btnSend");
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text != "Idle"));
                 app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>("tabDeviceConfig"));

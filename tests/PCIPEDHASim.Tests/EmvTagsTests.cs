@@ -41,7 +41,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                Start(app, "tabEMVTags");
+                app.Open("tabEMVTags");
                 Send(app, 1);
 
                 string[][] rows = Rows(app, "tlvGridView");
@@ -61,7 +61,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                Start(app, "tabEMVTags");
+                app.Open("tabEMVTags");
                 Set(app, 4, "9F1A", "0250");
                 Send(app, 0, "9F1A");
                 Assert.Equal("0250", Value(app, "tlvGridView", "9F1A"));
@@ -82,7 +82,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                Start(app, "tabEMVTags");
+                app.Open("tabEMVTags");
                 Send(app, 1);
 
                 Send(app, 2, "9F06", slot: 1);
@@ -106,7 +106,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                Start(app, "tabEMVTags");
+                app.Open("tabEMVTags");
                 app.On(() => app.Get<TextBox>("txtEMVTagInput").Text = "");
                 app.Click("btnEMVTags");
 

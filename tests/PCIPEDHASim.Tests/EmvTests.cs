@@ -22,12 +22,6 @@ namespace PCIPEDHASim.Tests
         }
 
         /// <summary>Connects and opens the EMV tab, as a user does before starting a transaction.</summary>
-        internal static void Start(FormHarness app, string tab = "tabEMV")
-        {
-            app.Connect();
-            app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>(tab));
-        }
-
         /// <summary>Starts a transaction from the EMV tab and waits for the result the form shows.</summary>
         static string Transact(FormHarness app)
         {
@@ -41,7 +35,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip)))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "123");
 
                 Assert.Equal("Card Approved", Transact(app));
@@ -64,7 +58,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip)))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.On(() => app.Get<RadioButton>("radioDecline").Checked = true);
 
                 Assert.Equal("Card Declined", Transact(app));
@@ -79,7 +73,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "require_arpc_mac=1\n")))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.On(() => app.Get<CheckBox>("chkMacARPC").Checked = false);
                 Assert.Equal("EMVStatus Error: ERROR", Transact(app));
                 Assert.Equal("4761739001010010", Value(app, "EMVReversalDataGridView", "5A"));
@@ -96,7 +90,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "smartcard.result=cancel\n")))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.On(() => app.Get<CheckBox>("chkSmartCard").Checked = false);
                 app.Click("btnSend");
                 Assert.Equal("requestSmartCard: return 2", app.Message());
@@ -113,7 +107,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "smartcard.result=timeout\nsecond_ms=500\n")))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.Click("btnSend");
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text != "Idle"));
                 app.Click("btnStop");
@@ -129,7 +123,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip.Replace("icc.cvm=none", "icc.cvm=pin") + "pin.result=timeout\nsecond_ms=200\n")))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.Click("btnSend");
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lblEMVCardholderStatus").Text == "Waiting_for_Pin_Entry_for_ICC"));
                 Assert.True(app.On(() => app.Get<Button>("btnBypassPin").Enabled));
@@ -147,7 +141,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "tip.amount=150\n")))
             {
-                Start(app);
+                app.Open("tabEMV");
                 app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "500");
                 app.Click("btnTip");
                 Assert.True(app.WaitUntil(() => app.Get<byte[]>("emv_Tip").Any(b => b != 0)));

@@ -156,6 +156,14 @@ namespace PCIPEDHASim.Tests
                 throw new TimeoutException("The device did not connect: " + Message(1));
         }
 
+        /// <summary>Connects, waits until the model shows the tab, and selects it.</summary>
+        public void Open(string tab, int connectType = 0)
+        {
+            Connect(connectType);
+            Xunit.Assert.True(WaitUntil(() => Get<TabControl>("tabCtlIpad").TabPages.Contains(Get<TabPage>(tab))), tab);
+            On(() => Get<TabControl>("tabCtlIpad").SelectedTab = Get<TabPage>(tab));
+        }
+
         public void Dispose()
         {
             if (Form != null)

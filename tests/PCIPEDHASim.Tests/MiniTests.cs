@@ -44,7 +44,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(Mini()))
             {
-                MiscTests.Open(app, "tabDynaProMini");
+                app.Open("tabDynaProMini");
                 Assert.True(app.WaitUntil(() => app.Text("txtDynaProMiniBthName") == "SIM-MINI"));
 
                 app.On(() => app.Get<TextBox>("txtDynaProMiniBthName").Text = "MINI-2");
@@ -60,7 +60,7 @@ namespace PCIPEDHASim.Tests
             // A BluFi (10) shows the tab too, but the name commands are the Mini's (9).
             using (var app = new FormHarness(Mini("", "10")))
             {
-                MiscTests.Open(app, "tabDynaProMini");
+                app.Open("tabDynaProMini");
                 app.On(() => app.Get<TextBox>("txtDynaProMiniBthName").Text = "MINI-2");
                 app.Click("btnSetDynaProMiniBthName");
                 Assert.Equal(NameReply("SIM-MINI"), ReadName(app));
@@ -87,7 +87,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(Mini()))
             {
-                MiscTests.Open(app, "tabDynaProMini");
+                app.Open("tabDynaProMini");
                 RequestPin(app, "5", "4", "12", "411111111111");
                 Assert.True(app.WaitUntil(() => Log(app).Contains("PIN Data")), Log(app));
                 string[] lines = Log(app).Split('\n');
@@ -105,7 +105,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(Mini("pin.result=cancel\n")))
             {
-                MiscTests.Open(app, "tabDynaProMini");
+                app.Open("tabDynaProMini");
                 RequestPin(app, "5", "4", "12", null);
                 Assert.True(app.WaitUntil(() => Log(app) == "RequestPINExt -> 00\nPIN Data -> OpStatus=01, KSN=, EPB=\n"), Log(app));
 
@@ -124,7 +124,7 @@ namespace PCIPEDHASim.Tests
             // The device waits 1 device second (2000 ms); the form gives up after 1300 ms.
             using (var app = new FormHarness(Mini("pin.result=timeout\nsecond_ms=2000\n")))
             {
-                MiscTests.Open(app, "tabDynaProMini");
+                app.Open("tabDynaProMini");
                 RequestPin(app, "1", "4", "12", null);
                 Assert.True(app.WaitUntil(() => Log(app) == "RequestPINExt -> 00\nTimeout in RequestPINExt\n"), Log(app));
             }

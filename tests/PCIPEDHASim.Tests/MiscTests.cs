@@ -16,19 +16,12 @@ namespace PCIPEDHASim.Tests
         }
 
         /// <summary>Connects and shows the tab, as a user does before using its buttons.</summary>
-        internal static void Open(FormHarness app, string tab, int connectType = 0)
-        {
-            app.Connect(connectType);
-            Assert.True(app.WaitUntil(() => app.Get<TabControl>("tabCtlIpad").TabPages.Contains(app.Get<TabPage>(tab))), tab);
-            app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>(tab));
-        }
-
         [Fact]
         public void RawCommandRepliesFromTheDeviceStateAndClearEmptiesTheLog()
         {
             using (var app = new FormHarness(FormHarness.Device("tls12_disabled=1\nspecial.C1=C1AB\n")))
             {
-                Open(app, "tabMisc");
+                app.Open("tabMisc");
                 app.On(() =>
                 {
                     app.Get<CheckBox>("chkGetRespData").Checked = true;
@@ -66,7 +59,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device("configuration=0102030405060708A9\n")))
             {
-                Open(app, "tabMisc");
+                app.Open("tabMisc");
                 app.Click("btnGetConfig");
                 Assert.True(app.WaitUntil(() => Misc(app) == "\n0102030405060708A9\n"), Misc(app));
             }
@@ -78,7 +71,7 @@ namespace PCIPEDHASim.Tests
             // The device starts in the smart card state (10).
             using (var app = new FormHarness(FormHarness.Device("device_state=10\n")))
             {
-                Open(app, "tabMisc");
+                app.Open("tabMisc");
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "SmartCard"));
                 app.On(() => app.Get<NumericUpDown>("num_imgslot").Value = 3);
                 app.Click("btnSetSlot");
@@ -113,7 +106,7 @@ namespace PCIPEDHASim.Tests
                 File.WriteAllBytes(small, new byte[] { 1, 2, 3, 4, 5, 6 });
                 using (var app = new FormHarness(FormHarness.Device()))
                 {
-                    Open(app, "tabMisc");
+                    app.Open("tabMisc");
                     app.Click("btn_SendBitmap");
                     Assert.Equal("Slot 0 not valid for setting image", app.Message());
 
@@ -142,7 +135,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device("device_state=10\n")))
             {
-                Open(app, "tabMisc");
+                app.Open("tabMisc");
                 app.On(() =>
                 {
                     app.Get<TextBox>("txtDisplayInterval").Text = "50";

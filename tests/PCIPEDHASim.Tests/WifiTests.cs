@@ -17,7 +17,7 @@ namespace PCIPEDHASim.Tests
             var app = new FormHarness(FormHarness.Device("product_type=10\ncapabilities=MSR=1,CE=2,CLE=2,UDE=2,SC=1,WF=1,BT=1\n" +
                 "wifi_mode=0\nwifi_security=2\nwifi_ssid=TESTNET\nslave_host_type=0\nslave_host_port=8080\nslave_host_address=127.0.0.1\n" +
                 "slave_device_port=26\nslave_device_static_ip=1\nslave_device_ip=127.0.0.2\nslave_device_gateway=127.0.0.254\nslave_device_mask=255.0.0.0\n" + more));
-            MiscTests.Open(app, "tabAP");
+            app.Open("tabAP");
             return app;
         }
 
