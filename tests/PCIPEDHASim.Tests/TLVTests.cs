@@ -51,6 +51,16 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void ZeroPaddingBeforeBetweenAndAfterObjectsIsSkipped()
+        {
+            // A framed reply is padded with '00' bytes to the cipher block.
+            var list = TLV.parseTLVData("00005A0212340000F90495020102000000");
+
+            Assert.Equal(new[] { "5A", "F9", "95" }, list.Select(t => t.Tag));
+            Assert.Equal("0102", TLV.getTagValue(list, "95"));
+        }
+
+        [Fact]
         public void InputCutShortIsRefused()
         {
             Assert.Throws<FormatException>(() => TLV.parseTLVData("9F020612"));

@@ -7,7 +7,8 @@ namespace TelsaLio
     /// <summary>
     /// One BER-TLV data object. Tag and Value are upper-case hex text.
     /// A constructed object stays in a parsed list with its whole value, and the objects inside
-    /// it follow it in the same list.
+    /// it follow it in the same list. '00' bytes before, between and after objects are padding
+    /// and are skipped.
     /// </summary>
     public class TLV
     {
@@ -54,6 +55,11 @@ namespace TelsaLio
         {
             while (pos < end)
             {
+                if (data[pos] == 0x00)
+                {
+                    pos++;
+                    continue;
+                }
                 int tagStart = pos;
                 bool constructed = (data[pos] & 0x20) != 0;
                 if ((data[pos++] & 0x1F) == 0x1F)
