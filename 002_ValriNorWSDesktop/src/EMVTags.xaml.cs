@@ -298,10 +298,10 @@ namespace ValriNor.WSDesktop
             // extract TLV data for the EMV tags, note as first two bytes (2 + 7).
             AddLog(" ExtractTLV source code demostrate how to extract TLV data for the EMV tags ");
             AddLog(" TLV Block Data : " + BitConverter.ToString(tlv).Replace("-", ""));
-            // Worked example: length bytes 0x00 0x0A give (10 + 2 + 7) / 8 * 8 = 16 bytes taken
-            // from offset 2. The first two bytes are a big-endian length, and the sum is cut down
-            // to a multiple of 8.
-            int dataLen = (tlv[0] * 256 + tlv[1] + 2 + 7) / 8 * 8;
+            // Worked example: length bytes 0x00 0x0A give (10 + 2 + 7) / 8 * 8 - 2 = 14 bytes taken
+            // from offset 2. The first two bytes are a big-endian length; the frame, length bytes
+            // included, is padded to a multiple of 8, and the MAC follows the padding.
+            int dataLen = (tlv[0] * 256 + tlv[1] + 2 + 7) / 8 * 8 - 2;
             return TLV.parseTLVData(BitConverter.ToString(SubArray<byte>(tlv, 2, dataLen)).Replace("-", ""));
         }
 
