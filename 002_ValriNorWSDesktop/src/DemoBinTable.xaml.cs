@@ -149,7 +149,7 @@ namespace ValriNor.WSDesktop
                 // Each slot tag ends in 06, matching the six bytes TextToBinSlot always returns.
                 // The header is fixed text and is not derived from the serial, which is spliced in
                 // verbatim and must already be hex.
-                clearPackage = "0055F9820050DFDF550102DFDF2508" + serial + "FA82003CDFDF6106" +
+                clearPackage = "0055F9820051DFDF550102DFDF2508" + serial + "FA82003CDFDF6106" +
                                BitConverter.ToString(slot1).Replace("-", "") +
                                "DFDF6206" + BitConverter.ToString(slot2).Replace("-", "") +
                                "DFDF6306" + BitConverter.ToString(slot3).Replace("-", "") +
