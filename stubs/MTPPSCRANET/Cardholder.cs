@@ -13,7 +13,7 @@ namespace MTPPSCRANET
     {
         #region Card
 
-        /// <summary>Raises onCardRequestComplete with the card fields joined by the delimiter.</summary>
+        /// <summary>Raises onCardRequestComplete with the card's key=value fields joined by the delimiter.</summary>
         public int requestCard(int time, int mode, int returnMode, string delimiter)
         {
             Task<byte> asked = Ask("card", time, 2);
@@ -117,11 +117,13 @@ namespace MTPPSCRANET
             return c;
         }
 
+        /// <summary>key=value fields; OperationStatus in decimal, the other status bytes in hex.</summary>
         private static string CardString(CARD_DATA c, string d)
         {
-            return string.Join(d, new[] { c.CardOperationStatus.ToString("X2"), c.CardStatus.ToString("X2"), c.CardType.ToString("X2"),
-                c.Track1Status.ToString("X2"), c.Track2Status.ToString("X2"), c.Track3Status.ToString("X2"), c.Track1, c.Track2, c.Track3,
-                c.EncTrack1, c.EncTrack2, c.EncTrack3, c.EncMP, c.MPSTS, c.KSN, c.SerialNumber, c.PANInfo, c.CBCMAC });
+            return string.Join(d, new[] { "OperationStatus=" + c.CardOperationStatus, "CardStatus=" + c.CardStatus.ToString("X2"), "CardType=" + c.CardType.ToString("X2"),
+                "Track1Status=" + c.Track1Status.ToString("X2"), "Track2Status=" + c.Track2Status.ToString("X2"), "Track3Status=" + c.Track3Status.ToString("X2"),
+                "Track1=" + c.Track1, "Track2=" + c.Track2, "Track3=" + c.Track3, "EncTrack1=" + c.EncTrack1, "EncTrack2=" + c.EncTrack2, "EncTrack3=" + c.EncTrack3,
+                "EncMP=" + c.EncMP, "MPSTS=" + c.MPSTS, "KSN=" + c.KSN, "SerialNumber=" + c.SerialNumber, "PANInfo=" + c.PANInfo, "CBCMAC=" + c.CBCMAC });
         }
 
         internal static string PanOf(string t1, string t2)
