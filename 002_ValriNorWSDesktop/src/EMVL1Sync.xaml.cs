@@ -11,7 +11,7 @@ namespace ValriNor.WSDesktop
 
     /// <summary>
     /// The sync twin of EMVL1: the R-APDU comes back from requestICCAPDUSync instead of the
-    /// onAPDUArrived event.
+    /// onAPDUArrived event. The ATR of a power-up comes, as in EMVL1, through onPowerUpICC.
     /// </summary>
     public sealed partial class EMVL1Sync : Page, IDemoMTPinPad
     {
@@ -22,6 +22,8 @@ namespace ValriNor.WSDesktop
         private MTPPSCRANET.MTPPSCRA ipad;
 
         private Page m_MainPage;
+
+        string L1SessionKey = "";
 
         private DUKPTClient cryptoService;
 
@@ -61,6 +63,56 @@ namespace ValriNor.WSDesktop
             this.InitializeComponent();
             m_MainPage = main;
             this.IPAD = ipad;
+        }
+
+        private void Page_Loaded(object sender, RoutedEventArgs e)
+        {
+            if (this.ipad != null)
+                ipad.onPowerUpICC += ipad_onPowerUpICC;
+        }
+
+        private void Page_Unloaded(object sender, RoutedEventArgs e)
+        {
+            if (this.ipad != null)
+                ipad.onPowerUpICC -= ipad_onPowerUpICC;
+        }
+
+        /// <summary>
+        /// As EMVL1.ExtractData: the data less its 8-byte MAC, decrypted under the session key, is
+        /// [length][..][data].
+        /// </summary>
+        private async Task<byte[]> ExtractData(byte[] data)
+        {
+            if (data.Length > 8)
+            {
+                byte[] bytes = await CryptoService.TDES_NCBCAsync(L1SessionKey, SubArray(data, 0, data.Length - 8));
+                return SubArray(bytes, 2, bytes[0]);
+            }
+            return null;
+        }
+
+        private void ipad_onPowerUpICC(byte opStatus, byte[] ATR)
+        {
+            var task = base.Dispatcher.RunAsync(Windows.UI.Core.CoreDispatcherPriority.Normal,
+                async () =>
+                {
+                    try
+                    {
+                        if ((ATR == null) || (ATR.Length <= 2))
+                        {
+                            AddLog(string.Format("Status : {0}", opStatus));
+                            AddLog("Data is invalid!");
+                            return;
+                        }
+                        byte[] data = await ExtractData(ATR);
+                        AddLog(string.Format("ATR : {0}", BitConverter.ToString(data)));
+                    }
+                    catch (Exception ex)
+                    {
+                        AddLog(string.Format("Status : {0}", opStatus));
+                        AddLog(string.Format("Exception : {0}", ex.Message));
+                    }
+                });
         }
 
         static T[] SubArray<T>(T[] Source, int index, int length = -1)
@@ -110,6 +162,7 @@ namespace ValriNor.WSDesktop
                 string KSUserStr = BitConverter.ToString(KSUser).Replace("-", "");
                 string SN = KSUserStr.Substring(0, 8);
                 string randRemark = KSUserStr.Substring(8, 8);
+                this.L1SessionKey = KSUserStr.Substring(16, 16) + "|" + KSUserStr.Substring(32, 16) + "|" + KSUserStr.Substring(48, 16);
 
                 string SNString = (BitConverter.ToString(BitConverter.GetBytes((uint)(BitConverter.ToUInt32(HexStringToByteArray(randRemark), 0) + MagicNumber))).Replace("-", "") + SN);
                 string outputPlainText = await CryptoService.TDES_CBC_SAsync(dynapro_amkskey, SNString);

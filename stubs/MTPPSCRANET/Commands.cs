@@ -306,8 +306,9 @@ namespace MTPPSCRANET
         }
 
         /// <summary>
-        /// operation 1 powers the chip card up (onPowerUpICC carries the ATR, icc.atr, TripleDES
-        /// CBC under the session key), 2 powers it down (no data). Needs an L1 session.
+        /// operation 1 powers the chip card up (onPowerUpICC carries [ATR length][00][ATR], icc.atr,
+        /// TripleDES CBC under the session key, then its 8-byte CMAC), 2 powers it down (no data).
+        /// Needs an L1 session.
         /// </summary>
         public int requestPowerUpResetICC(int wait, int operation)
         {
@@ -321,7 +322,9 @@ namespace MTPPSCRANET
             bool present = file.Get("smartcard.card", "chip") == "chip" && file.Has("icc.atr");
             byte st = operation == 2 || present ? OK : Timeout;
             iccPowered = operation == 1 && present;
-            byte[] atr = iccPowered ? Crypto.Tdes(key, file.Hex("icc.atr"), true) : null;
+            byte[] clear = file.Hex("icc.atr");
+            byte[] atr = iccPowered ? Crypto.Tdes(key, Bytes.Cat(new byte[] { (byte)clear.Length, 0 }, clear), true) : null;
+            atr = iccPowered ? Bytes.Cat(atr, Crypto.Cmac(key, atr)) : null;
             status = OK;
             Later(Delay, () => onPowerUpICC?.Invoke(st, atr));
             return RetOK;
