@@ -2,7 +2,7 @@ using System;
 
 namespace PCIPED_HASim_Sample
 {
-    // These types were moved here from the UsbApp files (which stay out of the build), so each stands once.
+    // These types were moved here from the UsbApp files, so each stands once.
     public partial class PCIPED_HASim_Form
     {
         /// <summary>

@@ -1,17 +1,6 @@
 namespace UsbApp
 {
     /// <summary>
-    /// Picks which personal detail the cardholder is asked to type in clear text.
-    /// </summary>
-    public enum UserDataMode : byte
-    {
-        SSN = 0,
-        ZipCode = 1,
-        BirthDateEightDigits = 2,
-        BirthDateSixDigits = 3,
-    }
-
-    /// <summary>
     /// Status byte returned by the reader after a firmware or file download; zero is the only
     /// success value.
     /// </summary>
@@ -61,21 +50,9 @@ namespace UsbApp
     /// Signatures the form supplies to receive finished reader operations; byte status arguments
     /// carry the reader's own result code.
     /// </summary>
-    public delegate void OnDeviceStateChangedEventHandler(MTPPSCRANET.DEV_STATE_STAT status);
-
     public delegate void CardRequestCompleteEventHandler(string CardData);
-    public delegate void PINRequestCompleteEventHandler(string pinData);
     public delegate void ClearTextDataRequestCompleteEventHandler(MTPPSCRANET.CLEAR_TEXT_USER_ENTRY_DATA pClearTextUserEntryData);
     public delegate void DisplayCompleteEventHandler(byte status);
-
-    public delegate void GetKeyCompleteEventHandler(byte status, byte key);
-
-    public delegate void PowerUpICCCompleteEventHandler(byte opStatus, byte[] ATR);
-    public delegate void SendGetICCAPDUCompleteEventHandler(byte opStatus, byte[] securedAPDU);
-    public delegate void SignatureCaptureEventHandler(byte opStatus, byte[] sigData);
-
-    public delegate void GetCAPublicKeyCompleteEventHandler(byte opStatus, byte[] secKey);
-    public delegate void GetEMVTagsCompleteEventHandler(byte opStatus, byte[] Tags);
     
 
 }

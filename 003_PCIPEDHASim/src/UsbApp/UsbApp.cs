@@ -111,10 +111,4 @@ namespace UsbApp
         Bitmap3 = 0x82,
         Bitmap4 = 0x83,
     }
-    public enum EMVReaderTagsOperation : byte
-    {
-        GetEMVReaderTags = 0x00,
-        GetAllEMVReaderTags = 0x01,
-        SetEMVReaderTags = 0x04,
-    }
 }
