@@ -11,6 +11,13 @@ namespace PCIPEDHASim.Tests
         const string Tags = "emv_reader_tags.0=9F1A0208405F2A020840DFDF210102\nemv_reader_tags.1=9F1A020276DFDF210102\n" +
             "emv_app_tags.0.1=9F0607A00000000410109F09020002\nemv_drl_tags.0.1=DF810C0102\n";
 
+        /// <summary>Opens the tab once the device's application count has filled the slots.</summary>
+        static void Open(FormHarness app)
+        {
+            app.Open("tabEMVTags");
+            Assert.True(app.WaitUntil(() => app.Get<ComboBox>("cmbSlot").Items.Count == 2), "slots");
+        }
+
         /// <summary>Runs one operation of cmbSetGetEMVTags on the tab, and waits until the result shows.</summary>
         static string Send(FormHarness app, int operation, string input = null, int database = 0, int slot = -1)
         {
@@ -37,11 +44,21 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void TheApplicationSlotsFillByThemselvesWhenTheTabComesIn()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Tags)))
+            {
+                Open(app);
+                Assert.Equal("0", app.Text("cmbSlot"));
+            }
+        }
+
+        [Fact]
         public void GetAllShowsTheReaderTagsWithTheirDescriptionsAndTheApplicationSlots()
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                app.Open("tabEMVTags");
+                Open(app);
                 Send(app, 1);
 
                 string[][] rows = Rows(app, "tlvGridView");
@@ -61,7 +78,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                app.Open("tabEMVTags");
+                Open(app);
                 Set(app, 4, "9F1A", "0250");
                 Send(app, 0, "9F1A");
                 Assert.Equal("0250", Value(app, "tlvGridView", "9F1A"));
@@ -82,7 +99,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                app.Open("tabEMVTags");
+                Open(app);
                 Send(app, 1);
 
                 Send(app, 2, "9F06", slot: 1);
@@ -106,7 +123,7 @@ namespace PCIPEDHASim.Tests
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
             {
-                app.Open("tabEMVTags");
+                Open(app);
                 app.On(() => app.Get<TextBox>("txtEMVTagInput").Text = "");
                 app.Click("btnEMVTags");
 

@@ -78,11 +78,12 @@ namespace PCIPEDHASim.Tests
             return (T)on.EndInvoke(call);
         }
 
-        /// <summary>A device file for a model with every EMV tab, reached over USB or TCP/IP.</summary>
+        /// <summary>A device file for a model with every EMV tab and one application slot, reached over USB or TCP/IP.</summary>
         public static string Device(string more = "")
         {
             return "device_list=USB://PINPAD1,IP://127.0.0.1\nproduct_type=7\nmodel=K80\nserial=" + SERIAL +
-                "\ncapabilities=MSR=1,CE=2,CLE=2,UDE=2,SC=1\nsecond_ms=20\ncardholder_delay_ms=20\n" + more;
+                "\ncapabilities=MSR=1,CE=2,CLE=2,UDE=2,SC=1\nsecond_ms=20\ncardholder_delay_ms=20\n" +
+                "emv_reader_tags.0=DFDF210101\n" + more;
         }
 
         public T Get<T>(string name)

@@ -404,6 +404,9 @@ namespace PCIPED_HASim_Sample
                 this.Invoke(new GetEMVTagsCompleteEventHandler(pp_GetEMVTagsCompleteEvent), new object[] { opStatus, Tags });
                 return;
             }
+            // Only the reply to RequestAppCount's request is the application count.
+            bool isGetAppCount = IsGetAppCount;
+            IsGetAppCount = false;
 
             // Success with no data means the tag asked for does not exist. When an app count was
             // requested, it is reported as an error instead.
@@ -411,7 +414,7 @@ namespace PCIPED_HASim_Sample
             {
                 try
                 {
-                    if (IsGetAppCount == true)
+                    if (isGetAppCount == true)
                     {
                         MessageBox.Show("Error while retrieving Application count from reader", "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -496,7 +499,7 @@ namespace PCIPED_HASim_Sample
 
             if (opStatus != 0)
             {
-                if (IsGetAppCount == true)
+                if (isGetAppCount == true)
                 {
                     MessageBox.Show("Error while retrieving Application count from reader", "Error", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }

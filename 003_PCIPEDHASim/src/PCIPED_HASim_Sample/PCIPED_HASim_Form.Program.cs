@@ -435,5 +435,15 @@ namespace PCIPED_HASim_Sample
             if (AppsCount > 0)
                 cmbSlot.SelectedIndex = 0;
         }
+
+        /// <summary>
+        /// Asks the device for its reader tag DFDF21, the application count; the reply fills the
+        /// slots (pp_GetEMVTagsCompleteEvent).
+        /// </summary>
+        private void RequestAppCount()
+        {
+            byte[] emvtags = MACDataEMVTags(HexToByteArray("DFDF21"));
+            IsGetAppCount = ppscra.requestGetEMVTags(0, 0x00, emvtags, emvtags.Length, (byte)cmbDatabase.SelectedIndex, 0x01, null) == 0;
+        }
     }
 }

@@ -122,8 +122,8 @@ namespace PCIPED_HASim_Sample
                 if (!tabCtlIpad.TabPages.Contains(tabEMVTags))
                 {
                     tabCtlIpad.TabPages.Add(tabEMVTags);
-                    // App slots are filled only when the tags tab is newly added, not on every
-                    // refresh.
+                    // The slot list is emptied when the tags tab is newly added; the device's
+                    // count, asked for below, fills it.
                     PopulateAppSlots();
                 }
                 if (!tabCtlIpad.TabPages.Contains(tabDeviceConfig))
@@ -239,6 +239,7 @@ namespace PCIPED_HASim_Sample
                 {
                     tabCtlIpad.TabPages.Add(tabCAPublicKey);
                 }
+                RequestAppCount();
             }
             lblTLSDisabled.Visible = false;
             // The E3 query is made only when iWF is above 0 and the first connection type is
