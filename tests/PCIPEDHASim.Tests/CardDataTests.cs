@@ -56,6 +56,18 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void ASwipedCardShowsItsTlvPayloadInTheGridAndTextViews()
+        {
+            using (var app = Start(""))
+            {
+                Run(app, "btnStart");
+                Assert.StartsWith("DFDF2508" + FormHarness.SERIAL + "DFDF500A" + Ksn(1), app.Text("richTextBox3"));
+                Assert.Equal(FormHarness.SERIAL, EmvTests.Value(app, "dataGridView1", "DFDF25"));
+                Assert.Equal(Ksn(1), EmvTests.Value(app, "dataGridView1", "DFDF50"));
+            }
+        }
+
+        [Fact]
         public void RetailAsksCreditOrDebitAndConfirmsTheAmountBeforeThePin()
         {
             // Credit (key 1): amount confirmed, no PIN. Debit (key t): amount confirmed, then the PIN.

@@ -374,6 +374,10 @@ namespace PCIPED_HASim_Sample
             txtCBCMAC.Text = card.CBCMAC;
             txtEncPan.Text = card.PANInfo;
             txtSerialNo.Text = card.SerialNumber;
+            // The card's TLV payload, shown as the EMV tab shows its data: the hex and one row per tag.
+            byte[] payload = HexToByteArray(card.TLVPayload);
+            richTextBox3.Text = MakeHex(payload, 0, payload.Length);
+            PopulateData(ParseTLVData(payload), dataGridView1, TagType.ReaderTag);
             // The PAN read from the card is the one the simulator sends with the PIN request.
             strPAN = SimulatorPAN = card.PAN;
         }
