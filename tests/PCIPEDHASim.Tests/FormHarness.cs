@@ -49,7 +49,8 @@ namespace PCIPEDHASim.Tests
         }
 
         /// <param name="deviceFile">key=value lines of the device file (see stubs/MTPPSCRANET/MTPPSCRA.device)</param>
-        public FormHarness(string deviceFile)
+        /// <param name="create">makes the form, when a test overrides one of its hooks</param>
+        public FormHarness(string deviceFile, Func<PCIPED_HASim_Form> create = null)
         {
             device = Path.Combine(Path.GetTempPath(), "PCIPEDHASim.Tests-" + Guid.NewGuid().ToString("N") + ".device");
             File.WriteAllText(device, deviceFile);
@@ -60,7 +61,7 @@ namespace PCIPEDHASim.Tests
             // As Program starts it, on the UI thread; Show raises Load.
             Form = Call(UiThread(), () =>
             {
-                var form = new PCIPED_HASim_Form();
+                var form = create == null ? new PCIPED_HASim_Form() : create();
                 form.Show();
                 return form;
             });

@@ -493,9 +493,9 @@ namespace PCIPED_HASim_Sample
                     // accepted the token and CMAC.
                     ppscra.requestConfirmSession(0x01, EncRandom, EncSN, CMAC, ref result);
                     retStatus = (result == 0);
-                    // A successful confirm does not set L1SessionKey; the ICC handlers check that
-                    // field, not this return value.
-                    if (!retStatus) L1SessionKey = null;
+                    // A confirmed session keeps the challenge and its session key block in
+                    // L1SessionKey, the field that the ICC handlers check.
+                    L1SessionKey = retStatus ? Challenge : null;
                 }
                 else
                 {
@@ -701,6 +701,29 @@ namespace PCIPED_HASim_Sample
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// Shows the ATR that power-up brings, through the L1 session's decrypt hook. Power-down
+        /// brings none.
+        /// </summary>
+        public virtual void pp_PowerUpICCCompleteEvent(byte opStatus, byte[] ATR)
+        {
+            if (InvokeRequired)
+            {
+                this.Invoke(new PowerUpICCCompleteEventHandler(pp_PowerUpICCCompleteEvent), new object[] { opStatus, ATR });
+                return;
+            }
+            if (opStatus == 0)
+            {
+                txtATRData.ForeColor = Color.Black;
+                txtATRData.Text = MakeHex(L1DecryptDataAndVerifyCMAC(ATR));
+            }
+            else
+            {
+                txtATRData.Text = "Command failed with Operation Status = " + opStatus;
+                txtATRData.ForeColor = Color.Red;
             }
         }
 

@@ -138,6 +138,7 @@ namespace PCIPED_HASim_Sample
             ppscra.onSignatureArrived += pp_OnSignatureArrived;
             ppscra.onTipOrCashbackComplete += pp_OnTipOrCashback;
             ppscra.onMenuItemSelected += pp_OnMenuItemSelected;
+            ppscra.onPowerUpICC += pp_PowerUpICCCompleteEvent;
         }
 
         private async Task CreateOpenIPAD(string devName)
