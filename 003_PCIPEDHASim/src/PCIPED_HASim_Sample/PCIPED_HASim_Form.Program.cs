@@ -138,6 +138,7 @@ namespace PCIPED_HASim_Sample
             ppscra.onSignatureArrived += pp_OnSignatureArrived;
             ppscra.onTipOrCashbackComplete += pp_OnTipOrCashback;
             ppscra.onMenuItemSelected += pp_OnMenuItemSelected;
+            ppscra.onPowerUpICC += pp_PowerUpICCCompleteEvent;
         }
 
         private async Task CreateOpenIPAD(string devName)
@@ -374,6 +375,10 @@ namespace PCIPED_HASim_Sample
             txtCBCMAC.Text = card.CBCMAC;
             txtEncPan.Text = card.PANInfo;
             txtSerialNo.Text = card.SerialNumber;
+            // The card's TLV payload, shown as the EMV tab shows its data: the hex and one row per tag.
+            byte[] payload = HexToByteArray(card.TLVPayload);
+            richTextBox3.Text = MakeHex(payload, 0, payload.Length);
+            PopulateData(ParseTLVData(payload), dataGridView1, TagType.ReaderTag);
             // The PAN read from the card is the one the simulator sends with the PIN request.
             strPAN = SimulatorPAN = card.PAN;
         }
@@ -434,6 +439,16 @@ namespace PCIPED_HASim_Sample
                 cmbSlot.Items.Add(i.ToString());
             if (AppsCount > 0)
                 cmbSlot.SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Asks the device for its reader tag DFDF21, the application count; the reply fills the
+        /// slots (pp_GetEMVTagsCompleteEvent).
+        /// </summary>
+        private void RequestAppCount()
+        {
+            byte[] emvtags = MACDataEMVTags(HexToByteArray("DFDF21"));
+            IsGetAppCount = ppscra.requestGetEMVTags(0, 0x00, emvtags, emvtags.Length, (byte)cmbDatabase.SelectedIndex, 0x01, null) == 0;
         }
     }
 }
