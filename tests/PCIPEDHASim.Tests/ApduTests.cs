@@ -47,15 +47,14 @@ namespace PCIPEDHASim.Tests
                 Assert.Equal("Session created successfully!", app.Message());
                 app.Click("btnPowerUp");
                 Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtATRData").Text != ""), app.Message(1));
-                // The ATR padded to whole cipher blocks.
-                Assert.Equal("3B6800000073C8401300900000000000", app.Text("txtATRData"));
+                Assert.Equal("3B6800000073C84013009000", app.Text("txtATRData"));
             }
         }
 
         /// <summary>
         /// The form with its L1 hooks holding L1Reader's keys, as a host that has the device's keys
         /// overrides them: the token answers the challenge, and the ATR is decrypted under the
-        /// session key that the challenge carries.
+        /// session key that the challenge carries: [length][00][ATR], padded, then its 8-byte MAC.
         /// </summary>
         class KeyedForm : PCIPED_HASim_Form
         {
@@ -79,7 +78,8 @@ namespace PCIPEDHASim.Tests
 
             protected override byte[] L1DecryptDataAndVerifyCMAC(byte[] data)
             {
-                return Tdes(sessionKey, data, false);
+                byte[] clear = Tdes(sessionKey, data.Take(data.Length - 8).ToArray(), false);
+                return clear.Skip(2).Take(clear[0]).ToArray();
             }
 
             static byte[] Tdes(byte[] key, byte[] data, bool encrypt)
