@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -96,8 +99,7 @@ namespace PCIPEDHASim.Tests
         [Fact]
         public void SendBitmapSendsTheChosenImageWhenItFitsTheScreen()
         {
-            // A .BIN image goes to the device as it is (libgdiplus cannot convert a .bmp to the
-            // device's RGB565 or 1-bit format, so .bmp files are not tried under Mono).
+            // A .BIN image goes to the device as it is.
             string screen = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N") + ".bin");
             string small = Path.ChangeExtension(screen, ".small.bin");
             try
@@ -127,6 +129,44 @@ namespace PCIPEDHASim.Tests
             {
                 File.Delete(screen);
                 File.Delete(small);
+            }
+        }
+
+        [Fact]
+        public void SendBitmapSendsABmpAsTheScreensRgb565Pixels()
+        {
+            string file = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N") + ".bmp");
+            try
+            {
+                using (var bmp = new Bitmap(320, 240, PixelFormat.Format24bppRgb))
+                {
+                    bmp.SetPixel(1, 0, Color.Red);
+                    bmp.SetPixel(0, 1, Color.Lime);
+                    bmp.SetPixel(319, 239, Color.Blue);
+                    bmp.Save(file, ImageFormat.Bmp);
+                }
+                using (var app = new FormHarness(FormHarness.Device()))
+                {
+                    app.Open("tabMisc");
+                    app.On(() => app.Get<NumericUpDown>("num_imgslot").Value = 2);
+                    app.Click("btn_SendBitmap");
+                    ChooseFile(app, file);
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btn_SendBitmap").Enabled), app.Message(1));
+
+                    // Little-endian 16-bit pixels, rows of 640 bytes from the top.
+                    byte[] expected = new byte[320 * 240 * 2];
+                    expected[3] = 0xF8;
+                    expected[640] = 0xE0;
+                    expected[641] = 0x07;
+                    expected[expected.Length - 2] = 0x1F;
+                    var device = app.Get<MTPPSCRANET.MTPPSCRA>("ppscra");
+                    var slots = (Dictionary<int, byte[]>)device.GetType().GetField("bitmaps", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device);
+                    Assert.Equal(expected, app.On(() => slots[2]));
+                }
+            }
+            finally
+            {
+                File.Delete(file);
             }
         }
 

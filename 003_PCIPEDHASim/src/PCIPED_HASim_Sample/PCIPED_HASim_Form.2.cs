@@ -602,12 +602,13 @@ namespace PCIPED_HASim_Sample
                 else
                     pf = format;
                 // 1-bpp images are locked at 128x64, and every other format at 320x240. Other
-                // sizes are scaled to fit first.
+                // sizes are scaled to fit first, and other formats are drawn in 32bpp ARGB, which
+                // libgdiplus can lock, and packed into the format below.
                 Rectangle bmpRec =
                 pf == PixelFormat.Format1bppIndexed ? new Rectangle(0, 0,
                 128, 64) : new Rectangle(0, 0, 320, 240);
                 if (bmpIn.Width != bmpRec.Width ||
-                    bmpIn.Height != bmpRec.Height)
+                    bmpIn.Height != bmpRec.Height || bmpIn.PixelFormat != pf)
                 {
                     Bitmap bmpResized = new Bitmap(bmpRec.Width,
                     bmpRec.Height);
@@ -620,7 +621,7 @@ namespace PCIPED_HASim_Sample
                     }
                 }
                 BitmapData bmpData =
-                bmpIn.LockBits(bmpRec, ImageLockMode.ReadWrite, pf);
+                bmpIn.LockBits(bmpRec, ImageLockMode.ReadWrite, bmpIn.PixelFormat);
                 IntPtr Scan0 = bmpData.Scan0;
                 // The byte count includes the stride padding at the end of each row, so the output
                 // can be longer than width times bytes per pixel.
@@ -628,12 +629,47 @@ namespace PCIPED_HASim_Sample
                 byte[] bytes = new byte[size];
                 Marshal.Copy(Scan0, bytes, 0, size);
                 bmpIn.UnlockBits(bmpData);
+                if (bmpIn.PixelFormat != pf)
+                    bytes = PackPixels(bytes, bmpRec.Width, bmpRec.Height, pf);
                 return bytes;
             }
             catch
             {
                 throw new Exception("Error while converting input image to byte array\n");
             }
+        }
+
+        /// <summary>
+        /// Packs 32bpp ARGB pixels (B, G, R, A in memory) into the format as LockBits gives it:
+        /// RGB565 in little-endian 16-bit words, or 1 bit a pixel with the leftmost pixel in the
+        /// high bit, set where the pixel is nearer white than black. Rows run top to bottom, each
+        /// padded to a multiple of 4 bytes.
+        /// </summary>
+        private static byte[] PackPixels(byte[] argb, int width, int height, PixelFormat format)
+        {
+            int bits = format == PixelFormat.Format1bppIndexed ? 1 : 16;
+            int stride = (width * bits + 31) / 32 * 4;
+            byte[] bytes = new byte[stride * height];
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    int i = (y * width + x) * 4;
+                    int b = argb[i], g = argb[i + 1], r = argb[i + 2];
+                    if (bits == 1)
+                    {
+                        if (r + g + b > 382)
+                            bytes[y * stride + x / 8] |= (byte)(0x80 >> (x % 8));
+                    }
+                    else
+                    {
+                        int pixel = (r >> 3) << 11 | (g >> 2) << 5 | (b >> 3);
+                        bytes[y * stride + x * 2] = (byte)pixel;
+                        bytes[y * stride + x * 2 + 1] = (byte)(pixel >> 8);
+                    }
+                }
+            }
+            return bytes;
         }
 
         #endregion
