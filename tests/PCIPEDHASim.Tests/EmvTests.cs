@@ -1,5 +1,7 @@
+using System;
 using System.Data;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -50,6 +52,30 @@ namespace PCIPEDHASim.Tests
                 app.Click("btnClearEMV");
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lblEMVStatus").Text == "" && app.Get<RichTextBox>("richtxtBatchData").Text == ""));
                 Assert.Empty(Rows(app, "GridViewBatchData"));
+            }
+        }
+
+        [Fact]
+        public void AnAmountTypedWithFourDigitsGoesToTheDeviceAsTyped()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip)))
+            {
+                app.Open("tabEMV");
+                app.On(() =>
+                {
+                    MaskedTextBox amount = app.Get<MaskedTextBox>("mskAmt");
+                    amount.Text = "000";
+                    amount.SelectionStart = 5;
+                    // Each key as the box gets it: key down, the character, key up.
+                    MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (char digit in "1234")
+                        foreach (int msg in new[] { 0x100, 0x102, 0x101 })
+                            wndProc.Invoke(amount, new object[] { Message.Create(amount.Handle, msg, (IntPtr)digit, IntPtr.Zero) });
+                });
+
+                Assert.Equal("1234", app.Text("mskAmt"));
+                Transact(app);
+                Assert.Equal("000000001234", Value(app, "GridViewBatchData", "9F02"));
             }
         }
 

@@ -1251,6 +1251,17 @@ namespace PCIPED_HASim_Sample
             return sResult;
         }
 
+        /// <summary>
+        /// Sets an amount box's mask and puts its digits back in it. Mono's MaskedTextBox drops
+        /// the text and the designer's TextMaskFormat (IncludePrompt) whenever the mask is set.
+        /// </summary>
+        private void SetAmountMask(MaskedTextBox box, string mask, string digits)
+        {
+            box.Mask = mask;
+            box.TextMaskFormat = MaskFormat.IncludePrompt;
+            box.Text = digits;
+        }
+
         private void mskAmt_KeyDown(object sender, KeyEventArgs e)
         {
             // Key codes 48-57 are the top-row digits and 96-105 are the numpad digits.
@@ -1277,7 +1288,7 @@ namespace PCIPED_HASim_Sample
                     // From three significant digits on, the mask widens by one digit for the key
                     // being typed.
                     mask = MakeMask(val.Length + 1);
-                    mskAmt.Mask = mask;
+                    SetAmountMask(mskAmt, mask, val);
                     mskAmt.SelectionStart = loc;
                 }
             }

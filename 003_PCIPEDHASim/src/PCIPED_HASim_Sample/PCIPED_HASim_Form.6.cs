@@ -27,7 +27,7 @@ namespace PCIPED_HASim_Sample
                 if (amt.Length >= 3) // $9.99
                 {
                     strMask = MakeMask(amt.Length);
-                    mskAmt.Mask = strMask;
+                    SetAmountMask(mskAmt, strMask, amt);
                     // Reassigning the mask moves the caret, so the position read before is
                     // restored.
                     mskAmt.SelectionStart = index;
@@ -35,7 +35,7 @@ namespace PCIPED_HASim_Sample
                 else
                 {
                     if (strMask != "$9.99")
-                        mskAmt.Mask = "$9.99";
+                        SetAmountMask(mskAmt, "$9.99", amt);
                     // Fewer than three digits are left-padded with zeros so the field always shows
                     // dollars and cents; "5" becomes "005", shown as $0.05.
                     mskAmt.Text = amt.PadLeft(3, '0');
@@ -50,7 +50,7 @@ namespace PCIPED_HASim_Sample
 
                 if (amt.Length < 3)
                 {
-                    mskAmt.Mask = "$9.99";
+                    SetAmountMask(mskAmt, "$9.99", amt);
                     // The field is never left shorter than three digits, whatever key was pressed.
                     mskAmt.Text = amt.PadLeft(3, '0');
                 }
@@ -85,7 +85,7 @@ namespace PCIPED_HASim_Sample
                     // With three or more significant digits the mask grows by one position to take
                     // the new digit.
                     strMask = MakeMask(amt.Length + 1);
-                    mskCashback.Mask = strMask;
+                    SetAmountMask(mskCashback, strMask, amt);
                     mskCashback.SelectionStart = index;
                 }
             }
@@ -102,13 +102,13 @@ namespace PCIPED_HASim_Sample
                 if (amt.Length >= 3) // $9.99
                 {
                     strMask = MakeMask(amt.Length);
-                    mskCashback.Mask = strMask;
+                    SetAmountMask(mskCashback, strMask, amt);
                     mskCashback.SelectionStart = index;
                 }
                 else
                 {
                     if (strMask != "$9.99")
-                        mskCashback.Mask = "$9.99";
+                        SetAmountMask(mskCashback, "$9.99", amt);
                     mskCashback.Text = amt.PadLeft(3, '0');
                     if (amt.Length < 3)
                         mskCashback.SelectionStart = index + 1;
@@ -121,7 +121,7 @@ namespace PCIPED_HASim_Sample
 
                 if (amt.Length < 3)
                 {
-                    mskCashback.Mask = "$9.99";
+                    SetAmountMask(mskCashback, "$9.99", amt);
                     mskCashback.Text = amt.PadLeft(3, '0');
                 }
 
