@@ -10,8 +10,9 @@ namespace PCIPEDHASim.Tests
     public class CAPublicKeyTests
     {
         internal const string Rid = "A000000277", Index = "05";
-        // One factory key: Visa's RID, index 92, a 64-byte modulus.
-        const string FactoryKey = "ca_keys=A000000003920101400103D53C9C7E72615EE7766C94B618385E06258232ED8B30557A9FC4E90E33587DA2C7EC11365B80A5CAEF14395E83A8CDF2173C6186ABD0F51A3F6489AED3F81D42678CB1D6FB20456A8FB4D9FE23486D92B7DC0126\n";
+        // Two factory keys: Visa's RID, index 92, and Mastercard's, index 05, each with a 64-byte modulus.
+        const string FactoryKey = "ca_keys=A000000003920101400103D53C9C7E72615EE7766C94B618385E06258232ED8B30557A9FC4E90E33587DA2C7EC11365B80A5CAEF14395E83A8CDF2173C6186ABD0F51A3F6489AED3F81D42678CB1D6FB20456A8FB4D9FE23486D92B7DC0126;" +
+            "A000000004050101400103D53C9C7E72615EE7766C94B618385E06258232ED8B30557A9FC4E90E33587DA2C7EC11365B80A5CAEF14395E83A8CDF2173C6186ABD0F51A3F6489AED3F81D42678CB1D6FB20456A8FB4D9FE23486D92B7DC0126\n";
         internal static readonly string Modulus = string.Concat(Enumerable.Range(0, 128).Select(i => (i * 7 + 1).ToString("X2").Substring(0, 2)));
 
         /// <summary>The SHA-1 checksum of a key record (RID, index, modulus, exponent) as its issuer gives it.</summary>
@@ -63,13 +64,18 @@ namespace PCIPEDHASim.Tests
             {
                 app.Open("tabCAPublicKey");
                 Run(app, 5);
-                // The grid lists each key; its first row is selected as it fills, which reads that key into the fields.
-                Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtModulus").Text != ""), app.Message(1));
-                object[] row = app.On(() => app.Get<DataGridView>("dataGridViewRID").Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
+                DataGridView grid = app.Get<DataGridView>("dataGridViewRID");
+                Assert.True(app.WaitUntil(() => grid.Rows.Count == 2), app.Message(1));
+                // The list stays shown: filling it is no choice of a key.
+                Assert.True(app.On(() => grid.Visible && app.Get<ComboBox>("cmbOptions").SelectedIndex == 5));
+                object[] row = app.On(() => grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
                 Assert.Equal(new object[] { "A000000003", "92", "Visa Card", "Visa Card CA Public Key" }, row);
-                Assert.Equal("03", app.Text("txtExponent"));
+
+                app.On(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
+                Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtModulus").Text != ""), app.Message(1));
+                Assert.Equal("05", app.Text("txtRidIndex"));
                 Assert.Equal("D53C9C7E72615EE7766C94B618385E06258232ED", app.Text("txtCheckSum"));
-                Assert.Equal("Visa Card", app.Text("txtName"));
+                Assert.Equal("Master Card", app.Text("txtName"));
             }
         }
 

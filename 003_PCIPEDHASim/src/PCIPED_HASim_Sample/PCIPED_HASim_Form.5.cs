@@ -404,6 +404,9 @@ namespace PCIPED_HASim_Sample
 
         private void DisplayPKdataGridView(CAPK[] Pk)
         {
+            // Filling and showing the grid selects its first row under Mono; that is not the
+            // user's choice of a key, so the selection handler is detached meanwhile.
+            dataGridViewRID.SelectionChanged -= new System.EventHandler(this.dataGridViewRID_SelectionChanged);
             dataGridViewRID.Rows.Clear();
             for (int val = 0; val < Pk.Length; val++)
             {
@@ -412,6 +415,7 @@ namespace PCIPED_HASim_Sample
 				  Pk[val].Name, Pk[val].Description});
             }
             dataGridViewRID.Visible = true;
+            dataGridViewRID.SelectionChanged += new System.EventHandler(this.dataGridViewRID_SelectionChanged);
         }
 
         /// <summary>
