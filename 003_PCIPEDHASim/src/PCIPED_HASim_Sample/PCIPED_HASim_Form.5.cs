@@ -404,6 +404,9 @@ namespace PCIPED_HASim_Sample
 
         private void DisplayPKdataGridView(CAPK[] Pk)
         {
+            // Filling and showing the grid selects its first row under Mono; that is not the
+            // user's choice of a key, so the selection handler is detached meanwhile.
+            dataGridViewRID.SelectionChanged -= new System.EventHandler(this.dataGridViewRID_SelectionChanged);
             dataGridViewRID.Rows.Clear();
             for (int val = 0; val < Pk.Length; val++)
             {
@@ -412,6 +415,7 @@ namespace PCIPED_HASim_Sample
 				  Pk[val].Name, Pk[val].Description});
             }
             dataGridViewRID.Visible = true;
+            dataGridViewRID.SelectionChanged += new System.EventHandler(this.dataGridViewRID_SelectionChanged);
         }
 
         /// <summary>
@@ -1251,6 +1255,17 @@ namespace PCIPED_HASim_Sample
             return sResult;
         }
 
+        /// <summary>
+        /// Sets an amount box's mask and puts its digits back in it. Mono's MaskedTextBox drops
+        /// the text and the designer's TextMaskFormat (IncludePrompt) whenever the mask is set.
+        /// </summary>
+        private void SetAmountMask(MaskedTextBox box, string mask, string digits)
+        {
+            box.Mask = mask;
+            box.TextMaskFormat = MaskFormat.IncludePrompt;
+            box.Text = digits;
+        }
+
         private void mskAmt_KeyDown(object sender, KeyEventArgs e)
         {
             // Key codes 48-57 are the top-row digits and 96-105 are the numpad digits.
@@ -1277,7 +1292,7 @@ namespace PCIPED_HASim_Sample
                     // From three significant digits on, the mask widens by one digit for the key
                     // being typed.
                     mask = MakeMask(val.Length + 1);
-                    mskAmt.Mask = mask;
+                    SetAmountMask(mskAmt, mask, val);
                     mskAmt.SelectionStart = loc;
                 }
             }
