@@ -54,6 +54,20 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void ASwipedCardsTransactionShowsItsBatchAndThatItsSignatureIsRequired()
+        {
+            using (var app = new FormHarness(FormHarness.Device("smartcard.card=msr\ncard.track2=;4111111111111111=25121010000000000000?\ncard.cvm=signature\n")))
+            {
+                app.Open("tabEMV");
+                app.On(() => app.Get<CheckBox>("chkMSR").Checked = true);
+
+                Assert.Equal("Card Approved", Transact(app));
+                Assert.Equal("01", app.Text("lblMSREncType"));
+                Assert.Equal("Yes", app.Text("lblSigReqd"));
+            }
+        }
+
+        [Fact]
         public void TheAcquirersDeclineEndsTheTransactionDeclined()
         {
             using (var app = new FormHarness(FormHarness.Device(Chip)))

@@ -244,11 +244,11 @@ namespace PCIPED_HASim_Sample
                                 out tlv_AcqRequest,
                                 out tlv_reversalData,
                                 out tlv_merchantData,
-                                 out MSRStatus,
-                                 out tlv_cardStatus,
-                                 out tlv_KSN,
                                  out tlv_scriptResult,
                                  out tlv_IssScriptCmd,
+                                 out tlv_KSN,
+                                 out MSRStatus,
+                                 out tlv_cardStatus,
                                  out AdditionalCardStatus);
 
                             richtxtBatchData.ForeColor = Color.Black;

@@ -873,8 +873,8 @@ namespace PCIPED_HASim_Sample
         }
 
         /// <summary>
-        /// Fills the grid with one row per TLV. The signature-required label is reset first so that
-        /// a result from an earlier list does not carry over.
+        /// Fills the grid with one row per TLV. A DFDF40 of 1 sets the signature-required label, which
+        /// clearEMVData resets when a transaction starts.
         /// </summary>
         private void PopulateData(List<TLVClass> tlvlist, DataGridView dgrid, TagType type)
         {
@@ -884,7 +884,6 @@ namespace PCIPED_HASim_Sample
             table.Columns.Add("Value", typeof(string));
             table.Columns.Add("Description", typeof(string));
 
-            lblSigReqd.Text = "";
             byte[] encryptionData = null;
 
             for (int i = 0; i < tlvlist.Count; i++)
