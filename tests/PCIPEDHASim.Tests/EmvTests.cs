@@ -151,7 +151,7 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
-        public void TheTipAndTheCashbackTheCardholderEntersGoWithTheNextTransaction()
+        public void TheTipTheCardholderEntersGoesWithTheNextTransactionOnly()
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "tip.amount=150\n")))
             {
@@ -162,10 +162,23 @@ namespace PCIPEDHASim.Tests
                 Transact(app);
                 Assert.Equal("000000000650", Value(app, "GridViewBatchData", "9F02"));
 
-                app.Click("btnCashback");
-                Assert.True(app.WaitUntil(() => app.Get<MaskedTextBox>("mskCashback").Text == "150"));
                 Transact(app);
-                Assert.Equal("000000000150", Value(app, "GridViewBatchData", "9F03"));
+                Assert.Equal("000000000500", Value(app, "GridViewBatchData", "9F02"));
+            }
+        }
+
+        [Fact]
+        public void TheCashbackTheCardholderEntersIsShownAndSentWhole()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip + "tip.amount=1500\n")))
+            {
+                app.Open("tabEMV");
+                app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "500");
+                app.Click("btnCashback");
+                Assert.True(app.WaitUntil(() => app.Get<MaskedTextBox>("mskCashback").Text != "000"));
+                Assert.EndsWith("15.00", app.On(() => app.Get<MaskedTextBox>("mskCashback").MaskedTextProvider.ToDisplayString()));
+                Transact(app);
+                Assert.Equal("000000001500", Value(app, "GridViewBatchData", "9F03"));
             }
         }
     }

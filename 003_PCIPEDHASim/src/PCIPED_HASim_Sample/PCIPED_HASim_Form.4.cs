@@ -702,6 +702,7 @@ namespace PCIPED_HASim_Sample
             System.Array.Copy(emv_Tax, 0, tags1, 17, 6);
             System.Array.Copy(emv_TaxRate, 0, tags1, 23, 3);
             System.Array.Copy(emv_Tip, 0, tags1, 29, 6);
+            emv_Tip = new byte[6];
             btnSend.Enabled = false;
             int iStatusCode = ppscra.requestSmartCard(t1, waitTime1, waitTime2, beep, forcedOnline, amount, emvTransType, cashBack, tags1);
             // The call can fail in two ways, through its return value or through the operation

@@ -348,7 +348,13 @@ namespace PCIPED_HASim_Sample
             else if (data[0] == 0)
                 Buffer.BlockCopy(data, 7, emv_Tip, 0, 6);
             else
-                mskCashback.Text = MakeHex(data, 7, 6).Substring(9);
+            {
+                string cashback = MakeHex(data, 7, 6).TrimStart('0').PadLeft(3, '0');
+                mskCashback.Mask = MakeMask(cashback.Length);
+                // Mono sets TextMaskFormat back to IncludeLiterals with each new mask.
+                mskCashback.TextMaskFormat = MaskFormat.IncludePrompt;
+                mskCashback.Text = cashback;
+            }
         }
 
         private void pp_ClearTextDataRequestCompleteEvent(CLEAR_TEXT_USER_ENTRY_DATA data)
