@@ -117,6 +117,21 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void AnEmvStatusIsShownWhole()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip.Replace("icc.cvm=none", "icc.cvm=pin") + "pin.result=cancel\n")))
+            {
+                app.Open("tabEMV");
+                Assert.Equal("EMVStatus Error: PIN_ENTRY_CANCELLED_BY_USER", Transact(app));
+                Assert.True(app.On(() =>
+                {
+                    Label status = app.Get<Label>("lblEMVStatus");
+                    return status.Width >= status.PreferredWidth && status.Right <= status.Parent.DisplayRectangle.Right;
+                }));
+            }
+        }
+
+        [Fact]
         public void StopCancelsTheTransactionOnTheDevice()
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "smartcard.result=timeout\nsecond_ms=500\n")))

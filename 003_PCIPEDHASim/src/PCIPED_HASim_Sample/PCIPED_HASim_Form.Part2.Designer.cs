@@ -374,16 +374,20 @@ namespace PCIPED_HASim_Sample
             this.SetTextBox(box, boxName, 112, 24 + row * 26, 500, row * 2 + 1);
         }
 
-        /// <summary>Lays out one caption and its value label in groupBox36, row by row.</summary>
+        /// <summary>
+        /// Lays out one caption in groupBox36 and, under it, its value label, as wide as its text:
+        /// beside the caption the group has no room for the longest status names.
+        /// </summary>
         private void SetStatusRow(System.Windows.Forms.Label caption, string captionName, string text, System.Windows.Forms.Label value, string valueName, int row)
         {
             this.SetLabel(caption, captionName, text, 12, 28 + row * 34, row * 2);
-            value.AutoSize = false;
-            value.Location = new System.Drawing.Point(215, 28 + row * 34);
+            value.AutoSize = true;
+            value.Location = new System.Drawing.Point(24, 42 + row * 34);
             value.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             value.Name = valueName;
-            value.Size = new System.Drawing.Size(311, 17);
             value.TabIndex = row * 2 + 1;
+            // Under Mono the default text rendering cuts off the underscores of the status names.
+            value.UseCompatibleTextRendering = true;
             value.Text = "-----";
         }
     }
