@@ -54,20 +54,6 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
-        public void ASwipedCardsTransactionShowsItsBatchAndThatItsSignatureIsRequired()
-        {
-            using (var app = new FormHarness(FormHarness.Device("smartcard.card=msr\ncard.track2=;4111111111111111=25121010000000000000?\ncard.cvm=signature\n")))
-            {
-                app.Open("tabEMV");
-                app.On(() => app.Get<CheckBox>("chkMSR").Checked = true);
-
-                Assert.Equal("Card Approved", Transact(app));
-                Assert.Equal("01", app.Text("lblMSREncType"));
-                Assert.Equal("Yes", app.Text("lblSigReqd"));
-            }
-        }
-
-        [Fact]
         public void TheAcquirersDeclineEndsTheTransactionDeclined()
         {
             using (var app = new FormHarness(FormHarness.Device(Chip)))
@@ -79,6 +65,20 @@ namespace PCIPEDHASim.Tests
                 Assert.Equal("70048A023035", app.Text("richtxtAcqResponse"));
                 Assert.Equal("3035", Value(app, "GridViewBatchData", "8A"));
                 Assert.Equal("00", Value(app, "GridViewBatchData", "9F27"));
+            }
+        }
+
+        [Fact]
+        public void ASwipedCardsTransactionShowsItsBatchAndThatItsSignatureIsRequired()
+        {
+            using (var app = new FormHarness(FormHarness.Device("smartcard.card=msr\ncard.track2=;4111111111111111=25121010000000000000?\ncard.cvm=signature\n")))
+            {
+                app.Open("tabEMV");
+                app.On(() => app.Get<CheckBox>("chkMSR").Checked = true);
+
+                Assert.Equal("Card Approved", Transact(app));
+                Assert.Equal("01", app.Text("lblMSREncType"));
+                Assert.Equal("Yes", app.Text("lblSigReqd"));
             }
         }
 
