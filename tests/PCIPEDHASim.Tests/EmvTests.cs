@@ -95,6 +95,20 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void ASwipedCardsTransactionShowsItsBatchAndThatItsSignatureIsRequired()
+        {
+            using (var app = new FormHarness(FormHarness.Device("smartcard.card=msr\ncard.track2=;4111111111111111=25121010000000000000?\ncard.cvm=signature\n")))
+            {
+                app.Open("tabEMV");
+                app.On(() => app.Get<CheckBox>("chkMSR").Checked = true);
+
+                Assert.Equal("Card Approved", Transact(app));
+                Assert.Equal("01", app.Text("lblMSREncType"));
+                Assert.Equal("Yes", app.Text("lblSigReqd"));
+            }
+        }
+
+        [Fact]
         public void AReplyWithoutTheMacThatTheDeviceRequiresEndsInErrorWithReversalData()
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "require_arpc_mac=1\n")))
@@ -125,6 +139,21 @@ namespace PCIPEDHASim.Tests
                 app.Click("btnStop");
                 app.On(() => app.Get<CheckBox>("chkSmartCard").Checked = true);
                 Assert.Equal("EMVStatus Error: " + (PCIPED_HASim_Sample.EMVStatus)0x23, Transact(app));
+            }
+        }
+
+        [Fact]
+        public void AnEmvStatusIsShownWhole()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip.Replace("icc.cvm=none", "icc.cvm=pin") + "pin.result=cancel\n")))
+            {
+                app.Open("tabEMV");
+                Assert.Equal("EMVStatus Error: PIN_ENTRY_CANCELLED_BY_USER", Transact(app));
+                Assert.True(app.On(() =>
+                {
+                    Label status = app.Get<Label>("lblEMVStatus");
+                    return status.Width >= status.PreferredWidth && status.Right <= status.Parent.DisplayRectangle.Right;
+                }));
             }
         }
 
@@ -163,7 +192,7 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
-        public void TheTipAndTheCashbackTheCardholderEntersGoWithTheNextTransaction()
+        public void TheTipTheCardholderEntersGoesWithTheNextTransactionOnly()
         {
             using (var app = new FormHarness(FormHarness.Device(Chip + "tip.amount=150\n")))
             {
@@ -174,10 +203,23 @@ namespace PCIPEDHASim.Tests
                 Transact(app);
                 Assert.Equal("000000000650", Value(app, "GridViewBatchData", "9F02"));
 
-                app.Click("btnCashback");
-                Assert.True(app.WaitUntil(() => app.Get<MaskedTextBox>("mskCashback").Text == "150"));
                 Transact(app);
-                Assert.Equal("000000000150", Value(app, "GridViewBatchData", "9F03"));
+                Assert.Equal("000000000500", Value(app, "GridViewBatchData", "9F02"));
+            }
+        }
+
+        [Fact]
+        public void TheCashbackTheCardholderEntersIsShownAndSentWhole()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Chip + "tip.amount=1500\n")))
+            {
+                app.Open("tabEMV");
+                app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "500");
+                app.Click("btnCashback");
+                Assert.True(app.WaitUntil(() => app.Get<MaskedTextBox>("mskCashback").Text != "000"));
+                Assert.EndsWith("15.00", app.On(() => app.Get<MaskedTextBox>("mskCashback").MaskedTextProvider.ToDisplayString()));
+                Transact(app);
+                Assert.Equal("000000001500", Value(app, "GridViewBatchData", "9F03"));
             }
         }
     }
