@@ -351,10 +351,7 @@ namespace PCIPED_HASim_Sample
             else
             {
                 string cashback = MakeHex(data, 7, 6).TrimStart('0').PadLeft(3, '0');
-                mskCashback.Mask = MakeMask(cashback.Length);
-                // Mono sets TextMaskFormat back to IncludeLiterals with each new mask.
-                mskCashback.TextMaskFormat = MaskFormat.IncludePrompt;
-                mskCashback.Text = cashback;
+                SetAmountMask(mskCashback, MakeMask(cashback.Length), cashback);
             }
         }
 
