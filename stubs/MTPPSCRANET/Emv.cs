@@ -430,7 +430,7 @@ namespace MTPPSCRANET
             reply = null;
             if (!opened)
                 return Fail(RetNoDevice, NoDevice);
-            if (database > 1 || tagType < 0 || tagType > 0xFF || length < 0 || length > (data == null ? 0 : data.Length))
+            if (database > 4 || tagType < 0 || tagType > 0xFF || length < 0 || length > (data == null ? 0 : data.Length))
                 return Fail(RetRefused, ErrLength);
             bool[] isSet = { false, false, false, false, true, true, false, true, false };
             if (set && operation == 0xFF)

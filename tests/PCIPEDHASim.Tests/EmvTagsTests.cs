@@ -102,6 +102,16 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void TheDatabasesBeyondTheFirstTwoKeepTheirOwnTags()
+        {
+            using (var app = new FormHarness(FormHarness.Device(Tags + "emv_reader_tags.4=9F1A020124\n")))
+            {
+                app.Open("tabEMVTags");
+                Assert.Equal("0124", Send(app, 0, "9F1A", database: 4).Substring(6));
+            }
+        }
+
+        [Fact]
         public void AnEmptyTagIsRefusedByTheFormAndNothingIsSent()
         {
             using (var app = new FormHarness(FormHarness.Device(Tags)))
