@@ -35,7 +35,7 @@ namespace MTPPSCRANET
 
         public int requestManualCardData(int time, int tone, int option, ref int opStatus)
         {
-            Task<byte> asked = Ask("manual", time, 7);
+            Task<byte> asked = Keyed(Ask("manual", time, 7), option);
             opStatus = status;
             return Then(asked, st =>
             {
@@ -48,9 +48,23 @@ namespace MTPPSCRANET
         {
             CARD_DATA c = new CARD_DATA();
             opStatus = 0;
-            int ret = Wait(Ask("manual", time, 7), ref opStatus, st => c = ReadCard(st, true));
+            int ret = Wait(Keyed(Ask("manual", time, 7), option), ref opStatus, st => c = ReadCard(st, true));
             data = c;
             return ret;
+        }
+
+        /// <summary>
+        /// The status of a manual entry: a keyed PAN (manual.pan) outside the lengths that option
+        /// allows (bit 4 set: 14 to 21 digits, else 9 to 19) ends it with 0x83.
+        /// </summary>
+        private Task<byte> Keyed(Task<byte> asked, int option)
+        {
+            return asked?.ContinueWith(t =>
+            {
+                int n = file.Get("manual.pan").Length;
+                bool fits = (option & 0x10) != 0 ? n >= 14 && n <= 21 : n >= 9 && n <= 19;
+                return t.Result == OK && !fits ? ErrLength : t.Result;
+            });
         }
 
         /// <summary>

@@ -149,6 +149,19 @@ namespace PCIPEDHASim.Tests
             }
         }
 
+        [Fact]
+        public void ManualEntryOfAPanOutsideTheChosenLengthsAsksForNoPin()
+        {
+            // 13 digits: within PAN 9-19, short of PAN 14-21.
+            using (var app = Start("manual.pan=4111111111111\nmanual.expiry=3001\n"))
+            {
+                app.On(() => app.Get<RadioButton>("rBtn14_21").Checked = true);
+                Run(app, "btnManual");
+                Assert.Equal("", app.Text("txttrk2"));
+                Assert.Equal("", app.Text("txtksn"));
+            }
+        }
+
         /// <summary>Starts a signature capture that lasts: the device is busy with it.</summary>
         static void Busy(FormHarness app)
         {
