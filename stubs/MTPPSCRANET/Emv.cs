@@ -115,13 +115,10 @@ namespace MTPPSCRANET
             return r == "cancel" ? UserCancel : r == "timeout" ? Timeout : r == "no" ? (byte)0x10 : OK;
         }
 
-        private Task cardholderEvents = Task.CompletedTask;
-
-        /// <summary>Raises onEMVCardholderStateChanged, each state after the one before.</summary>
+        /// <summary>Raises onEMVCardholderStateChanged, in turn with the device's other events.</summary>
         private void Cardholder(byte state)
         {
-            lock (sync)
-                cardholderEvents = cardholderEvents.ContinueWith(_ => onEMVCardholderStateChanged?.Invoke(state));
+            Later(0, () => onEMVCardholderStateChanged?.Invoke(state));
         }
 
         /// <summary>Returns the final status, or 0xFF when the batch has already been sent.</summary>

@@ -244,14 +244,20 @@ namespace MTPPSCRANET
             return ret;
         }
 
-        /// <summary>Runs on a background thread after the caller has returned.</summary>
-        private static void Later(int ms, Action action)
+        private Task events = Task.CompletedTask;
+
+        /// <summary>
+        /// Queues an event: the device's events are raised on a background thread after the caller
+        /// has returned, one after another in the order they happen, each ms after the one before.
+        /// </summary>
+        private void Later(int ms, Action action)
         {
-            Task.Run(async () =>
-            {
-                await Task.Delay(Math.Max(ms, 10));
-                action();
-            });
+            lock (sync)
+                events = events.ContinueWith(async _ =>
+                {
+                    await Task.Delay(Math.Max(ms, 10));
+                    action();
+                }, TaskScheduler.Default).Unwrap();
         }
 
         private int Ms(int seconds)
@@ -372,7 +378,7 @@ namespace MTPPSCRANET
         {
             if (asked == null)
                 return status == NoDevice ? RetNoDevice : RetRefused;
-            asked.ContinueWith(t => raise(t.Result));
+            asked.ContinueWith(t => Later(0, () => raise(t.Result)));
             return RetOK;
         }
 

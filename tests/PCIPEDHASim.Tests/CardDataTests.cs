@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using MTPPSCRANET;
 using PCIPED_HASim_Sample;
@@ -159,6 +160,24 @@ namespace PCIPEDHASim.Tests
                 Run(app, "btnManual");
                 Assert.Equal("", app.Text("txttrk2"));
                 Assert.Equal("", app.Text("txtksn"));
+            }
+        }
+
+        [Fact]
+        public void WhileTheMessageWaitsForItsAnswerTheStatePanelShowsIt()
+        {
+            // Send Message ends the session, then asks: two state reports a moment apart, which
+            // must arrive in that order. A few rounds, as a wrong order would not show each time.
+            using (var app = Start("cardholder_delay_ms=300\nsecond_ms=10\n"))
+            {
+                app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>("tabTransCardData"));
+                for (int i = 0; i < 10; i++)
+                {
+                    app.Click("btn_SendMsg");
+                    Thread.Sleep(150);
+                    Assert.Equal("WaitForSelection", app.Text("lbl_devstate"));
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btnStart").Enabled));
+                }
             }
         }
 
