@@ -67,7 +67,8 @@ namespace MTPPSCRANET
 
         /// <summary>
         /// Sends a raw command and returns its reply. A command byte alone (e.g. "E5") returns
-        /// the last reply to that command. Null when the device cannot serve it.
+        /// the last reply to that command. Null when the command is not hex (spaces aside) or the
+        /// device cannot serve it.
         /// </summary>
         public byte[] getSpecialCommand(string command)
         {
@@ -89,7 +90,7 @@ namespace MTPPSCRANET
                 return null;
             }
             byte[] c = Bytes.FromHex(command ?? "");
-            if (c.Length == 0 || (command ?? "").Replace(" ", "").Length % 2 != 0)
+            if (c.Length == 0 || (command ?? "").Replace(" ", "").Length != c.Length * 2)
             {
                 status = ErrData;
                 return null;

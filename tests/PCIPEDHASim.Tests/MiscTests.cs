@@ -55,6 +55,23 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void ARawCommandThatIsNotHexIsRefused()
+        {
+            using (var app = new FormHarness(FormHarness.Device("special.C1=C1AB\n")))
+            {
+                app.Open("tabMisc");
+                app.On(() =>
+                {
+                    app.Get<CheckBox>("chkGetRespData").Checked = true;
+                    app.Get<TextBox>("txtRawCmd").Text = "C1ZZ";
+                });
+                app.Click("btnSendRawCmd");
+                Assert.True(app.WaitUntil(() => Misc(app) != ""));
+                Assert.Equal("\n", Misc(app));
+            }
+        }
+
+        [Fact]
         public void GetConfigShowsTheDeviceConfiguration()
         {
             using (var app = new FormHarness(FormHarness.Device("configuration=0102030405060708A9\n")))
