@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -125,6 +126,20 @@ namespace PCIPEDHASim.Tests
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_sessionState").Text != "0"));
                 app.Click("btnEndSession");
                 Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_sessionState").Text == "0"));
+            }
+        }
+
+        [Fact]
+        public void TheExampleDeviceFilesBluetoothDeviceStaysListed()
+        {
+            // The device file that comes beside the stand-in.
+            string example = Path.Combine(Path.GetDirectoryName(new Uri(typeof(MTPPSCRANET.MTPPSCRA).Assembly.CodeBase).LocalPath), "MTPPSCRA.device");
+            using (var app = new FormHarness(File.ReadAllText(example)))
+            {
+                app.On(() => app.Get<ComboBox>("cmbConnectType").SelectedIndex = 2);
+                // Past the form's 2-second scan of the list.
+                Thread.Sleep(2500);
+                Assert.Equal(new[] { "BLEEMV://SIM0001" }, Items(app));
             }
         }
     }
