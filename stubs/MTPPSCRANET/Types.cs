@@ -53,7 +53,7 @@ namespace MTPPSCRANET
 
     public enum PPScrDisplayMessage
     {
-        DisplayApproved = 2,
+        DisplayApproved = 4,
         DisplayError = 5
     }
 

@@ -23,8 +23,9 @@ namespace PCIPED_HASim_Sample
     {
         private static string ETHERNET_DEFAULT = PCIPED_HASim.Properties.Settings.Default.IP_Address;
 
-        // Display message numbers of the device: 0 blank, 1 approved, 2 declined, 3 cancelled, 4 thank you.
-        const int msgBankEmpty = 0, msgBankChkPassed = 1, msgBankDeclined = 2, msgBankEnterAmount = 4;
+        // Display message numbers of the device, as PPScrDisplayMessage and Cancelled use them: 1 at
+        // the end of a retail sale, 2 declined, 3 cancelled, 4 approved, 5 error.
+        const int msgBankEmpty = (int)PPScrDisplayMessage.DisplayError, msgBankChkPassed = (int)PPScrDisplayMessage.DisplayApproved, msgBankDeclined = 2, msgBankEnterAmount = 1;
 
         // What the device reports of itself; set by OnDeviceInfo.
         int iProdType, iCapCE, iCapCLE, iCapUDE, iWF, AppsCount, EMVCnt;
