@@ -115,13 +115,10 @@ namespace MTPPSCRANET
             return r == "cancel" ? UserCancel : r == "timeout" ? Timeout : r == "no" ? (byte)0x10 : OK;
         }
 
-        private Task cardholderEvents = Task.CompletedTask;
-
-        /// <summary>Raises onEMVCardholderStateChanged, each state after the one before.</summary>
+        /// <summary>Raises onEMVCardholderStateChanged, in turn with the device's other events.</summary>
         private void Cardholder(byte state)
         {
-            lock (sync)
-                cardholderEvents = cardholderEvents.ContinueWith(_ => onEMVCardholderStateChanged?.Invoke(state));
+            Later(0, () => onEMVCardholderStateChanged?.Invoke(state));
         }
 
         /// <summary>Returns the final status, or 0xFF when the batch has already been sent.</summary>
@@ -430,7 +427,7 @@ namespace MTPPSCRANET
             reply = null;
             if (!opened)
                 return Fail(RetNoDevice, NoDevice);
-            if (database > 1 || tagType < 0 || tagType > 0xFF || length < 0 || length > (data == null ? 0 : data.Length))
+            if (database > 4 || tagType < 0 || tagType > 0xFF || length < 0 || length > (data == null ? 0 : data.Length))
                 return Fail(RetRefused, ErrLength);
             bool[] isSet = { false, false, false, false, true, true, false, true, false };
             if (set && operation == 0xFF)

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 using MTPPSCRANET;
 using PCIPED_HASim_Sample;
@@ -158,6 +159,37 @@ namespace PCIPEDHASim.Tests
                 Assert.Contains("Err_NotIdle", app.Message());
                 Assert.True(app.WaitUntil(() => app.Get<Button>("btnStart").Enabled));
                 Assert.Equal("", app.Text("txtksn"));
+            }
+        }
+
+        [Fact]
+        public void ManualEntryOfAPanOutsideTheChosenLengthsAsksForNoPin()
+        {
+            // 13 digits: within PAN 9-19, short of PAN 14-21.
+            using (var app = Start("manual.pan=4111111111111\nmanual.expiry=3001\n"))
+            {
+                app.On(() => app.Get<RadioButton>("rBtn14_21").Checked = true);
+                Run(app, "btnManual");
+                Assert.Equal("", app.Text("txttrk2"));
+                Assert.Equal("", app.Text("txtksn"));
+            }
+        }
+
+        [Fact]
+        public void WhileTheMessageWaitsForItsAnswerTheStatePanelShowsIt()
+        {
+            // Send Message ends the session, then asks: two state reports a moment apart, which
+            // must arrive in that order. A few rounds, as a wrong order would not show each time.
+            using (var app = Start("cardholder_delay_ms=300\nsecond_ms=10\n"))
+            {
+                app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>("tabTransCardData"));
+                for (int i = 0; i < 10; i++)
+                {
+                    app.Click("btn_SendMsg");
+                    Thread.Sleep(150);
+                    Assert.Equal("WaitForSelection", app.Text("lbl_devstate"));
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btnStart").Enabled));
+                }
             }
         }
 
