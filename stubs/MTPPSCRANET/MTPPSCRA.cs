@@ -247,15 +247,20 @@ namespace MTPPSCRANET
         private Task events = Task.CompletedTask;
 
         /// <summary>
-        /// Queues an event: the device's events are raised on a background thread after the caller
-        /// has returned, one after another in the order they happen, each ms after the one before.
+        /// Raises an event ms from now: the device's events are raised on a background thread after
+        /// the caller has returned, one after another in the order they happen.
         /// </summary>
         private void Later(int ms, Action action)
         {
+            if (ms > 0)
+            {
+                Task.Delay(ms).ContinueWith(_ => Later(0, action));
+                return;
+            }
             lock (sync)
                 events = events.ContinueWith(async _ =>
                 {
-                    await Task.Delay(Math.Max(ms, 10));
+                    await Task.Delay(10);
                     action();
                 }, TaskScheduler.Default).Unwrap();
         }
