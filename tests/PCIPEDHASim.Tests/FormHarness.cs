@@ -25,7 +25,11 @@ namespace PCIPEDHASim.Tests
         // One UI thread for every form of the run: Mono posts every await continuation to a control
         // made on the first UI thread, so a form on a later thread would never resume after an await.
         // The form's FormClosed ends the message loop (Application.Exit), so the loop starts again.
+        // A loop that ends leaves a plain SynchronizationContext behind, which would run the form's
+        // awaits on the thread pool: each loop starts with the UI thread's own context again, and
+        // the next form is made only once the loop before has ended (loops counts them).
         static Control ui;
+        static int loops;
 
         static Control UiThread()
         {
@@ -38,7 +42,11 @@ namespace PCIPEDHASim.Tests
                     ui.CreateControl();
                     ready.Set();
                     while (true)
+                    {
+                        SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                         Application.Run();
+                        Interlocked.Increment(ref loops);
+                    }
                 });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;
@@ -170,8 +178,9 @@ namespace PCIPEDHASim.Tests
         {
             if (Form != null)
             {
+                int loop = loops;
                 Form.BeginInvoke(new Action(Form.Close));
-                WaitFor(() => Form.IsDisposed ? "" : null, 10);
+                WaitFor(() => Form.IsDisposed && loops > loop ? "" : null, 10);
             }
             File.Delete(device);
         }
