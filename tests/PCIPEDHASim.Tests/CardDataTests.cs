@@ -65,6 +65,10 @@ namespace PCIPEDHASim.Tests
                 Assert.StartsWith("DFDF2508" + FormHarness.SERIAL + "DFDF500A" + Ksn(1), app.Text("richTextBox3"));
                 Assert.Equal(FormHarness.SERIAL, EmvTests.Value(app, "dataGridView1", "DFDF25"));
                 Assert.Equal(Ksn(1), EmvTests.Value(app, "dataGridView1", "DFDF50"));
+
+                // Clear empties them with the card.
+                app.Click("button1");
+                Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richTextBox3").Text == "" && app.Get<DataGridView>("dataGridView1").DataSource == null));
             }
         }
 

@@ -571,6 +571,8 @@ namespace PCIPED_HASim_Sample
                 txtCBCMAC.Text = "";
                 txtEncPan.Text = "";
                 txtSerialNo.Text = "";
+                richTextBox3.Text = "";
+                dataGridView1.DataSource = null;
                 richtxtCAPublicKey.Text = "";
                 strPAN = "";
                 if (ppscra != null)
