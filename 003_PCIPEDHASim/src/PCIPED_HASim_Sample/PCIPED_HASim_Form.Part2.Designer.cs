@@ -380,9 +380,9 @@ namespace PCIPED_HASim_Sample
         /// </summary>
         private void SetStatusRow(System.Windows.Forms.Label caption, string captionName, string text, System.Windows.Forms.Label value, string valueName, int row)
         {
-            this.SetLabel(caption, captionName, text, 12, 28 + row * 34, row * 2);
+            this.SetLabel(caption, captionName, text, 12, 28 + row * 36, row * 2);
             value.AutoSize = true;
-            value.Location = new System.Drawing.Point(24, 42 + row * 34);
+            value.Location = new System.Drawing.Point(24, 45 + row * 36);
             value.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             value.Name = valueName;
             value.TabIndex = row * 2 + 1;
