@@ -244,7 +244,10 @@ namespace MTPPSCRANET
             return ret;
         }
 
-        private Task events = Task.CompletedTask;
+        // One queue for every instance, so that a closed instance's events come before those of the
+        // instance opened after it.
+        private static Task events = Task.CompletedTask;
+        private static readonly object queue = new object();
 
         /// <summary>
         /// Raises an event ms from now: the device's events are raised on a background thread after
@@ -257,7 +260,7 @@ namespace MTPPSCRANET
                 Task.Delay(ms).ContinueWith(_ => Later(0, action));
                 return;
             }
-            lock (sync)
+            lock (queue)
                 events = events.ContinueWith(async _ =>
                 {
                     await Task.Delay(10);

@@ -55,6 +55,21 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
+        public void OpenDeviceAgainLeavesTheNewConnectionShown()
+        {
+            // Each open closes the device the form had open before; its Disconnected comes first.
+            using (var app = new FormHarness(FormHarness.Device(List)))
+            {
+                app.Connect();
+                app.Click("btnConnect");
+                Thread.Sleep(500);
+                Assert.True(app.WaitUntil(() => app.Get<Label>("lbl_devstate").Text == "Idle" && app.Get<Button>("btnClose").Enabled), app.Text("lbl_devstate"));
+                Assert.Equal(FormHarness.SERIAL, app.Text("lbl_serial"));
+                Assert.Contains("tabTransCardData", Tabs(app));
+            }
+        }
+
+        [Fact]
         public void RefreshListsTheDevicesPluggedInSince()
         {
             using (var app = new FormHarness(FormHarness.Device(List)))
