@@ -77,6 +77,12 @@ namespace PCIPEDHASim.Tests
             WaitUntil(() => Get<ComboBox>("cmbConnectType").SelectedIndex == 0);
         }
 
+        /// <summary>Starts a on the UI thread without waiting for it (Program.Main runs its own loop there).</summary>
+        public static void Post(Action a)
+        {
+            UiThread().BeginInvoke(a);
+        }
+
         static T Call<T>(Control on, Func<T> f)
         {
             if (!on.InvokeRequired)
