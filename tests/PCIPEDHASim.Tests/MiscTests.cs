@@ -136,6 +136,9 @@ namespace PCIPEDHASim.Tests
                     ChooseFile(app, screen);
                     Assert.Null(app.Message(2));
                     Assert.True(app.WaitUntil(() => app.Get<Button>("btn_SendBitmap").Enabled), "enabled");
+                    // Its progress shows on this tab, not on Config Device's.
+                    Assert.True(app.WaitUntil(() => Misc(app).Contains("Progress: 100% (status 00)")), Misc(app));
+                    Assert.Equal("", app.Text("richtxtConfig"));
 
                     app.Click("btn_SendBitmap");
                     ChooseFile(app, small);
@@ -150,11 +153,13 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
-        public void SendBitmapSendsABmpAsTheScreensRgb565Pixels()
+        public void SendBitmapSendsABmpAsTheScreensRgb565PixelsAndRefusesAFileThatIsNoImage()
         {
             string file = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N") + ".bmp");
+            string text = Path.ChangeExtension(file, ".png");
             try
             {
+                File.WriteAllText(text, "not an image");
                 using (var bmp = new Bitmap(320, 240, PixelFormat.Format24bppRgb))
                 {
                     bmp.SetPixel(1, 0, Color.Red);
@@ -179,11 +184,17 @@ namespace PCIPEDHASim.Tests
                     var device = app.Get<MTPPSCRANET.MTPPSCRA>("ppscra");
                     var slots = (Dictionary<int, byte[]>)device.GetType().GetField("bitmaps", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device);
                     Assert.Equal(expected, app.On(() => slots[2]));
+
+                    app.Click("btn_SendBitmap");
+                    ChooseFile(app, text);
+                    Assert.Equal("Error while converting input image to byte array\n", app.Message());
+                    Assert.True(app.WaitUntil(() => app.Get<Button>("btn_SendBitmap").Enabled), "enabled");
                 }
             }
             finally
             {
                 File.Delete(file);
+                File.Delete(text);
             }
         }
 

@@ -638,7 +638,7 @@ namespace PCIPED_HASim_Sample
             }
             catch
             {
-                throw new Exception("Error while converting input image to byte array\n");
+                throw new IPADException("Error while converting input image to byte array\n");
             }
         }
 

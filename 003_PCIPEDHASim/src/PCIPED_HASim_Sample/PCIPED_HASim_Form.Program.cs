@@ -294,7 +294,8 @@ namespace PCIPED_HASim_Sample
 
         /// <summary>
         /// Firmware and bitmap transfer progress: up to 1 while the data goes to the device, 2 once
-        /// the firmware is installed.
+        /// the firmware is installed. Item 0 is the firmware (Config Device tab); an image reports
+        /// its slot, 1 to 4 (Misc tab).
         /// </summary>
         private void pp_OnProgressUpdated(byte opStatus, int item, double progress)
         {
@@ -303,7 +304,11 @@ namespace PCIPED_HASim_Sample
                 BeginInvoke(new OnProgressUpdateEvent(pp_OnProgressUpdated), opStatus, item, progress);
                 return;
             }
-            updateDisplayConfig(progress > 1 ? "Firmware installed\n" : String.Format("Progress: {0:0}% (status {1:X2})\n", progress * 100, opStatus));
+            string text = progress > 1 ? "Firmware installed\n" : String.Format("Progress: {0:0}% (status {1:X2})\n", progress * 100, opStatus);
+            if (item == 0)
+                updateDisplayConfig(text);
+            else
+                updateDisplayMisc(text);
         }
 
         private void pp_OnSignatureArrived(byte opStatus, byte[] data)
