@@ -490,7 +490,8 @@ namespace MTPPSCRANET
         /// key, 0x0F read all (RID + index of each). data is the framed message whose FA holds
         /// DFDF3F (RID, RID + index, or the key record: RID, index, hash and key algorithm,
         /// modulus and exponent lengths, exponent, SHA-1 checksum, modulus). Reads raise
-        /// onGetCAPublicKey with the framed reply, or (0, null) when the key is not there.
+        /// onGetCAPublicKey with the framed reply, or (0, null) when the one key asked for is not
+        /// there; with no keys, read all lists none.
         /// </summary>
         public int setCAPublicKey(int operation, byte[] data, int length)
         {
@@ -562,7 +563,7 @@ namespace MTPPSCRANET
                         reply = one == null ? null : Frame(null, Bytes.Tlv("DFDF3F", one), true);
                         break;
                     default:
-                        reply = caKeys.Count == 0 ? null : Frame(null, Bytes.Tlv("DFDF3F", Bytes.Cat(caKeys.Select(k => Bytes.Sub(k, 0, 6)).ToArray())), true);
+                        reply = Frame(null, Bytes.Tlv("DFDF3F", Bytes.Cat(caKeys.Select(k => Bytes.Sub(k, 0, 6)).ToArray())), true);
                         break;
                 }
             }

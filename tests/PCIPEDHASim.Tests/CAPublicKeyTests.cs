@@ -71,12 +71,26 @@ namespace PCIPEDHASim.Tests
                 object[] row = app.On(() => grid.Rows[0].Cells.Cast<DataGridViewCell>().Select(c => c.Value).ToArray());
                 Assert.Equal(new object[] { "A000000003", "92", "Visa Card", "Visa Card CA Public Key" }, row);
 
-                app.On(() => grid.CurrentCell = grid.Rows[1].Cells[0]);
+                // No row is chosen yet, so a user's click on the first picks it.
+                Assert.Equal(0, app.On(() => grid.SelectedRows.Count));
+                ClickRow(app, grid, 0);
                 Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtModulus").Text != ""), app.Message(1));
-                Assert.Equal("05", app.Text("txtRidIndex"));
+                Assert.Equal("92", app.Text("txtRidIndex"));
                 Assert.Equal("D53C9C7E72615EE7766C94B618385E06258232ED", app.Text("txtCheckSum"));
-                Assert.Equal("Master Card", app.Text("txtName"));
+                Assert.Equal("Visa Card", app.Text("txtName"));
             }
+        }
+
+        /// <summary>A left click in the middle of the row's first cell.</summary>
+        static void ClickRow(FormHarness app, DataGridView grid, int row)
+        {
+            app.On(() =>
+            {
+                System.Drawing.Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+                var click = new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0);
+                foreach (string handler in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(DataGridView).GetMethod(handler, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+            });
         }
 
         [Fact]
@@ -107,8 +121,9 @@ namespace PCIPEDHASim.Tests
                 Run(app, 1);
                 Run(app, 4);
                 Assert.StartsWith("Successfully erase all CA Public Keys!", Result(app));
+                // With no keys, read all lists none.
                 Run(app, 5);
-                Assert.Equal("This RID doesnt exist. Please try another RID", Result(app));
+                Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richtxtCAPublicKey").Text == "Wrong CA Public key data received"), Result(app));
             }
         }
 

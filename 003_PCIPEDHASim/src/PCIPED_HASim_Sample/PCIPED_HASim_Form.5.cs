@@ -415,6 +415,8 @@ namespace PCIPED_HASim_Sample
 				  Pk[val].Name, Pk[val].Description});
             }
             dataGridViewRID.Visible = true;
+            // No row is the user's choice yet, so that a click on any row, the first too, picks it.
+            dataGridViewRID.ClearSelection();
             dataGridViewRID.SelectionChanged += new System.EventHandler(this.dataGridViewRID_SelectionChanged);
         }
 
