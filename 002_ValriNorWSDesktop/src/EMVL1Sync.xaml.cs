@@ -215,20 +215,25 @@ namespace ValriNor.WSDesktop
         }
 
         /// <summary>
-        /// Sends the C-APDU typed in CAPDU and shows the R-APDU that the card answers.
+        /// Sends the C-APDU typed in CAPDU and shows the R-APDU that the card answers. Both go as
+        /// the session frames its data, the ATR too: [length][00][APDU], padded, under the session
+        /// key, then its CMAC.
         /// </summary>
-        private void Send_Click(object sender, Windows.UI.Xaml.RoutedEventArgs e)
+        private async void Send_Click(object sender, Windows.UI.Xaml.RoutedEventArgs e)
         {
             try
             {
                 byte[] apdu = HexStringToByteArray(CAPDU.Text);
+                string framed = BitConverter.ToString(new byte[] { (byte)apdu.Length, 0 }.Concat(apdu).ToArray()).Replace("-", "");
+                string cipher = await CryptoService.TDES_CBC_SAsync(L1SessionKey, framed.PadRight((framed.Length + 15) / 16 * 16, '0'));
+                byte[] secured = HexStringToByteArray(cipher + await CryptoService.CMAC_GenerateAsync(L1SessionKey, cipher));
                 byte[] response = new byte[256];
                 int responseLength = response.Length;
                 int opStatus = 0;
-                int result = ipad.requestICCAPDUSync(apdu, apdu.Length, response, ref responseLength, ref opStatus);
+                int result = ipad.requestICCAPDUSync(secured, secured.Length, response, ref responseLength, ref opStatus);
                 AddLog(string.Format("requestICCAPDUSync : Return Code = {0:X2},  Status = {1:X2}", result, opStatus));
                 if (result == 0 && opStatus == 0)
-                    AddLog(string.Format("RAPDU : {0}", BitConverter.ToString(response, 0, responseLength)));
+                    AddLog(string.Format("RAPDU : {0}", BitConverter.ToString(await ExtractData(SubArray(response, 0, responseLength)))));
             }
             catch (Exception ex)
             {

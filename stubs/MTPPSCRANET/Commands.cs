@@ -196,7 +196,7 @@ namespace MTPPSCRANET
         /// <summary>
         /// Slot 1 to 4; null data clears the slot. The image is the screen's size: 128x64 at 1 bit
         /// for product types 1 and 2, else 320x240 RGB565 (0x83 otherwise). Progress as for
-        /// updateFirmware, up to 1.
+        /// updateFirmware, up to 1, with the slot as its item.
         /// </summary>
         public int sendBitmap(int slot, int blockType, byte[] data, ref int opStatus)
         {
@@ -307,9 +307,28 @@ namespace MTPPSCRANET
         }
 
         /// <summary>
-        /// operation 1 powers the chip card up (onPowerUpICC carries [ATR length][00][ATR], icc.atr,
-        /// TripleDES CBC under the session key, then its 8-byte CMAC), 2 powers it down (no data).
-        /// Needs an L1 session.
+        /// The session's data, both ways: [length][00][data], TripleDES CBC under the session key,
+        /// then the CMAC of that cipher text (8 bytes) under the same key.
+        /// </summary>
+        private static byte[] Seal(byte[] key, byte[] data)
+        {
+            byte[] cipher = Crypto.Tdes(key, Bytes.Cat(new byte[] { (byte)data.Length, 0 }, data), true);
+            return Bytes.Cat(cipher, Crypto.Cmac(key, cipher));
+        }
+
+        /// <summary>The data that Seal framed, or null when the framing or the CMAC does not hold.</summary>
+        private static byte[] Unseal(byte[] key, byte[] framed)
+        {
+            int n = framed.Length - 8;
+            if (n % 8 != 0 || !Crypto.Cmac(key, Bytes.Sub(framed, 0, n)).SequenceEqual(Bytes.Sub(framed, n, 8)))
+                return null;
+            byte[] clear = Crypto.Tdes(key, Bytes.Sub(framed, 0, n), false);
+            return clear[1] != 0 || clear[0] + 2 > n ? null : Bytes.Sub(clear, 2, clear[0]);
+        }
+
+        /// <summary>
+        /// operation 1 powers the chip card up (onPowerUpICC carries the ATR, icc.atr, as Seal
+        /// frames it), 2 powers it down (no data). Needs an L1 session.
         /// </summary>
         public int requestPowerUpResetICC(int wait, int operation)
         {
@@ -323,15 +342,16 @@ namespace MTPPSCRANET
             bool present = file.Get("smartcard.card", "chip") == "chip" && file.Has("icc.atr");
             byte st = operation == 2 || present ? OK : Timeout;
             iccPowered = operation == 1 && present;
-            byte[] clear = file.Hex("icc.atr");
-            byte[] atr = iccPowered ? Crypto.Tdes(key, Bytes.Cat(new byte[] { (byte)clear.Length, 0 }, clear), true) : null;
-            atr = iccPowered ? Bytes.Cat(atr, Crypto.Cmac(key, atr)) : null;
+            byte[] atr = iccPowered ? Seal(key, file.Hex("icc.atr")) : null;
             status = OK;
             Later(Delay, () => onPowerUpICC?.Invoke(st, atr));
             return RetOK;
         }
 
-        /// <summary>The card's answer to an APDU is icc.apdu.&lt;APDU hex&gt; (6D00 when not listed).</summary>
+        /// <summary>
+        /// The APDU and the card's answer, icc.apdu.&lt;APDU hex&gt; (6D00 when not listed), go as
+        /// Seal frames them; an APDU whose framing or CMAC does not hold is refused (0x80).
+        /// </summary>
         public int requestICCAPDUSync(byte[] apdu, int length, byte[] response, ref int responseLength, ref int opStatus)
         {
             if (!opened)
@@ -339,12 +359,14 @@ namespace MTPPSCRANET
                 opStatus = NoDevice;
                 return Fail(RetNoDevice, NoDevice);
             }
-            if (l1Key == null || !iccPowered || apdu == null || length < 4 || length > apdu.Length || response == null)
+            byte[] key = l1Key;
+            byte[] clear = key == null || apdu == null || length < 16 || length > apdu.Length ? null : Unseal(key, Bytes.Sub(apdu, 0, length));
+            if (clear == null || !iccPowered || clear.Length < 4 || response == null)
             {
-                opStatus = l1Key == null ? ErrSecurity : ErrData;
+                opStatus = clear == null ? ErrSecurity : ErrData;
                 return Fail(RetRefused, (byte)opStatus);
             }
-            byte[] answer = Bytes.FromHex(file.Get("icc.apdu." + Bytes.Hex(Bytes.Sub(apdu, 0, length)), "6D00"));
+            byte[] answer = Seal(key, Bytes.FromHex(file.Get("icc.apdu." + Bytes.Hex(clear), "6D00")));
             if (answer.Length > Math.Min(responseLength, response.Length))
             {
                 opStatus = ErrLength;

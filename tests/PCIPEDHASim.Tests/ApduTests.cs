@@ -10,7 +10,7 @@ namespace PCIPEDHASim.Tests
     /// <summary>
     /// The APDU tab (a reader with L1 chip access, CE=1). The form's GetL1TokenAndCMAC supplies no
     /// token, so a session is never confirmed and the ICC commands end in the form's own message;
-    /// a form whose hooks hold the device's keys confirms one.
+    /// a form whose hooks hold the device's keys confirms one and runs the card through it.
     /// </summary>
     public class ApduTests
     {
@@ -38,9 +38,10 @@ namespace PCIPEDHASim.Tests
         }
 
         [Fact]
-        public void AConfirmedSessionPowersTheCardUpAndShowsItsAtr()
+        public void AConfirmedSessionPowersTheCardUpExchangesAnApduAndPowersItDown()
         {
-            using (var app = new FormHarness(FormHarness.Device(L1Reader + "icc.atr=3B6800000073C84013009000\n"), () => new KeyedForm()))
+            const string SelectPse = "00A404000E315041592E5359532E444446303100", Answer = "6F0E840E315041592E5359532E44444630319000";
+            using (var app = new FormHarness(FormHarness.Device(L1Reader + "icc.atr=3B6800000073C84013009000\nicc.apdu." + SelectPse + "=" + Answer + "\n"), () => new KeyedForm()))
             {
                 app.Open("tabAPDU");
                 app.Click("btnCreateL1Session");
@@ -48,13 +49,24 @@ namespace PCIPEDHASim.Tests
                 app.Click("btnPowerUp");
                 Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtATRData").Text != ""), app.Message(1));
                 Assert.Equal("3B6800000073C84013009000", app.Text("txtATRData"));
+
+                app.On(() => app.Get<TextBox>("txtAPDU").Text = SelectPse);
+                app.Click("btnSendGetICCAPDU");
+                Assert.True(app.WaitUntil(() => app.Get<RichTextBox>("richtxtAPDU").Text != ""), app.Message(1));
+                Assert.Equal(Answer, app.Text("richtxtAPDU"));
+
+                // Power-down brings no ATR, and nothing goes through the decrypt hook.
+                app.Click("btnPowerDown");
+                Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtATRData").Text == "" && app.Get<Label>("lblICCPState").Text == "Power Down"), app.Message(1));
+                Assert.Null(app.Message(1));
             }
         }
 
         /// <summary>
         /// The form with its L1 hooks holding L1Reader's keys, as a host that has the device's keys
-        /// overrides them: the token answers the challenge, and the ATR is decrypted under the
-        /// session key that the challenge carries: [length][00][ATR], padded, then its 8-byte MAC.
+        /// overrides them: the token answers the challenge, and the session's data, both ways, is
+        /// [length][00][data], padded, under the session key that the challenge carries, then its
+        /// 8-byte CMAC.
         /// </summary>
         class KeyedForm : PCIPED_HASim_Form
         {
@@ -69,17 +81,34 @@ namespace PCIPEDHASim.Tests
                 byte[] token = Tdes(Amk, BitConverter.GetBytes(BitConverter.ToUInt32(block, 4) + 0x55555555u).Concat(block.Take(4)).ToArray(), true);
                 EncRnd = token.Take(4).ToArray();
                 EncSrn = token.Skip(4).ToArray();
-                // CMAC of one whole block: the block XOR K1, encrypted; K1 is E(0) shifted left.
-                ulong l = BitConverter.ToUInt64(Enumerable.Reverse(Tdes(Mac, new byte[8], true)).ToArray(), 0);
-                byte[] k1 = Enumerable.Reverse(BitConverter.GetBytes((l << 1) ^ (l >> 63) * 0x1B)).ToArray();
-                CMAC = Tdes(Mac, token.Select((b, i) => (byte)(b ^ k1[i])).ToArray(), true);
+                CMAC = Cmac(Mac, token);
                 return true;
+            }
+
+            protected override byte[] L1EncryptDataAndCMAC(byte[] data)
+            {
+                byte[] framed = new byte[(data.Length + 9) / 8 * 8];
+                framed[0] = (byte)data.Length;
+                data.CopyTo(framed, 2);
+                byte[] cipher = Tdes(sessionKey, framed, true);
+                return cipher.Concat(Cmac(sessionKey, cipher)).ToArray();
             }
 
             protected override byte[] L1DecryptDataAndVerifyCMAC(byte[] data)
             {
-                byte[] clear = Tdes(sessionKey, data.Take(data.Length - 8).ToArray(), false);
+                byte[] cipher = data.Take(data.Length - 8).ToArray();
+                Assert.Equal(Cmac(sessionKey, cipher), data.Skip(cipher.Length));
+                byte[] clear = Tdes(sessionKey, cipher, false);
                 return clear.Skip(2).Take(clear[0]).ToArray();
+            }
+
+            /// <summary>CMAC of whole blocks: the last block XOR K1, then CBC; K1 is E(0) shifted left.</summary>
+            static byte[] Cmac(byte[] key, byte[] blocks)
+            {
+                ulong l = BitConverter.ToUInt64(Enumerable.Reverse(Tdes(key, new byte[8], true)).ToArray(), 0);
+                byte[] k1 = Enumerable.Reverse(BitConverter.GetBytes((l << 1) ^ (l >> 63) * 0x1B)).ToArray();
+                byte[] m = blocks.Select((b, i) => i < blocks.Length - 8 ? b : (byte)(b ^ k1[i - blocks.Length + 8])).ToArray();
+                return Tdes(key, m, true).Skip(m.Length - 8).ToArray();
             }
 
             static byte[] Tdes(byte[] key, byte[] data, bool encrypt)

@@ -706,7 +706,7 @@ namespace PCIPED_HASim_Sample
 
         /// <summary>
         /// Shows the ATR that power-up brings, through the L1 session's decrypt hook. Power-down
-        /// brings none.
+        /// brings none, and nothing goes through the hook.
         /// </summary>
         public virtual void pp_PowerUpICCCompleteEvent(byte opStatus, byte[] ATR)
         {
@@ -718,7 +718,7 @@ namespace PCIPED_HASim_Sample
             if (opStatus == 0)
             {
                 txtATRData.ForeColor = Color.Black;
-                txtATRData.Text = MakeHex(L1DecryptDataAndVerifyCMAC(ATR));
+                txtATRData.Text = ATR == null || ATR.Length == 0 ? "" : MakeHex(L1DecryptDataAndVerifyCMAC(ATR));
             }
             else
             {
