@@ -23,13 +23,8 @@ namespace PCIPEDHASim.Tests
         /// <summary>Reads the name back with the raw command on the Misc tab.</summary>
         static string ReadName(FormHarness app)
         {
-            app.On(() =>
-            {
-                app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>("tabMisc");
-                app.Get<CheckBox>("chkGetRespData").Checked = true;
-                app.Get<TextBox>("txtRawCmd").Text = "1D03000002";
-            });
-            app.Click("btnSendRawCmd");
+            app.On(() => app.Get<TabControl>("tabCtlIpad").SelectedTab = app.Get<TabPage>("tabMisc"));
+            MiscTests.SendRaw(app, "1D03000002", true);
             Assert.True(app.WaitUntil(() => app.Text("richTextMisc").Length > 0));
             return app.Text("richTextMisc").Trim();
         }

@@ -18,6 +18,17 @@ namespace PCIPEDHASim.Tests
             return app.Text("richTextMisc");
         }
 
+        /// <summary>Types a raw command and sends it, with "get response data" checked or not.</summary>
+        internal static void SendRaw(FormHarness app, string command, bool readReply)
+        {
+            app.On(() =>
+            {
+                app.Get<CheckBox>("chkGetRespData").Checked = readReply;
+                app.Get<TextBox>("txtRawCmd").Text = command;
+            });
+            app.Click("btnSendRawCmd");
+        }
+
         /// <summary>Connects and shows the tab, as a user does before using its buttons.</summary>
         [Fact]
         public void RawCommandRepliesFromTheDeviceStateAndClearEmptiesTheLog()
@@ -25,31 +36,15 @@ namespace PCIPEDHASim.Tests
             using (var app = new FormHarness(FormHarness.Device("tls12_disabled=1\nspecial.C1=C1AB\n")))
             {
                 app.Open("tabMisc");
-                app.On(() =>
-                {
-                    app.Get<CheckBox>("chkGetRespData").Checked = true;
-                    app.Get<TextBox>("txtRawCmd").Text = "E3";
-                });
-                app.Click("btnSendRawCmd");
+                SendRaw(app, "E3", true);
                 Assert.True(app.WaitUntil(() => Misc(app).EndsWith("E301\n")), Misc(app));
 
                 // Sent without reading the reply: nothing is shown, but the device keeps the setting.
-                app.On(() =>
-                {
-                    app.Get<CheckBox>("chkGetRespData").Checked = false;
-                    app.Get<TextBox>("txtRawCmd").Text = "E3 00";
-                });
-                app.Click("btnSendRawCmd");
-                app.On(() =>
-                {
-                    app.Get<CheckBox>("chkGetRespData").Checked = true;
-                    app.Get<TextBox>("txtRawCmd").Text = "E3";
-                });
-                app.Click("btnSendRawCmd");
+                SendRaw(app, "E3 00", false);
+                SendRaw(app, "E3", true);
                 Assert.True(app.WaitUntil(() => Misc(app) == "E301\nE300\n"), Misc(app));
 
-                app.On(() => app.Get<TextBox>("txtRawCmd").Text = "C1");
-                app.Click("btnSendRawCmd");
+                SendRaw(app, "C1", true);
                 Assert.True(app.WaitUntil(() => Misc(app).EndsWith("E300\nC1AB\n")), Misc(app));
 
                 app.Click("btnClear");
@@ -63,12 +58,7 @@ namespace PCIPEDHASim.Tests
             using (var app = new FormHarness(FormHarness.Device("special.C1=C1AB\n")))
             {
                 app.Open("tabMisc");
-                app.On(() =>
-                {
-                    app.Get<CheckBox>("chkGetRespData").Checked = true;
-                    app.Get<TextBox>("txtRawCmd").Text = "C1ZZ";
-                });
-                app.Click("btnSendRawCmd");
+                SendRaw(app, "C1ZZ", true);
                 Assert.True(app.WaitUntil(() => Misc(app) != ""));
                 Assert.Equal("\n", Misc(app));
             }
