@@ -4,5 +4,6 @@ set -euo pipefail
 cd "$(dirname "$0")"
 dotnet build PCIPEDHASim.sln
 packages=${NUGET_PACKAGES:-$HOME/.nuget/packages}
-timeout 1800 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
+# Mono's file dialog reopens the folder it last used, kept under HOME; the tests start from none.
+HOME=$(mktemp -d) timeout 1800 xvfb-run -a mono "$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe" \
     tests/PCIPEDHASim.Tests/bin/Debug/net48/PCIPEDHASim.Tests.dll -parallel none "$@"
