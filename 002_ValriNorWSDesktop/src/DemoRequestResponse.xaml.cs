@@ -247,13 +247,17 @@ namespace ValriNor.WSDesktop
 
         /// <summary>
         /// Adds the built message unless an identical hex string is already present, then logs the
-        /// whole list. A failed build adds "" once, and later failures match it as a duplicate.
+        /// whole list. A failed build adds nothing, since its error has already been logged.
         /// </summary>
         private void btBuildMessage_Click(object sender, RoutedEventArgs e)
         {
             try
             {
                 string message = buildDisplayMessage();
+                if (message.Length == 0)
+                {
+                    return;
+                }
                 if (UserDefinedMessage.Contains(message))
                 {
                     sendToDisplay("Already have this message!", "btBuildMessage_Click");
