@@ -215,6 +215,7 @@ namespace ValriNor.WSDesktop
             try
             {
                 String newDisplayMessage = buildDisplayMessage();
+                if (newDisplayMessage.Length == 0) return;
                 // Exact string comparison keeps the queue free of duplicates, so IndexOf below
                 // returns each entry's own position.
                 if (!UserDefinedMessage.Contains(newDisplayMessage))
