@@ -14,6 +14,7 @@ namespace ValriNor.WSDesktop
         {
             this.InitializeComponent();
             m_MainPage = main;
+            m_IPAD = ipad;
         }
 
 
