@@ -216,6 +216,8 @@ namespace ValriNor.WSDesktop
             try
             {
                 string s = buildDisplayMessage();
+                if (s.Length == 0)
+                    return;
                 UserDefinedMessage.Add(s);
 
                 sendToDisplay(UserDefinedMessage.Count + " messages:","btBuildMessage_Click");
