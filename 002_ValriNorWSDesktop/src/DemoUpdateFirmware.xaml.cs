@@ -56,6 +56,7 @@ namespace ValriNor.WSDesktop
 
         private async void UpdateFirmware_Click(object sender, RoutedEventArgs e)
         {
+            bool started = false;
             try
             {
                 // The button stays disabled while the picker is open, so a second picker cannot
@@ -97,6 +98,7 @@ namespace ValriNor.WSDesktop
                             UpdateFirmware.IsEnabled = true;
                         }));
                     });
+                    started = true;
                 }
             }
             catch (Exception exp)
@@ -105,7 +107,10 @@ namespace ValriNor.WSDesktop
             }
             finally
             {
-                UpdateFirmware.IsEnabled = true;
+                if (!started)
+                {
+                    UpdateFirmware.IsEnabled = true;
+                }
             }
         }
 
