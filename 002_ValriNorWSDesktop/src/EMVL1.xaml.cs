@@ -116,7 +116,7 @@ namespace ValriNor.WSDesktop
                 string headOfHex = hex.Substring(i, 2);
                 try
                 {
-                    arr[i / 2] = byte.Parse(headOfHex, System.Globalization.NumberStyles.AllowHexSpecifier | System.Globalization.NumberStyles.Integer);
+                    arr[i / 2] = byte.Parse(headOfHex, System.Globalization.NumberStyles.AllowHexSpecifier);
                 }
                 catch
                 {
@@ -130,6 +130,10 @@ namespace ValriNor.WSDesktop
         {
             if (data.Length > 8)
             {
+                byte[] receivedMAC = SubArray(data, data.Length - 8, 8);
+                byte[] computedMAC = HexStringToByteArray(await CryptoService.CMAC_GenerateAsync(L1SessionCMACKey, BitConverter.ToString(SubArray(data, 0, data.Length - 8)).Replace("-", "")));
+                if ((computedMAC == null) || (computedMAC.Length < receivedMAC.Length) || !SubArray(computedMAC, 0, receivedMAC.Length).SequenceEqual(receivedMAC))
+                    throw new Exception("MAC verification failed!");
                 byte[] object_bytes = await CryptoService.TDES_NCBCAsync(L1SessionKey, SubArray(data, 0, data.Length - 8));
                 byte[] bytes = object_bytes;
                 int len = bytes[0];
