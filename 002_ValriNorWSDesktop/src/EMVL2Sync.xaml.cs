@@ -392,7 +392,7 @@ namespace ValriNor.WSDesktop
             EMV_DATA dataOut = new EMV_DATA();
 
             int nStatus = 0;
-            arc = new byte[] { 30, 30, 30, 30, 30, 30 };
+            arc = new byte[] { 0x30, 0x30, 0x30, 0x30, 0x30, 0x30 };
 
             int rtResult = ipad.sendAcquirerResponseSync(arc, arc.Length, ref dataOut, ref nStatus);
 
