@@ -348,7 +348,7 @@ namespace ValriNor.WSDesktop
             int status = ipad.requestSetEMVTags(tagType,
                 (int)action,
                 tlv,
-                tlv.Length,
+                (tlv == null ? 0 : tlv.Length),
                 (byte)database,
                 0x01,
                 null);
