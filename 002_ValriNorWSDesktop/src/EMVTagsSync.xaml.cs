@@ -325,10 +325,9 @@ namespace ValriNor.WSDesktop
 
             AddLog(" TLV Block Data : " + BitConverter.ToString(tlv).Replace("-", ""));
 
-            // Bytes 0 and 1 hold a big-endian body length. The frame, the 2 length bytes included,
-            // is padded to a multiple of 8 before the MAC, so the padded body is n bytes. For
-            // example, 0x00,0x0C is 12, so (12 + 2 + 7) / 8 * 8 - 2 = 14.
-            int n = (tlv[0] * 256 + tlv[1] + 2 + 7) / 8 * 8 - 2;
+            // Bytes 0 and 1 hold a big-endian body length; the padding and MAC after the body
+            // are not part of it. For example, 0x00,0x0C is 12.
+            int n = tlv[0] * 256 + tlv[1];
 
             // The body starts after the two length bytes. It is re-encoded as an uppercase hex
             // string without separators because that is the form the parser takes here.
