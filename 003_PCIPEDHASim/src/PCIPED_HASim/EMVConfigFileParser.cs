@@ -90,7 +90,7 @@ namespace PCIPED_HASim
         }
 
         /// <summary>
-        /// Loads one key from the document's second top-level node; isValid stays false on a
+        /// Loads one key from the document's root element; isValid stays false on a
         /// missing file, a load error or a missing element. ErrorMsg stays empty when the document
         /// has no child nodes.
         /// </summary>
@@ -108,15 +108,13 @@ namespace PCIPED_HASim
                     {
                         try
                         {
-                            // ChildNodes[1] skips the XML declaration at index 0; a file without a
-                            // declaration makes index 1 out of range or points at the wrong node,
-                            // and the catch records the message.
-                            RID = doc.ChildNodes[1]["RID"].InnerText;
-                            RIDKeyIndex = doc.ChildNodes[1]["RIDKeyIndex"].InnerText;
-                            HashAlgorithmIndicator = doc.ChildNodes[1]["HashAlgorithmIndicator"].InnerText;
-                            PublicKeyAlgorithmIndicator = doc.ChildNodes[1]["PublicKeyAlgorithmIndicator"].InnerText;
-                            Exponent = doc.ChildNodes[1]["Exponent"].InnerText;
-                            Modulus = doc.ChildNodes[1]["Modulus"].InnerText;
+                            // The root element, with or without an XML declaration before it.
+                            RID = doc.DocumentElement["RID"].InnerText;
+                            RIDKeyIndex = doc.DocumentElement["RIDKeyIndex"].InnerText;
+                            HashAlgorithmIndicator = doc.DocumentElement["HashAlgorithmIndicator"].InnerText;
+                            PublicKeyAlgorithmIndicator = doc.DocumentElement["PublicKeyAlgorithmIndicator"].InnerText;
+                            Exponent = doc.DocumentElement["Exponent"].InnerText;
+                            Modulus = doc.DocumentElement["Modulus"].InnerText;
                             // CheckSum is not read here, so it stays null in this constructor.
                             ExponentLength = CalculateDataLength(Exponent);
                             KeyModulusLength = CalculateDataLength(Modulus);
@@ -153,7 +151,7 @@ namespace PCIPED_HASim
             {
                 if (this.GetXMLFileContent(filename, ref doc) == 0)
                 {
-                    foreach (XmlNode node in doc.ChildNodes[1])
+                    foreach (XmlNode node in doc.DocumentElement)
                     {
                         // A fresh array per node, so entries already added to the list are never
                         // overwritten.
