@@ -437,15 +437,18 @@ namespace PCIPED_HASim_Sample
             byte[] data = null;
             byte[] receivedMAC = null;
 
-            // This runs for any opStatus. A null Tags with a nonzero status would throw here,
-            // before the status check below.
-            ParseInBuffer(Tags, out iv, out data, out receivedMAC);
+            // This runs for any opStatus when Tags is present. A null Tags skips parsing and goes
+            // to the status check below.
+            if (Tags != null)
+            {
+                ParseInBuffer(Tags, out iv, out data, out receivedMAC);
 
-            byte[] transCounter = new byte[4];
-            Buffer.BlockCopy(Tags, Tags.Length - 4, transCounter, 0, 4);
+                byte[] transCounter = new byte[4];
+                Buffer.BlockCopy(Tags, Tags.Length - 4, transCounter, 0, 4);
 
-            byte[] rSendMac = new byte[4];
-            Buffer.BlockCopy(receivedMAC, 0, rSendMac, 0, 4);
+                byte[] rSendMac = new byte[4];
+                Buffer.BlockCopy(receivedMAC, 0, rSendMac, 0, 4);
+            }
 
 
             if ((opStatus == 0) && (data != null))
@@ -1058,6 +1061,11 @@ namespace PCIPED_HASim_Sample
             return macMessage;
         }
 
+        private static string BerLength(int len)
+        {
+            return len > 127 ? "82" + len.ToString("X4") : len.ToString("X2");
+        }
+
         protected virtual byte[] ConstructAcqMsg(byte[] ksn, byte[] data, string serial)
         {
             try
@@ -1067,12 +1075,11 @@ namespace PCIPED_HASim_Sample
                 var KSN = ksn == null ? "" : "DFDF540A" + MakeHex(ksn);
                 var SetOutputPath = ksn == null ? "" : "DFDF550182";
                 var deviceSerial = "DFDF2508" + serial;
-                // The length here is short-form X2 as well, so data over 127 bytes produces a
-                // length field a BER parser reads as long form. A value of 256 or more would also
-                // print as more than two hex digits.
-                var batchData = "FA" + data.Length.ToString("X2") + MakeHex(data);
+                // Lengths up to 127 use the one-byte short form; longer ones use the 82 long
+                // form with two length bytes.
+                var batchData = "FA" + BerLength(data.Length) + MakeHex(data);
                 string tlvdata = KSN + SetOutputPath + deviceSerial + batchData;
-                string f9 = "F9" + (tlvdata.Length / 2).ToString("X2") + tlvdata;
+                string f9 = "F9" + BerLength(tlvdata.Length / 2) + tlvdata;
                 String tlv = (f9.Length / 2).ToString("X4") + f9;
 
                 if (ksn != null && chkMacARPC.Checked == true)
