@@ -241,7 +241,7 @@ namespace PCIPED_HASim_Sample
             try
             {
                 // The countdown runs only in SmartCard or Idle state. In any other state nothing
-                // is sent and the buttons stay disabled.
+                // is sent.
                 if (CurrentDeviceState == DeviceState.SmartCard || CurrentDeviceState == DeviceState.Idle)
                 {
                     // Counts down from 10 to 1, one display update per step. The first failing
@@ -278,12 +278,15 @@ namespace PCIPED_HASim_Sample
                             break;
                         }
                     }
-                    EnableButtons();
                 }
             }
             catch (System.Exception ex)
             {
                 MessageBox.Show(ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                EnableButtons();
             }
         }
 
@@ -435,7 +438,7 @@ namespace PCIPED_HASim_Sample
             // RID RID-Index
             CAPK pKey = new CAPK();
             string sRID = hexData.Substring(0, 10);   // 5-byte RID: 
-            System.Buffer.BlockCopy(msg, 0, Rid, 0, 4);
+            System.Buffer.BlockCopy(msg, 0, Rid, 0, 5);
             RidIndex = msg[5];
 
             pKey.RID = sRID;
