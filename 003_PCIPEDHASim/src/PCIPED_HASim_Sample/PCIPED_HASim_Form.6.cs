@@ -281,7 +281,7 @@ namespace PCIPED_HASim_Sample
         {
             byte[] pAmt = new byte[6];
             CalculateAmount(0,mskAmt.Text, ref pAmt);
-            int nAmt = int.Parse(mskAmt.Text.TrimStart(new char[] { '0' }));
+            int nAmt = int.Parse("0" + mskAmt.Text.TrimStart(new char[] { '0' }));
             // The amount is 9.75% of the entered amount rounded to the nearest unit; 2000 gives
             // 195.
             int nTip = (int)Convert.ToInt32(nAmt * 0.0975);
@@ -296,7 +296,7 @@ namespace PCIPED_HASim_Sample
         {
             byte[] pAmt = new byte[6];
             CalculateAmount(0, mskAmt.Text, ref pAmt);
-            int nAmt = int.Parse(mskAmt.Text.TrimStart(new char[] { '0' }));
+            int nAmt = int.Parse("0" + mskAmt.Text.TrimStart(new char[] { '0' }));
             // Same 9.75% calculation as the cashback request.
             int nTip = (int)Convert.ToInt32(nAmt * 0.0975);
             byte[] pTip = new byte[6];
