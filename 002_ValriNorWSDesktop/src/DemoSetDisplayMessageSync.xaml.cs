@@ -168,8 +168,6 @@ namespace ValriNor.WSDesktop
             {
                 sendToDisplay("Error : " + ex.Message, "buildDisplayMessage");
             }
-            // On a parse failure the caller still queues this empty string, which adds nothing to
-            // the hex but still raises the count byte.
             return "";
         }
 
@@ -178,6 +176,8 @@ namespace ValriNor.WSDesktop
             try
             {
                 string temp = buildDisplayMessage();
+                if (temp.Length == 0)
+                    return;
                 UserDefinedMessage.Add(temp);
                 sendToDisplay(UserDefinedMessage.Count + " messages:", "btBuildMessage_Click");
                 foreach (string t in UserDefinedMessage)
