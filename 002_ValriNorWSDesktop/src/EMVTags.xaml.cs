@@ -295,13 +295,13 @@ namespace ValriNor.WSDesktop
 
         private async Task<List<TLV>> ExtractTLV(byte[] tlv)
         {
-            // extract TLV data for the EMV tags, note as first two bytes (2 + 7).
+            // extract TLV data for the EMV tags, after the first two length bytes.
             AddLog(" ExtractTLV source code demostrate how to extract TLV data for the EMV tags ");
             AddLog(" TLV Block Data : " + BitConverter.ToString(tlv).Replace("-", ""));
-            // Worked example: length bytes 0x00 0x0A give (10 + 2 + 7) / 8 * 8 - 2 = 14 bytes taken
-            // from offset 2. The first two bytes are a big-endian length; the frame, length bytes
-            // included, is padded to a multiple of 8, and the MAC follows the padding.
-            int dataLen = (tlv[0] * 256 + tlv[1] + 2 + 7) / 8 * 8 - 2;
+            // The first two bytes are a big-endian length of the data that follows them; the
+            // padding and the MAC after the data are not part of it. Length bytes 0x00 0x0A give
+            // 10 bytes taken from offset 2.
+            int dataLen = tlv[0] * 256 + tlv[1];
             return TLV.parseTLVData(BitConverter.ToString(SubArray<byte>(tlv, 2, dataLen)).Replace("-", ""));
         }
 
