@@ -78,13 +78,16 @@ namespace ValriNor.WSDesktop
         }
 
         /// <summary>
-        /// As EMVL1.ExtractData: the data less its 8-byte MAC, decrypted under the session key, is
-        /// [length][..][data].
+        /// As EMVL1.ExtractData: the data less its 8-byte MAC, once the MAC is verified under the
+        /// key that Send_Click MACs with, decrypted under the session key, is [length][..][data].
         /// </summary>
         private async Task<byte[]> ExtractData(byte[] data)
         {
             if (data.Length > 8)
             {
+                string cipher = BitConverter.ToString(SubArray(data, 0, data.Length - 8)).Replace("-", "");
+                if (!HexStringToByteArray(await CryptoService.CMAC_GenerateAsync(L1SessionKey, cipher)).Take(8).SequenceEqual(SubArray(data, data.Length - 8, 8)))
+                    throw new Exception("MAC verification failed!");
                 byte[] bytes = await CryptoService.TDES_NCBCAsync(L1SessionKey, SubArray(data, 0, data.Length - 8));
                 return SubArray(bytes, 2, bytes[0]);
             }
