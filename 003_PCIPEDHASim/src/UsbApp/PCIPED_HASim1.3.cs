@@ -875,6 +875,11 @@ namespace UsbApp
             return Payload;
         }
 
+        private static string BerLength(int len)
+        {
+            return len > 127 ? "82" + len.ToString("X4") : len.ToString("X2");
+        }
+
         //Construct acquire tlv message. Ksn can be null.
         private byte[] ConstructAcqMsg(byte[] ksn, byte[] data)
         {
@@ -883,11 +888,11 @@ namespace UsbApp
                 string KSN = ksn == null ? "" : "DFDF540A" + ByteArrayToString(ksn);
                 string APDU = ksn == null ? "" : "DFDF550182";
                 string Message = "DFDF2508" + pp.deviceSerial;
-                string TLVMessage = "FA" + data.Length.ToString("X2") + ByteArrayToString(data);
+                string TLVMessage = "FA" + BerLength(data.Length) + ByteArrayToString(data);
 
                 string Concat = KSN + APDU + Message + TLVMessage;
 
-                string payLoad = "F9" + (Concat.Length / 2).ToString("X2") + Concat;
+                string payLoad = "F9" + BerLength(Concat.Length / 2) + Concat;
                 string wholePayLoad = (payLoad.Length / 2).ToString("X4") + payLoad;
                 if (ksn != null)
                 {
