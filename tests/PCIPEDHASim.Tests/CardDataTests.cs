@@ -237,6 +237,12 @@ namespace PCIPEDHASim.Tests
                 Assert.True(DateTime.Now - start >= TimeSpan.FromMilliseconds(500));
                 Assert.Null(app.Message(1));
             }
+            // A device busy with another job shows nothing, and the buttons come back.
+            using (var app = Start("signature.result=timeout\nsecond_ms=1000\n"))
+            {
+                Busy(app);
+                Run(app, "btnDisplay");
+            }
         }
 
         [Fact]

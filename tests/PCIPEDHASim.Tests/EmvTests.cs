@@ -205,6 +205,11 @@ namespace PCIPEDHASim.Tests
 
                 Transact(app);
                 Assert.Equal("000000000500", Value(app, "GridViewBatchData", "9F02"));
+
+                // A zero amount asks for a tip too.
+                app.On(() => app.Get<MaskedTextBox>("mskAmt").Text = "000");
+                app.Click("btnTip");
+                Assert.True(app.WaitUntil(() => app.Get<byte[]>("emv_Tip").Any(b => b != 0)));
             }
         }
 
