@@ -1,4 +1,4 @@
-using SOLRILIO = MTPPSCRANET.MTPPSCRA;
+using MTPPSCRANET;
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
@@ -20,7 +20,7 @@ namespace ValriNor.WSDesktop {
         private IDemoMTPinPad HiddenFrame;
         private Dictionary<String, Page> dynamicPages = null;
         private MainPage m_Page = null;
-        protected SOLRILIO  m_IPAD = new SOLRILIO();
+        protected MTPPSCRA  m_IPAD = new MTPPSCRA();
         public PPDemo( MainPage page)
         {
             m_Page = page;
@@ -165,7 +165,7 @@ namespace ValriNor.WSDesktop {
             return p;
 
         }
-        private void setupDelagate(bool addCallback,SOLRILIO ipad) {
+        private void setupDelagate(bool addCallback,MTPPSCRA ipad) {
             if (ipad == null) return;
 
         }
@@ -177,7 +177,7 @@ namespace ValriNor.WSDesktop {
         /// Replacing the handle affects pages only when they are next opened through Select. The
         /// pages built in the constructor keep the handle they were given.
         /// </summary>
-        public SOLRILIO IPAD { get { return m_IPAD; } set { m_IPAD = value; } }
+        public MTPPSCRA IPAD { get { return m_IPAD; } set { m_IPAD = value; } }
         
         #endregion
 
