@@ -395,7 +395,7 @@ namespace ValriNor.WSDesktop
                     tag = CheckTag(TlvTag);
                     if (string.IsNullOrWhiteSpace(tag))
                         continue;
-                    await UpdateTag(tag, 0, PaymentBrandGroupID, "Update reader Tags");
+                    await UpdateTag(tag, (int)TagTypeValue.Reader, PaymentBrandGroupID, "Update reader Tags");
                 }
             }
             if (config.DRLSlotApplTag != null)
@@ -408,7 +408,7 @@ namespace ValriNor.WSDesktop
                         tag = CheckTag(TlvTag);
                         if (string.IsNullOrWhiteSpace(tag))
                             continue;
-                        await UpdateTag(tag, 0xC0 + A.SlotNum, PaymentBrandGroupID, "Update DLR Tags slot " + A.SlotNum);
+                        await UpdateTag(tag, (int)TagTypeValue.DynamicReaderLimits + A.SlotNum, PaymentBrandGroupID, "Update DLR Tags slot " + A.SlotNum);
                     }
                 }
             }
@@ -423,7 +423,7 @@ namespace ValriNor.WSDesktop
                         tag = CheckTag(TlvTag);
                         if (string.IsNullOrWhiteSpace(tag))
                             continue;
-                        await UpdateTag(tag, 0x80 + A.SlotNum, PaymentBrandGroupID, "Update App Tags slot " + A.SlotNum);
+                        await UpdateTag(tag, (int)TagTypeValue.Application + A.SlotNum, PaymentBrandGroupID, "Update App Tags slot " + A.SlotNum);
                     }
                 }
             }
@@ -439,7 +439,7 @@ namespace ValriNor.WSDesktop
                             tag = CheckTag(TlvTag);
                             if (string.IsNullOrWhiteSpace(tag))
                                 continue;
-                            await UpdateTag(tag, 0x80 + A.SlotNum, PaymentBrandGroupID, "Update App Tags slot " + A.SlotNum);
+                            await UpdateTag(tag, (int)TagTypeValue.Application + A.SlotNum, PaymentBrandGroupID, "Update App Tags slot " + A.SlotNum);
                         }
                     }
                 }

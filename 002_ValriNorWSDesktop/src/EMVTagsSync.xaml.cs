@@ -444,7 +444,7 @@ namespace ValriNor.WSDesktop
                               if (!string.IsNullOrWhiteSpace(check))
                               {
                                   // DRL slots are offset from 192, so slot 1 becomes 193.
-                                  await UpdateTag(check, (int)slot.SlotNum + (int)TagTypeValue.DynamicReaderLimits, database, "Update DLR Tags slot " + slot.SlotNum);
+                                  await UpdateTag(check, slot.SlotNum + (int)TagTypeValue.DynamicReaderLimits, database, "Update DLR Tags slot " + slot.SlotNum);
                               }
                           }
                     }
@@ -459,7 +459,7 @@ namespace ValriNor.WSDesktop
                             if (!string.IsNullOrWhiteSpace(check))
                             {
                                 // Application slots are offset from 128, so slot 1 becomes 129.
-                                await UpdateTag(check, (int)slot.SlotNum + (int)TagTypeValue.Application, database, "Update App Tags slot " + slot.SlotNum);
+                                await UpdateTag(check, slot.SlotNum + (int)TagTypeValue.Application, database, "Update App Tags slot " + slot.SlotNum);
                             }
                         }
                     }
@@ -475,7 +475,7 @@ namespace ValriNor.WSDesktop
                                 check = CheckTag(datum);
                                 if (!string.IsNullOrWhiteSpace(check))
                                 {
-                                    await UpdateTag(check, (int)slot.SlotNum + (int)TagTypeValue.Application, database, "Update App Tags slot " + slot.SlotNum);
+                                    await UpdateTag(check, slot.SlotNum + (int)TagTypeValue.Application, database, "Update App Tags slot " + slot.SlotNum);
                                 }
                             }
                         }
