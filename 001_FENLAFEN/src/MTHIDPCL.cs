@@ -137,7 +137,7 @@ namespace FENLAFEN
             }
         }
 
-        private void watchRemoved(DeviceWatcher wcher, DeviceInformationUpdate update)
+        private void watchRemoved(DeviceWatcher sender, DeviceInformationUpdate update)
         {
             // Close runs before OnDeviceRemoved is raised, so handlers see the instance already
             // closed. The event is raised with null event args.
@@ -179,12 +179,12 @@ namespace FENLAFEN
             if (hidDevice != null)
             {
                 watcher = DeviceInformation.CreateWatcher();
-                watcher.Removed += (wcher, update) => { };
-                watcher.Added += (wcher, update) => { };
+                watcher.Removed += (sender, update) => { };
+                watcher.Added += (sender, update) => { };
                 // Only Updated is routed to watchRemoved; Added and Removed get empty handlers,
                 // and Close plus OnDeviceRemoved fire only when an update's Id equals the opened
                 // device path.
-                watcher.Updated += (wcher, update) => { watchRemoved(wcher, update); };
+                watcher.Updated += (sender, update) => { watchRemoved(sender, update); };
                 watcher.Start();
 
                 //device needs to be enabled to recieve events
@@ -236,9 +236,9 @@ namespace FENLAFEN
                 if (hidDevice != null)
                 {
                     watcher = DeviceInformation.CreateWatcher();
-                    watcher.Removed += (wcher, update) => { };
-                    watcher.Added += (wcher, update) => { };
-                    watcher.Updated += (wcher, update) => { watchRemoved(wcher, update); };
+                    watcher.Removed += (sender, update) => { };
+                    watcher.Added += (sender, update) => { };
+                    watcher.Updated += (sender, update) => { watchRemoved(sender, update); };
                     watcher.Start();
 
                     //device needs to be enabled to recieve events

@@ -78,7 +78,7 @@ namespace ValriNor.WSDesktop
         /// <returns></returns>
         private static byte[] HexStringToByteArray(String hex)
         {
-            byte[] NULL = null;
+            byte[] bytes = null;
             // Whitespace is stripped first, and an odd length gets a leading zero: "ABC" becomes
             // "0ABC", giving 0x0A 0xBC.
             hex = hex.Replace("\n", "").Replace(" ", "").Replace("\t", "");
@@ -86,23 +86,23 @@ namespace ValriNor.WSDesktop
                 hex = "0" + hex;
 
             if (hex.Length > 0)
-                NULL = new byte[hex.Length >> 1];
+                bytes = new byte[hex.Length >> 1];
             for (int i = 0; i < hex.Length; i += 2)
             {
                 String byteValue = hex.Substring(i, 2);
 
                 try
                 {
-                    NULL[i >> 1] = byte.Parse(byteValue, System.Globalization.NumberStyles.HexNumber | System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite);
+                    bytes[i >> 1] = byte.Parse(byteValue, System.Globalization.NumberStyles.HexNumber | System.Globalization.NumberStyles.AllowLeadingWhite | System.Globalization.NumberStyles.AllowTrailingWhite);
                 }
                 catch
                 {
                     // A pair that is not hex becomes 0x00 instead of failing the whole conversion.
-                    NULL[i >> 1] = 0x00;
+                    bytes[i >> 1] = 0x00;
                 }
             }
 
-            return NULL;
+            return bytes;
         }
         #endregion
 
@@ -259,12 +259,12 @@ namespace ValriNor.WSDesktop
         {
             AddLog("SetBINTable_Click demostates how to set custom BIN table");
             AddLog("  1. Build bin message package \n  2. Generate CBCMAC by AMK MAC key\n  3. Set BIN Table by setBINTableData ");
-            byte[] pakcge = await BuildBINTablePackage();
-            if (pakcge != null && pakcge.Length > 0)
+            byte[] package = await BuildBINTablePackage();
+            if (package != null && package.Length > 0)
             {
                 int status = 0;
                 byte telnum = 0;
-                int ret = ipad.setBINTableData(pakcge, telnum, ref status);
+                int ret = ipad.setBINTableData(package, telnum, ref status);
                 // Success needs both the return code and the status set through ref to be zero.
                 if (ret == 0 && status == 0)
                 {

@@ -226,25 +226,25 @@ namespace ValriNor.WSDesktop
                 // to fit in two bytes. For example, 100 bytes of data gives "0085" (133).
                 string CADataLength = BitConverter.ToString(BitConverter.GetBytes((short)(data.Length + 33)).Reverse().ToArray()).Replace("-", "");
                 string innerMessageLength = BitConverter.ToString(BitConverter.GetBytes((short)(data.Length + 27)).Reverse().ToArray()).Replace("-", "");
-                string TLV = BitConverter.ToString(BitConverter.GetBytes((short)(data.Length + 6)).Reverse().ToArray()).Replace("-", "");
+                string faLength = BitConverter.ToString(BitConverter.GetBytes((short)(data.Length + 6)).Reverse().ToArray()).Replace("-", "");
                 string DescriptorLength = BitConverter.ToString(BitConverter.GetBytes((short)(data.Length)).Reverse().ToArray()).Replace("-", "");
 
 
                 // The length byte 08 after DFDF25 means getDeviceSerial must return exactly 16 hex
                 // characters. Every length field here is two bytes, big-endian.
-                string r1 = CADataLength + "F982" + innerMessageLength + "DFDF550102DFDF2508" + ipad.getDeviceSerial() + "FA82" + TLV + "DFDF3F82" + DescriptorLength + BitConverter.ToString(data).Replace("-", "");
+                string package = CADataLength + "F982" + innerMessageLength + "DFDF550102DFDF2508" + ipad.getDeviceSerial() + "FA82" + faLength + "DFDF3F82" + DescriptorLength + BitConverter.ToString(data).Replace("-", "");
 
                 // Rounds the hex text up to a multiple of 16 characters, which is 8 bytes, for the
                 // CBC-MAC. For example, 70 characters become 80, padded with '0'.
-                int pad = ((r1.Length + 15) / 16) * 16;
-                r1 = r1.PadRight(pad, '0');
+                int pad = ((package.Length + 15) / 16) * 16;
+                package = package.PadRight(pad, '0');
 
                 if (CryptoService != null)
                 {
                     try
                     {
                         DecryptService.GenerateMACResponse rsp = await CryptoService.GenerateMacAsync(new DecryptService.GenerateMacRequest() {
-                            DataToMAC = r1,
+                            DataToMAC = package,
                             BillingLabel = "?",
                             CustomerTransactionID = "?",
                             KSN = ipad.getKSN(),
@@ -258,7 +258,7 @@ namespace ValriNor.WSDesktop
 
                         // The first 8 hex characters of the returned MAC (4 bytes) are appended
                         // after the padded package.
-                        return HexStringToByteArray(r1 + rsp.MACedString.Substring(0, 8));
+                        return HexStringToByteArray(package + rsp.MACedString.Substring(0, 8));
                     }
                     catch
                     {
@@ -279,17 +279,17 @@ namespace ValriNor.WSDesktop
         {
             // The first 2 and last 4 response bytes are cut off before TLV parsing. Each DFDF3F
             // entry is 12 hex characters: a 10-character RID and a 2-character key index.
-            string AIDs = TelsaLio.TLV.getTagValue(TelsaLio.TLV.parseTLVData(data.Take(data.Length - 4).Skip(2).ToArray()), "DFDF3F");
+            string ridEntries = TelsaLio.TLV.getTagValue(TelsaLio.TLV.parseTLVData(data.Take(data.Length - 4).Skip(2).ToArray()), "DFDF3F");
 
             // Integer division drops a trailing partial entry. For example, 36 characters give 3
             // entries.
-            int AIDCount = AIDs.Length / 12;
+            int entryCount = ridEntries.Length / 12;
 
             List<KeyValuePair<string, byte>> Keys = new List<KeyValuePair<string, byte>>();
-            for (int i = 0; i < AIDCount; i++)
+            for (int i = 0; i < entryCount; i++)
             {
-                string RID = AIDs.Substring(i * 12, 10);
-                string Index = AIDs.Substring(i * 12 + 10, 2);
+                string RID = ridEntries.Substring(i * 12, 10);
+                string Index = ridEntries.Substring(i * 12 + 10, 2);
                 Keys.Add(new KeyValuePair<string, byte>(RID, byte.Parse(Index, System.Globalization.NumberStyles.HexNumber)));
             }
 
@@ -300,10 +300,10 @@ namespace ValriNor.WSDesktop
         {
             Dictionary<string, string> Dic = new Dictionary<string, string>();
 
-            string Keys = BitConverter.ToString(data.Take(data.Length - 4).Skip(2).ToArray()).Replace("-", "");
+            string responseHex = BitConverter.ToString(data.Take(data.Length - 4).Skip(2).ToArray()).Replace("-", "");
             try
             {
-                string keyval = TelsaLio.TLV.getTagValue(TelsaLio.TLV.parseTLVData(Keys), "DFDF3F");
+                string keyval = TelsaLio.TLV.getTagValue(TelsaLio.TLV.parseTLVData(responseHex), "DFDF3F");
                 string RID = keyval.Substring(0, 10);
                 string Index = keyval.Substring(10, 2);
                 string HashIndicator = keyval.Substring(12, 2);

@@ -186,7 +186,7 @@ namespace ValriNor.WSDesktop
             }
             if (nOpStatus == 0)
             {
-                string encodeType = m_IPAD.getSDKVersion();
+                string sdkVersion = m_IPAD.getSDKVersion();
                 string encodeTypeData = String.Format("{0}", m_IPAD.getEncodeType());
                 string dcdErrTrack1 = String.Format("{0}", m_IPAD.getTrack1DecodeStatus());
                 string dcdErrTrack2 = String.Format("{0}", m_IPAD.getTrack2DecodeStatus());
@@ -218,7 +218,7 @@ namespace ValriNor.WSDesktop
                 // "0a".
                 StringBuilder sbdata = new StringBuilder(String.Format("{0} => opStatus={1:x2}\n", "onCardRequestComplete", nOpStatus));
                 sbdata.Append("#####  Data parsed from card  #####\r\n");
-                sbdata.Append("  sdk version   = [" + encodeType + "]\r\n");
+                sbdata.Append("  sdk version   = [" + sdkVersion + "]\r\n");
                 sbdata.Append("  encode type    = [" + encodeTypeData + "]\r\n");
                 sbdata.Append("  track1 dcd sts    = [" + dcdErrTrack1 + "]\r\n");
                 sbdata.Append("  track2 dcd sts    = [" + dcdErrTrack2 + "]\r\n");
@@ -423,7 +423,7 @@ namespace ValriNor.WSDesktop
 
         private void GetCardData_Click(object sender, RoutedEventArgs e)
         {
-            string encodeType = m_IPAD.getSDKVersion();
+            string sdkVersion = m_IPAD.getSDKVersion();
             string encodeTypeData = String.Format("{0}", m_IPAD.getEncodeType());
             string dcdErrTrack1 = String.Format("{0}", m_IPAD.getTrack1DecodeStatus());
             string dcdErrTrack2 = String.Format("{0}", m_IPAD.getTrack2DecodeStatus());
@@ -453,7 +453,7 @@ namespace ValriNor.WSDesktop
 
             StringBuilder sbdata = new StringBuilder();
             sbdata.Append("#####  Data parsed from card  #####\r\n");
-            sbdata.Append("  sdk version   = [" + encodeType + "]\r\n");
+            sbdata.Append("  sdk version   = [" + sdkVersion + "]\r\n");
             sbdata.Append("  encode type    = [" + encodeTypeData + "]\r\n");
             sbdata.Append("  track1 dcd sts    = [" + dcdErrTrack1 + "]\r\n");
             sbdata.Append("  track2 dcd sts    = [" + dcdErrTrack2 + "]\r\n");

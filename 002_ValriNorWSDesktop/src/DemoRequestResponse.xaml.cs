@@ -167,7 +167,7 @@ namespace ValriNor.WSDesktop
             {
                 try
                 {
-                    int wt_srsp = Convert.ToInt32(txtWaitTime.Text);
+                    int waitTime = Convert.ToInt32(txtWaitTime.Text);
                     int endOp = Convert.ToInt32(txtMessage.Text);
                     int DataMask = Convert.ToInt32(txtMask.Text);
                     if (UserDefinedMessage.Count > 0)
@@ -186,8 +186,8 @@ namespace ValriNor.WSDesktop
                     // nothing to send.
                     if ((retCode==0) && (retOpStatus==0))
                     {
-                        int pszDisplayUserMsgIndex = Convert.ToInt32(txtTone.Text);
-                        retCode = m_IPAD.requestResponse(wt_srsp, endOp, DataMask, pszDisplayUserMsgIndex);
+                        int tone = Convert.ToInt32(txtTone.Text);
+                        retCode = m_IPAD.requestResponse(waitTime, endOp, DataMask, tone);
                         retOpStatus = m_IPAD.getStatusCode();
 						sendToDisplay(String.Format("retCode={0}, opStatus={1}", retCode, retOpStatus), "requestResponse");
                         UserDefinedMessage.Clear();                       
@@ -213,11 +213,11 @@ namespace ValriNor.WSDesktop
         {
             try
             {
-                int wt_srsp = Convert.ToInt32(txtWaitTime.Text);
+                int waitTime = Convert.ToInt32(txtWaitTime.Text);
 
                 int[] retOpStatus = new int[1];
-                int pszDisplayUserMsgIndex = Convert.ToInt32(txtTone.Text);
-                int retCode = m_IPAD.selectCreditDebit(wt_srsp, pszDisplayUserMsgIndex);
+                int tone = Convert.ToInt32(txtTone.Text);
+                int retCode = m_IPAD.selectCreditDebit(waitTime, tone);
                 retOpStatus[0] = m_IPAD.getStatusCode();
                 sendToDisplay(string.Format("retCode={0}, opStatus={1}\r\n", retCode, retOpStatus[0]), "selectCreditDebit");
 

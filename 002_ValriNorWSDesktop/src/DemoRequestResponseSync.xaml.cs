@@ -152,10 +152,9 @@ namespace ValriNor.WSDesktop
                     }
                     if (retCode == 0 & opStatus == 0)
                     {
-                        // The Tone field's value is what gets passed as the timeout argument.
-                        int TimeOut = Convert.ToInt32(txtTone.Text);
+                        int tone = Convert.ToInt32(txtTone.Text);
                         byte key = 0;
-                        retCode = m_IPAD.requestResponseSync(waitTime, message, mask, TimeOut, ref key, ref opStatus);
+                        retCode = m_IPAD.requestResponseSync(waitTime, message, mask, tone, ref key, ref opStatus);
                         sendToDisplay(String.Format("retCode={0}, opStatus={1}, key={2:X2}", retCode, opStatus, key));
                         // The queue is cleared only after the prompt is issued. If the send above
                         // fails, the messages stay queued for the next attempt.
@@ -181,9 +180,9 @@ namespace ValriNor.WSDesktop
             {
                 int waitTime = Convert.ToInt32(txtWaitTime.Text);
                 int opStatus = 0;
-                int TimeOut = Convert.ToInt32(txtTone.Text);
+                int tone = Convert.ToInt32(txtTone.Text);
                 byte key = 0;
-                int retCode = m_IPAD.selectCreditDebitSync(waitTime, TimeOut, ref key, ref opStatus);
+                int retCode = m_IPAD.selectCreditDebitSync(waitTime, tone, ref key, ref opStatus);
                 sendToDisplay(String.Format("retCode={0}, opStatus={1}, key={2:X2}\r\n", retCode, opStatus, key));
             }
             catch (Exception ex)

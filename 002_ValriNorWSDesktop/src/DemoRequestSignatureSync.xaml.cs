@@ -96,10 +96,10 @@ namespace ValriNor.WSDesktop
             {
                 SIG_DATA sigData =new SIG_DATA();
                 int retOpStatus = 0;              
-                int wt_srsp = Convert.ToInt32(txtWaitTime.Text);
+                int waitTime = Convert.ToInt32(txtWaitTime.Text);
                 int option = Convert.ToInt32(txtOption.Text);
-                int pszDisplayUserMsgIndex = Convert.ToInt32(txtTone.Text);
-                int retCode = m_IPAD.requestSignatureSync(wt_srsp, pszDisplayUserMsgIndex, option, ref sigData, ref retOpStatus);
+                int tone = Convert.ToInt32(txtTone.Text);
+                int retCode = m_IPAD.requestSignatureSync(waitTime, tone, option, ref sigData, ref retOpStatus);
 
                 sendToDisplay(string.Format("retCode={0}, opStatus={1}", retCode, retOpStatus), "requestSignatureSync");
 

@@ -245,7 +245,7 @@ namespace ValriNor.WSDesktop
                     // added.
                     int tagType = (int)this.TagType.SelectedItem + ((this.Slot.IsEnabled) ? int.Parse(this.Slot.Text, System.Globalization.NumberStyles.Integer) : 0);
                     // The Database combo's index (0 or 1) is sent as the database selector byte.
-                    byte DSPQ = (byte)(this.dbSelector.SelectedIndex);
+                    byte database = (byte)(this.dbSelector.SelectedIndex);
 
                     byte[] ldata = await VerifyTagValue();
                     int ldataLength = (ldata == null) ? 0 : ldata.Length;
@@ -259,20 +259,20 @@ namespace ValriNor.WSDesktop
                     {
                         case 1:                       
                             reply = new EMV_DATA();
-                            int etReply = 0;
+                            int opStatus = 0;
 
-                            int rv = ipad.requestSetEMVTagsSync( tagType, oper, ldata, ldataLength, DSPQ, options, null, ref reply, ref etReply);
+                            int rv = ipad.requestSetEMVTagsSync( tagType, oper, ldata, ldataLength, database, options, null, ref reply, ref opStatus);
 
                             AddLog("requestSetEMVTags return :" + rv);
                             break;
 
                         case 0:
                             reply = new EMV_DATA();
-                            etReply = 0;
+                            opStatus = 0;
                         
-                            rv = ipad.requestGetEMVTagsSync(tagType, oper, ldata, ldataLength, DSPQ, options, null, ref reply, ref etReply);
+                            rv = ipad.requestGetEMVTagsSync(tagType, oper, ldata, ldataLength, database, options, null, ref reply, ref opStatus);
 
-                            AddLog("requestGetEMVTags return :" + rv + " opStatus :" + etReply);
+                            AddLog("requestGetEMVTags return :" + rv + " opStatus :" + opStatus);
                     
                             // The reply is parsed only when the device reported success and
                             // returned data. Otherwise only the return code is logged.
@@ -430,7 +430,7 @@ namespace ValriNor.WSDesktop
                             check = CheckTag(datum);
                             if (!string.IsNullOrWhiteSpace(check))
                             {
-                                await UpdateTag(check, 0, database, "Update reader Tags");
+                                await UpdateTag(check, (int)TagTypeValue.Reader, database, "Update reader Tags");
                             }
                         }
                 }

@@ -17,7 +17,7 @@ namespace ValriNor.WSDesktop {
     /// built with that same handle, so state on the device is shared across pages.
     /// </summary>
     public class PPDemo {
-        private IDemoMTPinPad HiddenFrame;
+        private IDemoMTPinPad currentPage;
         private Dictionary<String, Page> dynamicPages = null;
         private MainPage m_Page = null;
         protected MTPPSCRA  m_IPAD = new MTPPSCRA();
@@ -158,10 +158,10 @@ namespace ValriNor.WSDesktop {
         /// </summary>
         public Page Select(string page) {
             Page p = dynamicPages[page];
-            HiddenFrame = (IDemoMTPinPad)dynamicPages[page];
+            currentPage = (IDemoMTPinPad)dynamicPages[page];
             // Re-assigns the current handle each time a page is opened, so a page always uses the
             // handle held here, even if IPAD was replaced after the page was built.
-            HiddenFrame.IPAD = IPAD;
+            currentPage.IPAD = IPAD;
             return p;
 
         }
