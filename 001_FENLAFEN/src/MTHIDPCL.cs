@@ -286,9 +286,7 @@ namespace FENLAFEN
             // so the first byte supplied is taken as the report id.
             rpt.Data.AsStream().Write(report, 0, report.Length);
 
-            uint retVal = await hid.SendFeatureReportAsync(rpt);
-
-            return retVal;
+            return await hid.SendFeatureReportAsync(rpt);
         }
 
 

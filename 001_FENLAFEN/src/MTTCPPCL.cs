@@ -47,7 +47,6 @@ namespace FENLAFEN
             // Socket is disposed after the flush finishes, whether it succeeded or not.
             socket.OutputStream.FlushAsync().AsTask().ContinueWith(t =>
             {
-                bool success = t.IsCompleted;
                 socket.Dispose();
                 socket = null;
             });

@@ -18,7 +18,6 @@ namespace ValriNor.WSDesktop
         private Page m_MainPage;
         private MTPPSCRANET.MTPPSCRA m_IPAD;
 
-        //@@002
         DecryptClient cryptoService = null;
         /// <summary>
         /// The client is created lazily. If construction throws, the error is swallowed and null is
@@ -100,7 +99,7 @@ namespace ValriNor.WSDesktop
             }
             return ret;
         }
-        #endregion //@@002
+        #endregion
         /// <summary>
         /// The ipad argument is not stored here. m_IPAD is set only through the IPAD setter, and it
         /// must be set before the page loads or no callback gets registered.
@@ -152,7 +151,6 @@ namespace ValriNor.WSDesktop
             }
         }
 
-        //@@002 Begin
         public void onCardRequestComplete(string lpData)
         {
             int nOpStatus = 0;
@@ -262,14 +260,13 @@ namespace ValriNor.WSDesktop
                 sendToDisplay(sbdata.ToString());
             }
         }
-        //@@002 End
 
 
         private void btEndSession_Click(object sender, RoutedEventArgs e)
         {
             // The decrypt buttons are hidden again until the next successful onCardRequestComplete
             // shows them.
-            DecryptPanel.Visibility = Visibility.Collapsed; //@@002 Modify
+            DecryptPanel.Visibility = Visibility.Collapsed;
 
             try
             {
@@ -290,7 +287,6 @@ namespace ValriNor.WSDesktop
             int nRet = 0;
             try
             {
-                //@@002 Begin
                 if (config == null)
                 {
                     // get Device Configuration for information
@@ -303,7 +299,6 @@ namespace ValriNor.WSDesktop
                     sendToDisplay(String.Format("Failed!"),"requestDeviceConfigurationForInformation");
                     return;
                 }
-                //@@002 End
 
                 int waitTime = System.Convert.ToInt32(txtWaitTime.Text);
                 int msgID = System.Convert.ToInt32(txtMessageID.Text);
@@ -321,7 +316,6 @@ namespace ValriNor.WSDesktop
             }
         }
 
-        //@@002 Begin
         private void btRequestManualCard_Click(object sender, RoutedEventArgs e)
         {
             DecryptPanel.Visibility = Visibility.Collapsed;
@@ -372,7 +366,7 @@ namespace ValriNor.WSDesktop
 
                 // Masking with 0x02 leaves only 0x00 or 0x02. Both reach the same block because
                 // default shares the case body, so every device type takes the web-service path.
-                byte deviceType = (byte)(config[1] & (byte)0x02);
+                byte deviceType = (byte)(config[1] & 0x02);
                 switch (deviceType)
                 {
                     default://UIMP
@@ -400,16 +394,14 @@ namespace ValriNor.WSDesktop
                                 CustomerTransactionID = "?"
                             });
 
-                            DecryptCardSwipeResponse r = decryptResult;
-
                             // Only non-empty tracks are displayed, so a card with only track 2
                             // prints a single line.
-                            if (!String.IsNullOrEmpty(r.DecryptedCardSwipe.Track1))
-                                sendToDisplay("Track 1 : " + r.DecryptedCardSwipe.Track1, "Decrypt_Click");
-                            if (!String.IsNullOrEmpty(r.DecryptedCardSwipe.Track2))
-                                sendToDisplay("Track 2 : " + r.DecryptedCardSwipe.Track2, "Decrypt_Click");
-                            if (!String.IsNullOrEmpty(r.DecryptedCardSwipe.Track3))
-                                sendToDisplay("Track 3 : " + r.DecryptedCardSwipe.Track3, "Decrypt_Click");
+                            if (!String.IsNullOrEmpty(decryptResult.DecryptedCardSwipe.Track1))
+                                sendToDisplay("Track 1 : " + decryptResult.DecryptedCardSwipe.Track1, "Decrypt_Click");
+                            if (!String.IsNullOrEmpty(decryptResult.DecryptedCardSwipe.Track2))
+                                sendToDisplay("Track 2 : " + decryptResult.DecryptedCardSwipe.Track2, "Decrypt_Click");
+                            if (!String.IsNullOrEmpty(decryptResult.DecryptedCardSwipe.Track3))
+                                sendToDisplay("Track 3 : " + decryptResult.DecryptedCardSwipe.Track3, "Decrypt_Click");
                         }
                         break;
                 }
@@ -419,7 +411,6 @@ namespace ValriNor.WSDesktop
                 sendToDisplay("Error : " + ex.Message, "Decrypt_Click");
             }
         }
-        //@@002 End
 
         private void GetCardData_Click(object sender, RoutedEventArgs e)
         {

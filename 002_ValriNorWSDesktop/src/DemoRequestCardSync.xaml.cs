@@ -219,7 +219,7 @@ namespace ValriNor.WSDesktop
                 // asked for a card.
                 int msgId = Convert.ToInt32(txtMessageID.Text);
                 int tone = Convert.ToInt32(txtTone.Text);
-                CARD_DATA outputCardData = new CARD_DATA();
+                CARD_DATA outputCardData;
                 int retCode = m_IPAD.requestCardSync(waitTime, msgId, tone, out outputCardData, out opStatus);
                 sendToDisplay(string.Format("retCode={0}, opStatus={1:X2} ", retCode, opStatus), "requestCardSync");
 
@@ -256,7 +256,7 @@ namespace ValriNor.WSDesktop
                 int option = Convert.ToInt32(txtOption.Text);
                 int tone = Convert.ToInt32(txtTone.Text);
 
-                CARD_DATA outputCardData = new CARD_DATA();
+                CARD_DATA outputCardData;
                 // Tone comes before option here, unlike requestCardSync, where the message ID
                 // comes before tone.
                 int retCode = m_IPAD.requestManualCardDataSync(timeout, tone, option, out outputCardData, out opStatus);

@@ -144,7 +144,7 @@ namespace ValriNor.WSDesktop
                         byte[] buildMessage = ToByteArray(String.Join("", UserDefinedMessage));
                         // The payload is one byte holding the number of queued messages, followed
                         // by all the message bytes joined in the order they were built.
-                        retCode = m_IPAD.sendBigBlockData(6, (byte[])((new byte[] { (byte)UserDefinedMessage.Count }).Concat(buildMessage)).ToArray<byte>(), ref opStatus);
+                        retCode = m_IPAD.sendBigBlockData(6, new byte[] { (byte)UserDefinedMessage.Count }.Concat(buildMessage).ToArray(), ref opStatus);
                         opStatus = m_IPAD.getStatusCode();
                         // When custom messages are sent first, the message argument of the prompt
                         // is replaced by 0xff and the Message field is ignored.

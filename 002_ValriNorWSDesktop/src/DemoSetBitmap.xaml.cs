@@ -58,7 +58,6 @@ namespace ValriNor.WSDesktop
         }
 
         //
-        // 2015-07-12
         // page class interface (from IDemoMTPinPad)
         //
         private void Page_Loaded(object sender, RoutedEventArgs e)
@@ -69,7 +68,6 @@ namespace ValriNor.WSDesktop
         }
 
         //
-        // 2015-07-12
         // page class interface (from IDemoMTPinPad)
         //
         private void Page_Unloaded(object sender, RoutedEventArgs e)
@@ -244,7 +242,7 @@ namespace ValriNor.WSDesktop
                     // call setBitmap in a normal way with option '0'
                     //
                     int opStatus = 0;
-                    int retCode = m_IPAD.sendBitmap((int)msg, (int)option, null, out opStatus);
+                    int retCode = m_IPAD.sendBitmap(msg, option, null, out opStatus);
                     sendToDisplay(string.Format("retCode:{0}, opStatus={1:X2}", retCode, opStatus), "sendBitmap");
                     return;
                 }
@@ -255,7 +253,7 @@ namespace ValriNor.WSDesktop
                     {
                         try
                         {
-                            await SetBitmapAsync((int)msg, (int)option);
+                            await SetBitmapAsync(msg, option);
                         }
                         catch (Exception ex1)
                         {
@@ -302,11 +300,7 @@ namespace ValriNor.WSDesktop
             {
                 try
                 {
-                    DateTime b4 = System.DateTime.Now;
-
                     int retCode = m_IPAD.sendBitmap(slot, option, bitmap_data, out opStatus);
-                    DateTime after = System.DateTime.Now;
-                    TimeSpan timeSpan = after - b4;
                     this.sendToDisplay(string.Format("retCode:{0}, opStatus={1:X2}", retCode, opStatus), "sendBitmap");
                     // The session is ended automatically only when both retCode and opStatus are
                     // 0. It is dispatched to the UI thread because EndSession_Click reads a text
@@ -362,7 +356,6 @@ namespace ValriNor.WSDesktop
             picker.FileTypeFilter.Add(".jpeg");
             picker.FileTypeFilter.Add(".jpg");
 
-            var nothing = m_BitmapFile;
             // The picker returns null on cancel, which clears the preview.
             m_BitmapFile = await picker.PickSingleFileAsync();
 
@@ -403,7 +396,6 @@ namespace ValriNor.WSDesktop
         }
 
         //
-        // 2015-07-12
         // page class interface (from IDemoMTPinPad)
         //
         void viewActivated(CoreApplicationView sender, IActivatedEventArgs args1)

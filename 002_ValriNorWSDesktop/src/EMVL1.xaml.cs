@@ -134,8 +134,7 @@ namespace ValriNor.WSDesktop
                 byte[] computedMAC = HexStringToByteArray(await CryptoService.CMAC_GenerateAsync(L1SessionCMACKey, BitConverter.ToString(SubArray(data, 0, data.Length - 8)).Replace("-", "")));
                 if ((computedMAC == null) || (computedMAC.Length < receivedMAC.Length) || !SubArray(computedMAC, 0, receivedMAC.Length).SequenceEqual(receivedMAC))
                     throw new Exception("MAC verification failed!");
-                byte[] object_bytes = await CryptoService.TDES_NCBCAsync(L1SessionKey, SubArray(data, 0, data.Length - 8));
-                byte[] bytes = object_bytes;
+                byte[] bytes = await CryptoService.TDES_NCBCAsync(L1SessionKey, SubArray(data, 0, data.Length - 8));
                 int len = bytes[0];
                 return SubArray(bytes, 2, len);
             }
@@ -250,15 +249,14 @@ namespace ValriNor.WSDesktop
                 this.L1SessionKey = KSUserRemarkStr;
                 this.L1SessionCMACKey = await CryptoService.CMAC_DeriveMACKeyAsync(KSUserRemarkStr);
 
-                string SNString = (BitConverter.ToString(BitConverter.GetBytes((uint)(BitConverter.ToUInt32(HexStringToByteArray(randRemark), 0) + MagicNumber))).Replace("-", "") + SN);
+                string SNString = (BitConverter.ToString(BitConverter.GetBytes(BitConverter.ToUInt32(HexStringToByteArray(randRemark), 0) + MagicNumber)).Replace("-", "") + SN);
                 string outputEncryptedPlainText = await CryptoService.TDES_CBC_SAsync(dynapro_amkskey, SNString);
-                string outputOriginalPlainText = outputEncryptedPlainText;
 
                 // CMAC
-                string outputCMAC = await CryptoService.CMAC_GenerateAsync(dynapro_amkcmackey, outputOriginalPlainText);
+                string outputCMAC = await CryptoService.CMAC_GenerateAsync(dynapro_amkcmackey, outputEncryptedPlainText);
 
-                byte[] b1 = HexStringToByteArray(outputOriginalPlainText.Substring(0, 8));
-                byte[] b2 = HexStringToByteArray(outputOriginalPlainText.Substring(8, 8));
+                byte[] b1 = HexStringToByteArray(outputEncryptedPlainText.Substring(0, 8));
+                byte[] b2 = HexStringToByteArray(outputEncryptedPlainText.Substring(8, 8));
                 byte[] cmac = HexStringToByteArray(outputCMAC);
 
                 int reason = 0;

@@ -167,7 +167,7 @@ namespace ValriNor.WSDesktop
                 string randRemark = KSUserStr.Substring(8, 8);
                 this.L1SessionKey = KSUserStr.Substring(16, 16) + "|" + KSUserStr.Substring(32, 16) + "|" + KSUserStr.Substring(48, 16);
 
-                string SNString = (BitConverter.ToString(BitConverter.GetBytes((uint)(BitConverter.ToUInt32(HexStringToByteArray(randRemark), 0) + MagicNumber))).Replace("-", "") + SN);
+                string SNString = (BitConverter.ToString(BitConverter.GetBytes(BitConverter.ToUInt32(HexStringToByteArray(randRemark), 0) + MagicNumber)).Replace("-", "") + SN);
                 string outputPlainText = await CryptoService.TDES_CBC_SAsync(dynapro_amkskey, SNString);
                 string outputCMAC = await CryptoService.CMAC_GenerateAsync(dynapro_amkcmackey, outputPlainText);
 

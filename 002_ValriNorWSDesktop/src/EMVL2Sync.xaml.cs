@@ -567,20 +567,11 @@ namespace ValriNor.WSDesktop
         {
             if (string.IsNullOrWhiteSpace(KSN))
             {
-                string str = "0016f914dfdf2508";
-                string str2 = "fa0670048a02";
-
-                return str + IFD + str2 + Response;
+                return "0016f914dfdf2508" + IFD + "fa0670048a02" + Response;
             }
             else
             {
-                string str = "002df9820029dfdf540a";
-                string str2 = "dfdf550182dfdf2508";
-                string str3 = "fa82000670048a02";
-                string str4 = "00";
-                string package = str + KSN + str2 + IFD + str3 + Response + str4;
-
-                return package;
+                return "002df9820029dfdf540a" + KSN + "dfdf550182dfdf2508" + IFD + "fa82000670048a02" + Response + "00";
             }
         }
         private void EndSession_Click(object sender, RoutedEventArgs e)

@@ -319,8 +319,6 @@ namespace ValriNor.WSDesktop
 
         async Task<List<TLV>> ExtractTLV(byte[] tlv)
         {
-            List<TLV> tvList;
-
             AddLog(" ExtractTLV source code demostrate how to extract TLV data for the EMV tags ");
 
             AddLog(" TLV Block Data : " + BitConverter.ToString(tlv).Replace("-", ""));
@@ -331,8 +329,7 @@ namespace ValriNor.WSDesktop
 
             // The body starts after the two length bytes. It is re-encoded as an uppercase hex
             // string without separators because that is the form the parser takes here.
-            tvList = TLV.parseTLVData( BitConverter.ToString(SubArray<byte>(tlv, 2, n)).Replace("-", "") );
-            return (tvList);
+            return TLV.parseTLVData( BitConverter.ToString(SubArray<byte>(tlv, 2, n)).Replace("-", "") );
 
         }
 
@@ -390,7 +387,7 @@ namespace ValriNor.WSDesktop
             // 128) become reader writes.
             TagOperationValue oper = (((tagType & 0x80) == 0x80) ? TagOperationValue.WriteApplicationTag : TagOperationValue.WriteReaderTag);
 
-            int returnValue = ipad.requestSetEMVTags(tagType, (int)oper, data, (data == null) ? 0 : data.Length, (byte)database, (byte)0x01, null);
+            int returnValue = ipad.requestSetEMVTags(tagType, (int)oper, data, (data == null) ? 0 : data.Length, (byte)database, 0x01, null);
 
             if (returnValue == 0 && tmp == 0)
             {
