@@ -769,8 +769,6 @@ namespace PCIPED_HASim_Sample
 
                             List<TLVClass> newtlv = ParseTLVData(arqcTag.Value);
                             PopulateData(newtlv, EMVAcqRequestGridView,tagType);
-
-                            TLVClass merchantTag = FindTag(newtlv, "DFDF56");
                         }
                         else if (tlv[0].Tag == "FE")
                         { // Batch ARQC
@@ -792,27 +790,26 @@ namespace PCIPED_HASim_Sample
 
                             EMVStatus emvStatus = EMVStatus.UNKNOWN;
                             EMVAdditionalStatus emvAddStatus = EMVAdditionalStatus.NO_ADDITIONAL_INFORMATION;
-                            byte[] emvSvvTrkEnc = null;
-                            byte[] emvMsrData = null;
-                            byte[] emvMsrICCData = null;
+                            byte[] emvBatchData = null;
+                            byte[] emvReversalData = null;
+                            byte[] emvMerchantData = null;
                             byte[] msrTLVData = null;
                             byte[] pinTLVData = null;
-                            byte[] extraData1 = null;
-                            byte[] extraData2 = null;
+                            byte[] emvMsrKsn = null;
+                            byte[] emvMsrEncType = null;
                             byte[] cardStatus = null;
-                            byte[] emvMerchTags = null;
+                            byte[] emvArqcData = null;
 
-                            ParseEMVData(arqcTag.Value, out emvStatus, out emvAddStatus, out emvSvvTrkEnc, out emvMsrData, out emvMsrICCData, out msrTLVData, out pinTLVData, out extraData1, out extraData2, out cardStatus, out emvMerchTags);
+                            ParseEMVData(arqcTag.Value, out emvStatus, out emvAddStatus, out emvBatchData, out emvReversalData, out emvMerchantData, out msrTLVData, out pinTLVData, out emvMsrKsn, out emvMsrEncType, out cardStatus, out emvArqcData);
 
-                            if (emvMerchTags != null)
+                            if (emvArqcData != null)
                             {
                                 // Only the local copy used for the grid changes here.
                                 // arqcTag.Value is what ParseEMVData read.
-                                data = emvMerchTags; // Replace Data with Merchant Tags for display only
+                                data = emvArqcData; // the ARQC data, for display only
                             }
                             else
                             { // For display only
-                                data = new byte[arqcTag.Value.Length];
                                 data = arqcTag.Value;
                             }
 

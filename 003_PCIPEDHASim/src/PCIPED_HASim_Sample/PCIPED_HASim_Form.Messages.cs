@@ -186,7 +186,7 @@ namespace PCIPED_HASim_Sample
             {
                 try
                 {
-                    byte[] iv = null;
+                    byte[] ksn = null;
                     byte[] data = null;
                     byte[] receivedMAC = null;
 
@@ -195,7 +195,7 @@ namespace PCIPED_HASim_Sample
                     richtxtBatchData.ForeColor = Color.Black;
                     richtxtBatchData.Text = MakeHex(batchData, 0, batchData.Length);
 
-                    ParseInBuffer(batchData, out iv, out data, out receivedMAC);
+                    ParseInBuffer(batchData, out ksn, out data, out receivedMAC);
 
                     byte[] transCounter = new byte[4];
                     // The last 4 bytes of the buffer hold the transaction counter. When DUKPT
@@ -228,35 +228,35 @@ namespace PCIPED_HASim_Sample
 
                             EMVStatus emvStatus = EMVStatus.UNKNOWN;
                             EMVAdditionalStatus emvAdditionalStatus = EMVAdditionalStatus.NO_ADDITIONAL_INFORMATION;
-                            byte[] tlv_AcqRequest = null;
+                            byte[] tlv_batchData = null;
                             byte[] tlv_reversalData = null;
                             byte[] tlv_merchantData = null;
-                            byte[] MSRStatus = null;
+                            byte[] tlv_msrEncType = null;
                             byte[] tlv_cardStatus = null;
                             byte[] tlv_KSN = null;
-                            byte[] tlv_scriptResult = null;
-                            byte[] tlv_IssScriptCmd = null;
-                            byte[] AdditionalCardStatus = null;
+                            byte[] tlv_msrData = null;
+                            byte[] tlv_pinData = null;
+                            byte[] tlv_arqcData = null;
                                
                             ParseEMVData(TempTlv.Value,
                                 out emvStatus,
                                 out emvAdditionalStatus,
-                                out tlv_AcqRequest,
+                                out tlv_batchData,
                                 out tlv_reversalData,
                                 out tlv_merchantData,
-                                 out tlv_scriptResult,
-                                 out tlv_IssScriptCmd,
+                                 out tlv_msrData,
+                                 out tlv_pinData,
                                  out tlv_KSN,
-                                 out MSRStatus,
+                                 out tlv_msrEncType,
                                  out tlv_cardStatus,
-                                 out AdditionalCardStatus);
+                                 out tlv_arqcData);
 
                             richtxtBatchData.ForeColor = Color.Black;
-                            if (tlv_AcqRequest != null)
+                            if (tlv_batchData != null)
                             {
-                                // If there is an acquirer request, it fills the batch grid.
+                                // Batch data, when present, fills the batch grid.
                                 // Otherwise the grid shows the outer TLVs.
-                                List<TLVClass> tlvList2 = ParseTLVData(tlv_AcqRequest);
+                                List<TLVClass> tlvList2 = ParseTLVData(tlv_batchData);
                                 TagType tagType = GetTagTypePerOperationSelected();
                                 PopulateData(tlvList2, GridViewBatchData, tagType);
                             }
@@ -301,9 +301,9 @@ namespace PCIPED_HASim_Sample
                                 lblCardStatus.Text = MakeHex(tlv_cardStatus, 0, tlv_cardStatus.Length);
                             }
 
-                            if (MSRStatus != null)
+                            if (tlv_msrEncType != null)
                             {
-                                lblMSREncType.Text = MakeHex(MSRStatus, 0, MSRStatus.Length);
+                                lblMSREncType.Text = MakeHex(tlv_msrEncType, 0, tlv_msrEncType.Length);
                             }
 
                             if (tlv_KSN != null)
@@ -311,9 +311,9 @@ namespace PCIPED_HASim_Sample
                                 lblMSRKSN.Text = MakeHex(tlv_KSN, 0, tlv_KSN.Length);
                             }
 
-                            if (tlv_scriptResult != null)
+                            if (tlv_msrData != null)
                             {
-                                List<TLVClass> tlvList2 = ParseTLVData(tlv_scriptResult);
+                                List<TLVClass> tlvList2 = ParseTLVData(tlv_msrData);
 
                             }
 
@@ -433,7 +433,7 @@ namespace PCIPED_HASim_Sample
                 return;
             }
 
-            byte[] iv = null;
+            byte[] ksn = null;
             byte[] data = null;
             byte[] receivedMAC = null;
 
@@ -441,7 +441,7 @@ namespace PCIPED_HASim_Sample
             // to the status check below.
             if (Tags != null)
             {
-                ParseInBuffer(Tags, out iv, out data, out receivedMAC);
+                ParseInBuffer(Tags, out ksn, out data, out receivedMAC);
 
                 byte[] transCounter = new byte[4];
                 Buffer.BlockCopy(Tags, Tags.Length - 4, transCounter, 0, 4);
