@@ -1101,7 +1101,7 @@ namespace PCIPED_HASim_Sample
             byte[] KSN = null;
             byte[] enctype_issue = null;
             int padbytes = 0;
-            byte[] cleardata = null;
+            byte[] encryptedData = null;
 
             try
             {
@@ -1178,7 +1178,7 @@ namespace PCIPED_HASim_Sample
                                                 {
                                                     case "DFDF59":
                                                         //Get Encrypted encissuedata for batch and EV Decryption
-                                                        cleardata = enctag_issue[count_issue].Value;
+                                                        encryptedData = enctag_issue[count_issue].Value;
                                                         break;
                                                     case "DFDF56":
                                                         //Get Encrypted encissue KSN for batch and EV Decryption
@@ -1230,13 +1230,13 @@ namespace PCIPED_HASim_Sample
                 throw new Exception("Error  while parsing EMV Data buffer\n" +
                    exc.Message);
             }
-            if (cleardata != null)
+            if (encryptedData != null)
             {
-                byte[] decData = null;
-                byte[] dec_data = DecryptData(cleardata, KSN, enctype_issue);
+                byte[] fcData = null;
+                byte[] decrypted = DecryptData(encryptedData, KSN, enctype_issue);
                 //Add to remove the pad bytes before continueing with TLV extraction
-                byte[] newcleardata = new byte[dec_data.Length - padbytes];
-                Buffer.BlockCopy(dec_data, 0, newcleardata, 0, newcleardata.Length);
+                byte[] clearData = new byte[decrypted.Length - padbytes];
+                Buffer.BlockCopy(decrypted, 0, clearData, 0, clearData.Length);
 
                 // For an ARQC the whole reply, F1, F7, F8 and PIN block included, is passed on.
                 // For GPO or settlement only the trimmed clear block is passed.
@@ -1250,9 +1250,9 @@ namespace PCIPED_HASim_Sample
                 else
                 {
                     //For GPO or Settlement
-                    arqcdata = newcleardata;
+                    arqcdata = clearData;
                 }
-                enctlv = ParseTLVData(newcleardata);
+                enctlv = ParseTLVData(clearData);
                 if (enctlv.Count > 0)
                 {
                     for (int tlvcount = 0; tlvcount < enctlv.Count; tlvcount++)
@@ -1262,7 +1262,7 @@ namespace PCIPED_HASim_Sample
                             // FC nests a further TLV list. Its F2 to F5 values replace any found
                             // at the outer levels.
                             case "FC":
-                                decData = enctlv[tlvcount].Value;
+                                fcData = enctlv[tlvcount].Value;
                                 break;
                             case "F4":
                                 msrdata = enctlv[tlvcount].Value;
@@ -1275,9 +1275,9 @@ namespace PCIPED_HASim_Sample
                 }
                 // A decrypted F2, F3, F4 or F5 inside FC overrides the value set from the clear
                 // container earlier.
-                if (decData != null)
+                if (fcData != null)
                 {
-                    issueenctlv = ParseTLVData(decData);
+                    issueenctlv = ParseTLVData(fcData);
                     if (issueenctlv.Count > 0)
                     {
                         for (int tlvcount = 0; tlvcount < issueenctlv.Count; tlvcount++)
