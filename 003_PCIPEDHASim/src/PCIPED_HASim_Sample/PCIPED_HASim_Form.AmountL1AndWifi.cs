@@ -552,13 +552,12 @@ namespace PCIPED_HASim_Sample
             if (ppscra == null || !ppscra.isDeviceConnected) return;
             try
             {
-                int result = 0;
-                int Status = 0;
-                Status = ppscra.endL1Session(ref result);
+                int opStatus = 0;
+                int retCode = ppscra.endL1Session(ref opStatus);
                 // The key is cleared whatever the end-session status, so ICC commands need a new
                 // session afterwards.
                 L1SessionKey = null;
-                ShowError("endL1Session", Status, result);
+                ShowError("endL1Session", retCode, opStatus);
 
             }
             catch (Exception ex)

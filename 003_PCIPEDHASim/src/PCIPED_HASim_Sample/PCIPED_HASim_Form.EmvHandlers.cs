@@ -659,22 +659,22 @@ namespace PCIPED_HASim_Sample
             int waitTime1 = Convert.ToInt32(mskWait1.Text);
             int waitTime2 = Convert.ToInt32(mskWait2.Text);
             int beep = chkBeep.Checked ? 1 : 0;
-            int t1 = 0;
+            int cardTypes = 0;
             // Bit mask of enabled card readers: 1 is MSR, 2 is contact chip, 4 is contactless. For
             // example, all three checked gives 7.
             if (chkMSR.Checked)
-                t1 = t1 + 1;
+                cardTypes = cardTypes + (int)CardReaderType.CardReaderTypeMagstripe;
             if (chkSmartCard.Checked)
-                t1 = t1 + 2;
+                cardTypes = cardTypes + (int)CardReaderType.CardReaderTypeICC;
             if (chkContactless.Checked)
-                t1 = t1 + 4;
+                cardTypes = cardTypes + (int)CardReaderType.CardReaderTypeCLess;
 
-            int forcedOnline = 0;
+            int option = 0;
             // Bit 1 forces online and bit 0 bypasses PIN, so both checked gives 3.
             if (chkForcedOnline.Checked)
-                forcedOnline = forcedOnline + 2;
+                option = option + (int)UserInterface.ePINEntryControl.ePINEntryControl_ONLINE;
             if (chkBypassPin.Checked)
-                forcedOnline = forcedOnline + 1;
+                option = option + (int)UserInterface.ePINEntryControl.ePINEntryControl_Bypass;
 
             byte emvTransType = 0;
             byte[] amount = new byte[6];
@@ -704,12 +704,12 @@ namespace PCIPED_HASim_Sample
             System.Array.Copy(emv_Tip, 0, tags1, 29, 6);
             emv_Tip = new byte[6];
             btnSend.Enabled = false;
-            int iStatusCode = ppscra.requestSmartCard(t1, waitTime1, waitTime2, beep, forcedOnline, amount, emvTransType, cashBack, tags1);
+            int retCode = ppscra.requestSmartCard(cardTypes, waitTime1, waitTime2, beep, option, amount, emvTransType, cashBack, tags1);
             // The call can fail in two ways, through its return value or through the operation
             // status, and either one is shown.
-            if (iStatusCode != 0 || ppscra.getStatusCode() != 0)
+            if (retCode != 0 || ppscra.getStatusCode() != 0)
             {
-                string sMsg = (iStatusCode == 0) ? "requestSmartCard: Operation Status = " + ppscra.getStatusCode() : "requestSmartCard: return " + iStatusCode;
+                string sMsg = (retCode == 0) ? "requestSmartCard: Operation Status = " + ppscra.getStatusCode() : "requestSmartCard: return " + retCode;
                 MessageBox.Show(sMsg, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
 
             }
