@@ -284,7 +284,7 @@ namespace PCIPED_HASim_Sample
             int nAmt = int.Parse("0" + mskAmt.Text.TrimStart(new char[] { '0' }));
             // The amount is 9.75% of the entered amount rounded to the nearest unit; 2000 gives
             // 195.
-            int nTip = (int)Convert.ToInt32(nAmt * 0.0975);
+            int nTip = Convert.ToInt32(nAmt * 0.0975);
             byte[] pTip = new byte[6];
             CalculateAmount(0, nTip.ToString(), ref pTip);
             // The second argument is 0x01 here and 0x00 for tip, and the last byte arguments are 0
@@ -298,7 +298,7 @@ namespace PCIPED_HASim_Sample
             CalculateAmount(0, mskAmt.Text, ref pAmt);
             int nAmt = int.Parse("0" + mskAmt.Text.TrimStart(new char[] { '0' }));
             // Same 9.75% calculation as the cashback request.
-            int nTip = (int)Convert.ToInt32(nAmt * 0.0975);
+            int nTip = Convert.ToInt32(nAmt * 0.0975);
             byte[] pTip = new byte[6];
             CalculateAmount(0, nTip.ToString(), ref pTip);
             ppscra.requestTipOrCashback(0x30, 0x00, 0x01, pAmt, pTip, new byte[3] { 0x09, 0x75, 0x00 }, 0x00, 21, 24, 32, new byte[25]); 
@@ -806,8 +806,7 @@ namespace PCIPED_HASim_Sample
             {
                 wifiLog.Text += "E503" + Environment.NewLine;
                 ppscra.sendSpecialCommand("E503");
-                byte[] response = { 0xE5 };
-                response = ppscra.getSpecialCommand("E5");
+                byte[] response = ppscra.getSpecialCommand("E5");
                 wifiLog.Text += MakeHex(response) + Environment.NewLine;
                 // Reply layout: port in bytes 2-3 (high byte first), static-IP flag in byte 4,
                 // then IP, gateway and mask as four bytes each from offsets 5, 9 and 13.

@@ -471,7 +471,6 @@ namespace PCIPED_HASim_Sample
                     {
                         if (tlvList[i].Tag == "FA")
                         {
-                            tlv_EMVTags = new byte[tlvList[i].Value.Length];
                             tlv_EMVTags = tlvList[i].Value;
                         }
 

@@ -923,7 +923,6 @@ namespace PCIPED_HASim_Sample
                 {
                     if (sessionTlv[i].Tag == "DFDF54")
                     {
-                        ksn = new byte[sessionTlv[i].Value.Length];
                         // If DFDF54 appears more than once, the last occurrence wins.
                         ksn = sessionTlv[i].Value;
                         bKSNData = true;
@@ -1006,7 +1005,6 @@ namespace PCIPED_HASim_Sample
                         {
                             if (tlvcontents[i].Tag == "DFDF3F")
                             {
-                                cakeydata = new byte[tlvcontents[i].Value.Length];
                                 // The last DFDF3F tag wins. If none is present, cakeydata stays
                                 // null and the exception is shown in the message box.
                                 cakeydata = tlvcontents[i].Value;

@@ -49,13 +49,13 @@ namespace TelsaLio
             {
                 // With no success callback a good result returns true; otherwise the callback
                 // decides.
-                return (success == null) || (bool)(object)success(t1, t2, t3);
+                return (success == null) || success(t1, t2, t3);
             }
             else
             {
                 // With no failed callback a bad result returns false; a failed callback returning
                 // true turns the outcome into success.
-                return (failed != null) && (bool)(object)failed(t1, t2, t3);
+                return (failed != null) && failed(t1, t2, t3);
             }
         }
     } 
@@ -95,11 +95,11 @@ namespace TelsaLio
 
             if ((result != null && result.GetType() != typeof(bool)) || (result != null && result.GetType() == typeof(bool) && result.ToString() == "True"))
             {
-                return (success == null) || (bool)(object)success(t1, t2, t3, t4);
+                return (success == null) || success(t1, t2, t3, t4);
             }
             else
             {
-                return (failed != null) && (bool)(object)failed(t1, t2, t3, t4);
+                return (failed != null) && failed(t1, t2, t3, t4);
             }
         }
     }
@@ -138,11 +138,11 @@ namespace TelsaLio
 
             if ((result != null && result.GetType() != typeof(bool)) || (result != null && result.GetType() == typeof(bool) && result.ToString() == "True"))
             {
-                return (success == null) || (bool)(object)success(t1, t2, t3, t4, t5);
+                return (success == null) || success(t1, t2, t3, t4, t5);
             }
             else
             {
-                return (failed != null) && (bool)(object)failed(t1, t2, t3, t4, t5);
+                return (failed != null) && failed(t1, t2, t3, t4, t5);
             }
         }
     }
