@@ -501,7 +501,7 @@ namespace PCIPED_HASim_Sample
                 // The index cell holds hex text, so "0A" becomes 10.
                 RidIndex = Convert.ToByte(ridIdx, 16);
                 byte[] caPublicKeyData = MACDataCAPublicKeyByRidRidIndex(Rid, RidIndex);
-                this.ppscra.setCAPublicKey(4, caPublicKeyData, caPublicKeyData.Length);
+                this.ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.ReadSinglePKey, caPublicKeyData, caPublicKeyData.Length);
                 cmbOptions.SelectedIndex = 0;
             }
         }

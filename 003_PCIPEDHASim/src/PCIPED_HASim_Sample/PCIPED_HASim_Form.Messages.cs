@@ -1114,7 +1114,7 @@ namespace PCIPED_HASim_Sample
 
             // The package built above, including its padding and zero MAC tail, is sent to the
             // reader as is. Any result is shown through ShowError.
-            int ret = ppscra.setCAPublicKey(3, message, length);
+            int ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.AddNew, message, length);
 
             int status = ppscra.getStatusCode();
             ShowError("setCAPublicKey", ret, status);

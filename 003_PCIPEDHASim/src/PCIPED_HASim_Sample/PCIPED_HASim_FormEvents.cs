@@ -56,7 +56,7 @@ namespace PCIPED_HASim_Sample
                             remaining = data.Length;
                             // The length passed is the length of the built data, so the device
                             // reads exactly the bytes in the array.
-                            ret = ppscra.setCAPublicKey(0x04, data, remaining);
+                            ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.ReadSinglePKey, data, remaining);
                             statusCode = ppscra.getStatusCode();
                             ShowError("ReadSinglePKey", ret, statusCode);
                         }
@@ -74,7 +74,7 @@ namespace PCIPED_HASim_Sample
                                 byte[] data = HexToByteArray(txtRawCAPKData.Text);
                                 remaining = data.Length;
 
-                                ret = ppscra.setCAPublicKey(0x03, data, remaining);
+                                ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.AddNew, data, remaining);
                                 statusCode = ppscra.getStatusCode();
                                 ShowError("setCAPublicKey", ret, statusCode);
                                 // Success is reported only when both the call result and the
@@ -153,7 +153,7 @@ namespace PCIPED_HASim_Sample
                                 byte[] data = HexToByteArray(txtRawCAPKData.Text);
                                 remaining = data.Length;
 
-                                ret = ppscra.setCAPublicKey(0x02, data, remaining);
+                                ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.EraseAllForGivenRidAndRidKeyIndex, data, remaining);
                                 statusCode = ppscra.getStatusCode();
                                 ShowError("setCAPublicKey", ret, statusCode);
                                 if (ret == 0 && statusCode == 0)
@@ -181,7 +181,7 @@ namespace PCIPED_HASim_Sample
                                 {
                                     byte[] data = MACDataCAPublicKeyByRidRidIndex(Rid, RidIndex);
                                     remaining = data.Length;
-                                    ret = ppscra.setCAPublicKey(0x02, data, remaining);
+                                    ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.EraseAllForGivenRidAndRidKeyIndex, data, remaining);
                                     statusCode = ppscra.getStatusCode();
                                     ShowError("setCAPublicKey", ret, statusCode);
                                 }
@@ -204,7 +204,7 @@ namespace PCIPED_HASim_Sample
                                 byte[] data = HexToByteArray(txtRawCAPKData.Text);
                                 remaining = data.Length;
 
-                                ret = ppscra.setCAPublicKey(0x01, data, remaining);
+                                ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.EraseAllForGivenRid, data, remaining);
                                 statusCode = ppscra.getStatusCode();
                                 ShowError("setCAPublicKey", ret, statusCode);
                                 if (ret == 0 && statusCode == 0)
@@ -228,7 +228,7 @@ namespace PCIPED_HASim_Sample
                                 {
                                     byte[] data = MACDataCAPublicKeyByRid(Rid);
                                     remaining = data.Length;
-                                    ret = ppscra.setCAPublicKey(0x01, data, remaining);
+                                    ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.EraseAllForGivenRid, data, remaining);
                                     statusCode = ppscra.getStatusCode();
                                     ShowError("setCAPublicKey", ret, statusCode);
                                 }
@@ -246,7 +246,7 @@ namespace PCIPED_HASim_Sample
                     case 4: 
                         // The erase-all and 0x0F operations take no data, so a null buffer and
                         // zero length are sent.
-                        ret = ppscra.setCAPublicKey(0x00, null, 0);
+                        ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.EraseAll, null, 0);
                         statusCode = ppscra.getStatusCode();
                         ShowError("setCAPublicKey", ret, statusCode);
                         if (statusCode == 0 && ret == 0)
@@ -254,7 +254,7 @@ namespace PCIPED_HASim_Sample
 
                         break;
                     case 5: 
-                        ret = ppscra.setCAPublicKey(0x0F, null, 0);
+                        ret = ppscra.setCAPublicKey((int)UsbApp.CAPublicKeyOperation.ReadAll, null, 0);
                         statusCode = ppscra.getStatusCode();
                         ShowError("setCAPublicKey", ret, statusCode);
                         break;
