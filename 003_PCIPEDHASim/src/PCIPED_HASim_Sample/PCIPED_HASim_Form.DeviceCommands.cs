@@ -1173,7 +1173,7 @@ namespace PCIPED_HASim_Sample
         {           
 
             // Only product type 9 supports this; other devices return without sending anything.
-            if (iProdType != 9)
+            if (iProdType != (int)MTProdType.Dyna_Pro_Mini)
             {
                 return;
             }
@@ -1214,7 +1214,7 @@ namespace PCIPED_HASim_Sample
         private async Task<string> GetDynaProMiniBthName()
         {
             // Other product types get an empty name without a request being sent.
-            if (iProdType != 9)
+            if (iProdType != (int)MTProdType.Dyna_Pro_Mini)
             {
                 return "";
             }

@@ -961,7 +961,7 @@ namespace PCIPED_HASim_Sample
                 PixelFormat pixelFormat = PixelFormat.Format16bppRgb565;
                 // Product types 1 and 2 take 1-bit monochrome images. Other devices take 16-bit
                 // RGB565.
-                if (iProdType == 1 || iProdType== 2)
+                if (iProdType == (int)MTProdType.IPAD_600 || iProdType == (int)MTProdType.IPAD_500)
                     pixelFormat = PixelFormat.Format1bppIndexed;
                 string fileName = GetBmpFileName();
                 DisableMiscButtons();

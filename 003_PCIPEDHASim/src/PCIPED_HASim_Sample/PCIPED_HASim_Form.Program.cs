@@ -253,9 +253,9 @@ namespace PCIPED_HASim_Sample
             CurrentSessionStatus = state.nSessionState;
             lbl_devstate.Text = CurrentDeviceState.ToString();
             lbl_sessionState.Text = ((SessionState)state.nSessionState).ToString();
-            ls_notauth.Visible = (state.nDeviceStatus & 0x40) != 0;
-            lblissigreqd.Text = (state.nDeviceStatus & 0x03) != 0 ? "No PIN Key" : "";
-            lbl_nomsrkey.Text = (state.nDeviceStatus & 0x0C) != 0 ? "No MSR Key" : "";
+            ls_notauth.Visible = (state.nDeviceStatus & (int)UsbApp.DeviceStatus.NotAuth) != 0;
+            lblissigreqd.Text = (state.nDeviceStatus & (int)UsbApp.DeviceStatus.PINKey) != 0 ? "No PIN Key" : "";
+            lbl_nomsrkey.Text = (state.nDeviceStatus & (int)UsbApp.DeviceStatus.MSRKey) != 0 ? "No MSR Key" : "";
             lblcardpresent.Visible = (state.nHWStatus & 0x01) != 0;
             lblCAPKCorrupted.Visible = (state.nHWStatus & 0x02) != 0;
             lblReaderAppDataCorrupted.Visible = (state.nHWStatus & 0x04) != 0;

@@ -451,7 +451,7 @@ namespace PCIPED_HASim_Sample
                 // status.
                 pin.OpStatus = 255;
             }
-            else if (pin.OpStatus == 3 || pin.OpStatus == 1)
+            else if (pin.OpStatus == (int)IPADStatus.HostCancel || pin.OpStatus == (int)IPADStatus.UserCancel)
             {
                 await Cancelled();
             }
@@ -658,7 +658,7 @@ namespace PCIPED_HASim_Sample
             {
                 card.CardOperationStatus = 255;
             }
-            else if (card.CardOperationStatus == 1 || card.CardOperationStatus == 3)
+            else if (card.CardOperationStatus == (int)IPADStatus.UserCancel || card.CardOperationStatus == (int)IPADStatus.HostCancel)
             {
                 await Cancelled();
             }
@@ -698,7 +698,7 @@ namespace PCIPED_HASim_Sample
             }
 
             // A rejected request and statuses 1 and 3 all end in the cancelled message.
-            if (retCode != (byte)BaseDevice.OP_STATUS_SUCCESS || opStatus == 1 || opStatus == 3)
+            if (retCode != (byte)BaseDevice.OP_STATUS_SUCCESS || opStatus == (int)IPADStatus.UserCancel || opStatus == (int)IPADStatus.HostCancel)
             {
                 await Cancelled();
             }
@@ -729,7 +729,7 @@ namespace PCIPED_HASim_Sample
                 await keyCompleted.Task;
                 opStatus = keyCompleted.Task.Result.opStatus;
             }
-            if (retCode != (byte)BaseDevice.OP_STATUS_SUCCESS || opStatus == 1 || opStatus == 3)
+            if (retCode != (byte)BaseDevice.OP_STATUS_SUCCESS || opStatus == (int)IPADStatus.UserCancel || opStatus == (int)IPADStatus.HostCancel)
             {
                 await Cancelled();
             }
