@@ -137,20 +137,20 @@ namespace MTPPSCRANET
 
             if (t.ConfirmTime > 0)
             {
-                Cardholder(0x01);
+                Cardholder((byte)EMVCardholderState.WAITING_FOR_AMOUNT_CONFIRMATION);
                 st = await Step(t, "confirm_amount", t.ConfirmTime);
                 if (st != OK)
                     return st == UserCancel ? EmvConfirmCancel : st == Timeout ? EmvConfirmTimeout : EmvAmountNo;
-                Cardholder(0x02);
+                Cardholder((byte)EMVCardholderState.AMOUNT_CONFIRMED);
             }
 
             string track2 = presented == 1 ? file.Get("card.track2") : "";
             string cardPan = presented == 1 ? PanOf(file.Get("card.track1"), track2) : file.Get("icc.pan");
             string cvm = presented == 1 ? file.Get("card.cvm", "signature") : file.Get("icc.cvm", "pin");
             byte[] pinData = null;
-            if (cvm == "pin" && (t.Option & 0x01) == 0)
+            if (cvm == "pin" && (t.Option & (int)UserInterface.ePINEntryControl.ePINEntryControl_Bypass) == 0)
             {
-                Cardholder((byte)(presented == 1 ? 0x0D : 0x0B));
+                Cardholder((byte)(presented == 1 ? EMVCardholderState.WAITING_FOR_PIN_MSR : EMVCardholderState.WAITING_FOR_PIN));
                 t.WaitingForPin = true;
                 Task<byte> typed = Step(t, "pin", t.PinTime);
                 Task first = await Task.WhenAny(typed, t.Bypass.Task);
@@ -163,17 +163,17 @@ namespace MTPPSCRANET
                     PIN_DATA p = EnterPin(OK, cardPan);
                     pinData = Bytes.Cat(Bytes.Tlv("DFDF41", p.KSN), Bytes.Tlv("99", p.EPB));
                 }
-                Cardholder((byte)(presented == 1 ? 0x0E : 0x0C));
+                Cardholder((byte)(presented == 1 ? EMVCardholderState.PIN_ENTERED_MSR : EMVCardholderState.PIN_ENTERED));
             }
 
             byte[] k = NextKsn();
             byte[] key = Crypto.DataKey(TestKey, k);
             byte[] cardTags = CardTags(t, presented, cardPan, track2, key, k);
             string decision = file.Get("icc.decision", "online").ToLowerInvariant();
-            bool online = (t.Option & 0x02) != 0 || presented == 1 || (decision == "online" && (t.Option & 0x04) == 0);
+            bool online = (t.Option & (int)UserInterface.ePINEntryControl.ePINEntryControl_ONLINE) != 0 || presented == 1 || (decision == "online" && (t.Option & (int)UserInterface.ePINEntryControl.ePINEntryControl_AUTOAPPROVE) == 0);
             if (!online)
             {
-                bool approve = decision == "approve" || (t.Option & 0x04) != 0;
+                bool approve = decision == "approve" || (t.Option & (int)UserInterface.ePINEntryControl.ePINEntryControl_AUTOAPPROVE) != 0;
                 await Signature(t, approve, cvm);
                 Finish(t, approve ? EmvAccept : EmvDecline, Bytes.Cat(cardTags, Bytes.Tlv("8A", Crypto.Ascii(approve ? "Y1" : "Z1"))), cvm);
                 return 0xFF;
@@ -219,9 +219,9 @@ namespace MTPPSCRANET
         {
             if (!approved || cvm != "signature")
                 return;
-            Cardholder(0x05);
+            Cardholder((byte)EMVCardholderState.WAITING_FOR_SIGNATURE);
             await Step(t, "signature", 30);
-            Cardholder(0x06);
+            Cardholder((byte)EMVCardholderState.SIGNATURE_CAPTURED);
         }
 
         private string Atc()
