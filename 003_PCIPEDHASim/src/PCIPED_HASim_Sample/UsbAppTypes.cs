@@ -2,7 +2,7 @@ using System;
 
 namespace PCIPED_HASim_Sample
 {
-    // These types were moved here from the UsbApp files, so each stands once.
+    // Types of the form that the SDK does not define.
     public partial class PCIPED_HASim_Form
     {
         /// <summary>
