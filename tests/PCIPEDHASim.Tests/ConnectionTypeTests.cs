@@ -29,7 +29,7 @@ namespace PCIPEDHASim.Tests
         /// <summary>A self-signed client certificate in PKCS12 (encrypted as Mono reads it).</summary>
         static void MakeCertificate(string password)
         {
-            string key = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N"));
+            string key = Path.Combine(Path.GetTempPath(), "PCIPEDHASim.Tests-" + Guid.NewGuid().ToString("N"));
             try
             {
                 Run("openssl", "req -x509 -newkey rsa:2048 -nodes -days 1 -subj /CN=PCIPEDHASim.Tests -keyout " + key + ".key -out " + key + ".crt");

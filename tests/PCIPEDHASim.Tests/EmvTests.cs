@@ -23,7 +23,6 @@ namespace PCIPEDHASim.Tests
             return Rows(app, grid).Where(r => r[0] == tag).Select(r => r[1]).FirstOrDefault();
         }
 
-        /// <summary>Connects and opens the EMV tab, as a user does before starting a transaction.</summary>
         /// <summary>Starts a transaction from the EMV tab and waits for the result the form shows.</summary>
         static string Transact(FormHarness app)
         {

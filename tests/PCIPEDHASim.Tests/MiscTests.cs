@@ -29,7 +29,6 @@ namespace PCIPEDHASim.Tests
             app.Click("btnSendRawCmd");
         }
 
-        /// <summary>Connects and shows the tab, as a user does before using its buttons.</summary>
         [Fact]
         public void RawCommandRepliesFromTheDeviceStateAndClearEmptiesTheLog()
         {
@@ -107,7 +106,7 @@ namespace PCIPEDHASim.Tests
         public void SendBitmapSendsTheChosenImageWhenItFitsTheScreen()
         {
             // A .BIN image goes to the device as it is.
-            string screen = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N") + ".bin");
+            string screen = Path.Combine(Path.GetTempPath(), "PCIPEDHASim.Tests-" + Guid.NewGuid().ToString("N") + ".bin");
             string small = Path.ChangeExtension(screen, ".small.bin");
             try
             {
@@ -145,7 +144,7 @@ namespace PCIPEDHASim.Tests
         [Fact]
         public void SendBitmapSendsABmpAsTheScreensRgb565PixelsAndRefusesAFileThatIsNoImage()
         {
-            string file = Path.Combine(Path.GetTempPath(), "h7-" + Guid.NewGuid().ToString("N") + ".bmp");
+            string file = Path.Combine(Path.GetTempPath(), "PCIPEDHASim.Tests-" + Guid.NewGuid().ToString("N") + ".bmp");
             string text = Path.ChangeExtension(file, ".png");
             try
             {
