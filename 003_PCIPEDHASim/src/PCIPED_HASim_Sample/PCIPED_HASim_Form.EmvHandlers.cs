@@ -17,7 +17,7 @@ namespace PCIPED_HASim_Sample
         private void btnEMVTagsSendCommand_Click(object sender, EventArgs e)
         {
             // Sent with every request below. 0x01 makes the device include MAC bytes.
-            byte debug = 0x01; //0x00 ignore mac bytes 0x01 include mac bytes
+            byte includeMac = 0x01; //0x00 ignore mac bytes 0x01 include mac bytes
             byte db = (byte)cmbDatabase.SelectedIndex;
             // clear all errors at the start of this function
             EndSession();
@@ -46,7 +46,7 @@ namespace PCIPED_HASim_Sample
                             int datalen = emvtags.Length;
                             int emvOperation = 0x00; // Get 
                             int index = 0; // emvOperation state 0
-                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }
@@ -56,7 +56,7 @@ namespace PCIPED_HASim_Sample
                         // no options
                         {
                             int emvOperation = 0x01; // Get Tags
-                            int retcode = ppscra.requestGetEMVTags(0, emvOperation, null, 0, db, debug, null); // emvOperation get  state 0 and no tags sent, null, length 0
+                            int retcode = ppscra.requestGetEMVTags(0, emvOperation, null, 0, db, includeMac, null); // emvOperation get  state 0 and no tags sent, null, length 0
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }
@@ -88,7 +88,7 @@ namespace PCIPED_HASim_Sample
                             // selected slot, so slot 2 gives 0x82.
                             int index = 0x80; // emvOperation state 0
                             index += (byte)cmbSlot.SelectedIndex;
-                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }
@@ -100,7 +100,7 @@ namespace PCIPED_HASim_Sample
                             int emvOperation = 0x03; // Get Tags
                             int index = 0x80; // AppLot State 1
                             index += (byte)cmbSlot.SelectedIndex;
-                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, null, 0, db, debug, null);
+                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, null, 0, db, includeMac, null);
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }
@@ -130,7 +130,7 @@ namespace PCIPED_HASim_Sample
                                     int datalen = emvtags.Length;
                                     int emvOperation = 0x04; // Set Tags
                                     int index = 0x00; // Action State State desired action
-                                    int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                                    int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
 
                                     int opStatus = ppscra.getStatusCode();
                                     if (!ShowError("requestSetEMVTags", retcode, opStatus))
@@ -155,7 +155,7 @@ namespace PCIPED_HASim_Sample
                             int datalen = emvtags.Length;
                             int emvOperation = 0x04; // Set Tags
                             int index = 0x00; // Action State State desired action
-                            int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                            int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
 
                             int opStatus = ppscra.getStatusCode();
                             if (!ShowError("requestSetEMVTags", retcode, opStatus))
@@ -188,7 +188,7 @@ namespace PCIPED_HASim_Sample
                                         // This case does not check that slots exist. With an empty
                                         // list SelectedIndex is -1, and the cast to byte adds 255.
                                         index += (byte)cmbSlot.SelectedIndex;
-                                        int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                                        int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
 
                                         int opStatus = ppscra.getStatusCode();
                                         if (!ShowError("requestSetEMVTags", retcode, opStatus))
@@ -212,7 +212,7 @@ namespace PCIPED_HASim_Sample
                                 int emvOperation = 0x05; // Set Tags
                                 int index = 0x80; //Set State for Application Slot X
                                 index += (byte)cmbSlot.SelectedIndex;
-                                int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                                int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
 
                                 int opStatus = ppscra.getStatusCode();
                                 if (!ShowError("requestSetEMVTags", retcode, opStatus))
@@ -234,7 +234,7 @@ namespace PCIPED_HASim_Sample
                             // gives 0xC1.
                             int index = 0xc0; // emvOperation state 1
                             index += (byte)cmbSlot.SelectedIndex;
-                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }
@@ -253,7 +253,7 @@ namespace PCIPED_HASim_Sample
                             int index = 0xc0; //Set State for Application Slot X for AppLot, DRL state 1
                             index += (byte)cmbSlot.SelectedIndex;
 
-                            int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, debug, null);
+                            int retcode = ppscra.requestSetEMVTags(index, emvOperation, emvtags, datalen, db, includeMac, null);
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }
@@ -269,7 +269,7 @@ namespace PCIPED_HASim_Sample
                             int emvOperation = 0x08; // Get Tags
                             int index = 0xc0; // DRL State-7
                             index += (byte)cmbSlot.SelectedIndex;
-                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, null, 0, db, debug, null);
+                            int retcode = ppscra.requestGetEMVTags(index, emvOperation, null, 0, db, includeMac, null);
                             int opStatus = ppscra.getStatusCode();
                             ShowError("requestGetEMVTags", retcode, opStatus);
                         }

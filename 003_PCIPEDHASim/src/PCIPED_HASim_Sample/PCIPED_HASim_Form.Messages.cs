@@ -1030,13 +1030,13 @@ namespace PCIPED_HASim_Sample
             {
                 String OutType = "DFDF550102";
                 String SerialNum = "DFDF2508" + ppscra.deviceSerial;
-                String BinSlot1Count = "DFDF6106" + MakeHex(Slot1);
-                String BinSlot2Count = "DFDF6206" + MakeHex(Slot2);
-                String BinSlot3Count = "DFDF6306" + MakeHex(Slot3);
-                String BinSlot4Count = "DFDF6406" + MakeHex(Slot4);
-                String BinSlot5Count = "DFDF6506" + MakeHex(Slot5);
-                String BinSlot6Count = "DFDF6606" + MakeHex(Slot6);
-                String EMVSlots = BinSlot1Count + BinSlot2Count + BinSlot3Count + BinSlot4Count + BinSlot5Count + BinSlot6Count;
+                String binSlot1 = "DFDF6106" + MakeHex(Slot1);
+                String binSlot2 = "DFDF6206" + MakeHex(Slot2);
+                String binSlot3 = "DFDF6306" + MakeHex(Slot3);
+                String binSlot4 = "DFDF6406" + MakeHex(Slot4);
+                String binSlot5 = "DFDF6506" + MakeHex(Slot5);
+                String binSlot6 = "DFDF6606" + MakeHex(Slot6);
+                String EMVSlots = binSlot1 + binSlot2 + binSlot3 + binSlot4 + binSlot5 + binSlot6;
                 // This path uses one-byte lengths ("FA" and "F9" with X2) instead of the 82 long
                 // form. Six slots at 9 bytes each make FA 54 bytes, but the F9 content has to stay
                 // at or under 127 bytes for a BER short-form length.

@@ -701,7 +701,7 @@ namespace PCIPED_HASim_Sample
             string data;
             byte[] result;
             data = txtEMVTagInput.Text;
-            RemoveWhiteSpaces(ref data);
+            KeepHexDigits(ref data);
             if (data == "")
             {
                 errorProvider1.SetError(txtEMVTagInput, "Incorrect data: Input data can not be empty.");
@@ -727,7 +727,7 @@ namespace PCIPED_HASim_Sample
         /// Keeps only the characters 0-9 and A-F, one at a time and upper-cased. Any other
         /// character, including separators, is dropped.
         /// </summary>
-        private void RemoveWhiteSpaces(ref string sInData)
+        private void KeepHexDigits(ref string sInData)
         {
             int i;
             string sNowChar, sNowStr = "";
