@@ -81,6 +81,8 @@ namespace FENLAFEN
                     task.Wait();
                     if (!task.IsCompleted) break;
                     if (task.IsFaulted || task.IsCanceled) break;
+                    // A read of zero bytes means the peer closed the connection.
+                    if (task.Result.Length == 0) break;
                     if (OnDataReceived != null)
                     {
                         OnDataReceived(this, task.Result.ToArray());
