@@ -654,10 +654,12 @@ namespace PCIPED_HASim_Sample
 
             bStopSend = false;
             ppscra.endSession(0);
-            // Convert.ToInt32 throws on an empty or non-numeric mask, and nothing in this handler
-            // catches it.
-            int waitTime1 = Convert.ToInt32(mskWait1.Text);
-            int waitTime2 = Convert.ToInt32(mskWait2.Text);
+            int waitTime1, waitTime2;
+            if (!int.TryParse(mskWait1.Text, out waitTime1) || !int.TryParse(mskWait2.Text, out waitTime2))
+            {
+                MessageBox.Show("Please enter both wait times in seconds", "No Input Data", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             int beep = chkBeep.Checked ? 1 : 0;
             int cardTypes = 0;
             // Bit mask of enabled card readers: 1 is MSR, 2 is contact chip, 4 is contactless. For

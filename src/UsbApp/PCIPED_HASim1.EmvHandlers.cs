@@ -751,10 +751,12 @@ namespace UsbApp
             bStopSend = false;
             // Any previous session is ended before a new chip transaction begins.
             pp.endSession(0);
-            // An empty or non-numeric wait field throws FormatException here, before any thread is
-            // started.
-            int Wait1 = System.Convert.ToInt32(mskWait1.Text);
-            int Wait2 = System.Convert.ToInt32(mskWait2.Text);
+            int Wait1, Wait2;
+            if (!int.TryParse(mskWait1.Text, out Wait1) || !int.TryParse(mskWait2.Text, out Wait2))
+            {
+                MessageBox.Show("Please enter both wait times in seconds", "No Input Data", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             int Tone = 0;
             if (chkBeep.Checked)

@@ -130,6 +130,11 @@ namespace PCIPEDHASim.Tests
             using (var app = new FormHarness(FormHarness.Device(Chip + "smartcard.result=cancel\n")))
             {
                 app.Open("tabEMV");
+                app.On(() => app.Get<MaskedTextBox>("mskWait1").Text = "");
+                app.Click("btnSend");
+                Assert.Equal("Please enter both wait times in seconds", app.Message());
+                app.On(() => app.Get<MaskedTextBox>("mskWait1").Text = "25");
+
                 app.On(() => app.Get<CheckBox>("chkSmartCard").Checked = false);
                 app.Click("btnSend");
                 Assert.Equal("requestSmartCard: return 2", app.Message());
