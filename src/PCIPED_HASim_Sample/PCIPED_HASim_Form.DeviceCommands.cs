@@ -1032,8 +1032,12 @@ namespace PCIPED_HASim_Sample
             try
             {
 
-                // The whole demo loop runs on the UI thread through Invoke. DoEvents below is what
-                // lets the stop button be handled while it runs.
+                // Only the controls are read and set on the UI thread through Invoke. The demo loop
+                // runs on this worker, so the form and its stop button answer while it waits.
+                string[] bannerSequence = null;
+                byte imagesloft = 0;
+                bool bExitThread = false;
+                int iDisplayInterval = 3000;
                 this.Invoke(new MethodInvoker(() =>
                 {
                     string stopDemoTxt = "Stop Banner Demo";
@@ -1041,10 +1045,7 @@ namespace PCIPED_HASim_Sample
                     this.Update();
 
                     // Set the DisplayInterval to show the display message for diffrent time
-                    string[] bannerSequence = txtBannerSequence.Text.Split(';');
-                    byte imagesloft = 0;
-                    bool bExitThread = false;
-                    int iDisplayInterval = 3000;
+                    bannerSequence = txtBannerSequence.Text.Split(';');
 
                     //Fill the text box with sample Design Display Interval along with its format if it is empty for when the user does not enter or selects the wrong interval
                     if (string.IsNullOrEmpty(txtDisplayInterval.Text))
@@ -1055,33 +1056,33 @@ namespace PCIPED_HASim_Sample
                     // A non-numeric interval throws here and ends the demo before any banner is
                     // shown.
                     iDisplayInterval = Convert.ToInt32(txtDisplayInterval.Text);
+                }));
 
-                    do
+                do
+                {
+                    for (int i = 0; i < bannerSequence.Length; i++)
                     {
-                        for (int i = 0; i < bannerSequence.Length; i++)
+                        // Each sequence entry must parse as a byte from 0 to 255. Otherwise
+                        // the exception ends the demo and is only logged.
+                        imagesloft = Convert.ToByte(bannerSequence[i]);
+                        this.ppscra.endSession(imagesloft);
+                        // WaitOne doubles as the display delay. It returns true only once the
+                        // stop event is signalled, which ends both loops.
+                        if (m_evStopBannerDemo.WaitOne(iDisplayInterval))
                         {
-                            // Each sequence entry must parse as a byte from 0 to 255. Otherwise
-                            // the exception ends the demo and is only logged.
-                            imagesloft = Convert.ToByte(bannerSequence[i]);
-                            this.ppscra.endSession(imagesloft);
-                            // WaitOne doubles as the display delay. It returns true only once the
-                            // stop event is signalled, which ends both loops.
-                            if (m_evStopBannerDemo.WaitOne(iDisplayInterval))
+                            this.Invoke(new MethodInvoker(() =>
                             {
                                 txtDisplayInterval.Enabled = true;
                                 txtBannerSequence.Enabled = true;
-                                bExitThread = true;
-                                break;
-                            }
-
-                            System.Windows.Forms.Application.DoEvents();
+                            }));
+                            bExitThread = true;
+                            break;
                         }
                     }
-                    while (!bExitThread);
-                    btnRotateBanner.Text = "Rotate Banner";
-                    ppscra.endSession(0);
-
-                }));
+                }
+                while (!bExitThread);
+                this.Invoke(new MethodInvoker(() => btnRotateBanner.Text = "Rotate Banner"));
+                ppscra.endSession(0);
             }
 
             catch (Exception ex) { Debug.WriteLine(ex.Message); }

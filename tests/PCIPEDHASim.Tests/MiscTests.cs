@@ -205,6 +205,16 @@ namespace PCIPEDHASim.Tests
                 app.Click("btnRotateBanner");
                 Assert.True(app.WaitUntil(() => app.Text("btnRotateBanner") == "Rotate Banner" && app.Get<TextBox>("txtBannerSequence").Enabled
                     && app.Get<TextBox>("txtDisplayInterval").Enabled));
+
+                // The form answers while a banner shows: a stop is handled long before a 10 s interval ends.
+                app.On(() => app.Get<TextBox>("txtDisplayInterval").Text = "10000");
+                app.Click("btnRotateBanner");
+                Assert.True(app.WaitUntil(() => app.Text("btnRotateBanner") == "Stop Banner Demo"));
+                System.Threading.Thread.Sleep(1000);
+                var watch = System.Diagnostics.Stopwatch.StartNew();
+                app.Click("btnRotateBanner");
+                Assert.True(app.WaitUntil(() => app.Get<TextBox>("txtBannerSequence").Enabled));
+                Assert.True(watch.ElapsedMilliseconds < 5000, watch.ElapsedMilliseconds + " ms");
             }
         }
     }
