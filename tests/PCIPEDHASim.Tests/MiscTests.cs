@@ -205,6 +205,8 @@ namespace PCIPEDHASim.Tests
                 app.Click("btnRotateBanner");
                 Assert.True(app.WaitUntil(() => app.Text("btnRotateBanner") == "Rotate Banner" && app.Get<TextBox>("txtBannerSequence").Enabled
                     && app.Get<TextBox>("txtDisplayInterval").Enabled));
+                // The demo's worker has ended before it is started again.
+                Assert.True(app.WaitUntil(() => !app.Get<System.ComponentModel.BackgroundWorker>("bgWorker").IsBusy));
 
                 // The form answers while a banner shows: a stop is handled long before a 10 s interval ends.
                 app.On(() => app.Get<TextBox>("txtDisplayInterval").Text = "10000");
